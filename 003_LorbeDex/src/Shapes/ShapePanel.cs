@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using LorbeDex.Structure;
+using LorbeDex.Services;
+using WeifenLuo.WinFormsUI.Docking;
+using LorbeDex.Exceptions;
+
+namespace LorbeDex.Shapes
+{
+    /// <summary>
+    /// Base floating window for a module's controls; subclasses override InitilizeLabels and
+    /// refreshParams and call loadParametersIndex when they need id lookups.
+    /// </summary>
+    public class ShapePanel : WeifenLuo.WinFormsUI.Docking.FloatWindow
+    {
+        #region Variables
+        private ModuleShape _owner;
+        private LorbeDex.Services.Parameter[] _parameterList;
+        private Dictionary<Int32, Param> _parameter_Param;
+
+        protected Dictionary<String, Int32> _parameterIdIndex;
+        protected Dictionary<String, String> _parameterIdValue;
+        private System.ComponentModel.IContainer components;
+        #endregion
+
+        /// <summary>
+        /// NO LO QUITEN
+        /// </summary>
+        public ShapePanel()
+        {
+        }
+
+        /// <summary>
+        /// owner must not be null; ParameterList is captured from the client module before
+        /// InitializeComponent runs.
+        /// </summary>
+        protected internal ShapePanel(ModuleShape owner, DockPanel _panel, DockPane _pane)
+            :base(_panel, _pane)
+        {
+            if (owner != null)
+            {
+                this._owner = owner;
+                this._parameterList = owner.ClientModule.ParameterList;
+
+                this.InitializeComponent();
+
+                _parameter_Param = new Dictionary<Int32, Param>();
+                //Fill Parameter_Param (for ranges)
+                foreach (Param param in owner.ClientModule.Module.@params)
+                {
+                    for (int i = 0; i < _parameterList.Length; i++)
+                    {
+                        if (param.id.Equals(_parameterList[i].id))
+                        {
+                            // Keys are positions in ParameterList, so the map is stale if
+                            // ParameterList is later replaced through its setter.
+                            _parameter_Param.Add(i, param);
+                        }
+                    }
+                }
+                //----------
+            }
+            else
+                throw new ArgumentNullException("owner");
+        }
+
+        #region Methods
+
+        public virtual void InitilizeLabels() { }
+
+        /// <summary>
+        /// Change parameter'd id and value and create a Parameter array to send
+        /// </summary>
+        /// <param name="paramId">Parameter id to change</param>
+        /// <param name="paramValue">New Parameter value</param>
+        /// <returns>Parameter array to send to server</returns>
+        protected Parameter[] paramsChangeMethod(String paramId, String paramValue)
+        {
+            Parameter param = new Parameter();
+            param.id = paramId;
+            param.value = paramValue;
+
+            // Wraps a single change in an array, the form the server send path takes.
+            Parameter[] paramsArray = { param };
+            return paramsArray;
+        }
+
+        /// <summary>
+        /// Change parameter'd id and value and create a Parameter to send
+        /// </summary>
+        /// <param name="paramId">Parameter id to change</param>
+        /// <param name="paramValue">New Parameter value</param>
+        /// <returns>Parameter to send to server</returns>
+        protected Parameter paramsCreateMethod(String paramId, String paramValue)
+        {
+            return new Parameter() { id = paramId, value = paramValue };
+        }
+
+        /// <summary>
+        /// Creates a dictionary with Key=id (String) and value=i (Int) 
+        /// corresponding to the position in the array of parameterlist
+        /// </summary>
+        protected void loadParametersIndex()
+        {
+            // Both maps are rebuilt from scratch, so calling this again after ParameterList
+            // changes resets them.
+            _parameterIdIndex = new Dictionary<String, Int32>();
+            _parameterIdValue = new Dictionary<String, String>();
+
+            for (int i = 0; i < ParameterList.Length; i++)
+            {
+                // Add throws on a duplicate id; an id must appear only once in ParameterList.
+                _parameterIdIndex.Add(ParameterList[i].id, i);
+                // Values are a snapshot at call time and do not follow later edits to the
+                // Parameter objects.
+                _parameterIdValue.Add(ParameterList[i].id, ParameterList[i].value);
+            }
+        }
+
+        #endregion
+
+        #region Properties
+        /// <summary>
+        /// Get the actual instance of ModuleShape
+        /// </summary>
+        public ModuleShape ModuleShape
+        {
+            get
+            {
+                return this._owner;
+            }
+            set
+            {
+                this._owner = value;
+            }
+        }
+
+        /// <summary>
+        /// A dictionary that maps a parameter's index to its Param
+        /// </summary>
+        public Dictionary<Int32, Param> ParameterParam
+        {
+            get { return this._parameter_Param; }
+            set { this._parameter_Param = value; }
+        }
+
+        /// <summary>
+        /// Get the array of parameters
+        /// </summary>
+        public Parameter[] ParameterList
+        {
+            get
+            {
+                return this._parameterList;
+            }
+            set
+            {
+                this._parameterList = value;
+            }
+        }
+
+        /// <summary>
+        /// Refresh module parameters.
+        /// </summary>
+        public virtual void refreshParams(Parameter[] parameterList)
+        { }
+        #endregion
+
+        private void ShapePanel_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            /// The window is going to be closed, then...
+            /// We unsuscribes the module
+            _owner.ClientModule.MainForm.Server.unSubscribe(_owner.ClientModule.ModuleId);
+
+            // Disposes the form straight after closing, so it cannot be shown again.
+            base.Dispose();
+        }
+
+        #region Designer-generated code
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // ShapePanel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(263, 262);
+            this.Name = "ShapePanel";
+            this.Text = "ShapePanel";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.ShapePanel_FormClosed);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+    }
+}
