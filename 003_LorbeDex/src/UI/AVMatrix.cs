@@ -14,8 +14,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Forms.Integration;
 
-using Aurora.Tools.Configuration.XmlSerialize;
-using Aurora.Tools.Collections;
 
 
 
@@ -26,7 +24,6 @@ using LorbeDex.Structure;
 using LorbeDex.Properties;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using LabMUStudio.Utils;
 
 using WPFControls;
 

@@ -3,7 +3,7 @@ namespace LorbeDex.UI
 {
     using System.Windows.Forms;
     using System.Drawing;
-    using LorbeDex_Common.Utils;
+    using LabMUStudio_Common.Utils;
 
     /// <summary>
     /// Description of AddIO.

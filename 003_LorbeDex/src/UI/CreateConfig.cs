@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using LorbeDex.Structure;
 using LorbeDex.Services;
 
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 
 namespace LorbeDex.UI
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 namespace LorbeDex.UI.Modules
 {
     public partial class PresetsBrowser : Form
