@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LabMUStudio_Common.Properties;
 using System.Drawing;
 using System.IO;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Runtime.InteropServices;
 using System.Timers;
 using System.Globalization;
