@@ -502,6 +502,64 @@ namespace LabMUStudio_Common.Utils
                         return EngineNode.VTG;
                     case "GraphicsInserter":
                         return EngineNode.GraphicsInserter;
+                    case "UNICABLE2_COMMON_1400_314":
+                        return EngineNode.UNICABLE2_COMMON_1400_314;
+                    case "UNICABLE2_COMMON_1400_318":
+                        return EngineNode.UNICABLE2_COMMON_1400_318;
+                    case "UNICABLE2_COMMON_1400_614":
+                        return EngineNode.UNICABLE2_COMMON_1400_614;
+                    case "UNICABLE2_COMMON_1400_81418":
+                        return EngineNode.UNICABLE2_COMMON_1400_81418;
+                    case "SDI_VIDEO_PATTERN_1080":
+                        return EngineNode.SDI_VIDEO_PATTERN_1080;
+                    case "SDI_VIDEO_PATTERN_2":
+                        return EngineNode.SDI_VIDEO_PATTERN_2;
+                    case "SDI_VIDEO_PATTERN_4":
+                        return EngineNode.SDI_VIDEO_PATTERN_4;
+                    case "SDI_VIDEO_PATTERN_5":
+                        return EngineNode.SDI_VIDEO_PATTERN_5;
+                    case "SDI_VIDEO_DET":
+                        return EngineNode.SDI_VIDEO_DET;
+                    case "FOUR_IN_ONE":
+                        return EngineNode.FOUR_IN_ONE;
+                    case "FOUR_IN_FIVE":
+                        return EngineNode.FOUR_IN_FIVE;
+                    case "FOUR_SD":
+                        return EngineNode.FOUR_SD;
+                    case "FOUR_QUAD":
+                        return EngineNode.FOUR_QUAD;
+                    case "FOUR_HD_75":
+                        return EngineNode.FOUR_HD_75;
+                    case "FOUR_HD_50":
+                        return EngineNode.FOUR_HD_50;
+                    case "THREE_ONE":
+                        return EngineNode.THREE_ONE;
+                    case "THREE_FIVE":
+                        return EngineNode.THREE_FIVE;
+                    case "THREE_SD":
+                        return EngineNode.THREE_SD;
+                    case "THREE_QUAD":
+                        return EngineNode.THREE_QUAD;
+                    case "THREE_HD_75":
+                        return EngineNode.THREE_HD_75;
+                    case "THREE_HD_50":
+                        return EngineNode.THREE_HD_50;
+                    case "VIDEO_SYNC":
+                        return EngineNode.VIDEO_SYNC;
+                    case "VIDEO_SYNC_4":
+                        return EngineNode.VIDEO_SYNC_4;
+                    case "VIDEO_SYNC_418":
+                        return EngineNode.VIDEO_SYNC_418;
+                    case "VIDEO_SYNC_4_18":
+                        return EngineNode.VIDEO_SYNC_4_18;
+                    case "HD_SDI":
+                        return EngineNode.HD_SDI;
+                    case "HD_SDI_16":
+                        return EngineNode.HD_SDI_16;
+                    case "IP_DELAY":
+                        return EngineNode.IP_DELAY;
+                    case "IP_DELAY_4":
+                        return EngineNode.IP_DELAY_4;
 
                     default:
                         return EngineNode.Generic;
