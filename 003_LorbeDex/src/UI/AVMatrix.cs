@@ -33,6 +33,7 @@ using LabMUStudio_Common.Utils;
 
 using GroupBox = System.Windows.Forms.GroupBox;
 using RadioButton = System.Windows.Controls.RadioButton;
+using DockPanel = WeifenLuo.WinFormsUI.Docking.DockPanel;
 using TextBox = System.Windows.Controls.TextBox;
 using ToolTip = System.Windows.Controls.ToolTip;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
