@@ -14,8 +14,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Forms.Integration;
 
-using Aurora.Tools.Configuration.XmlSerialize;
-using Aurora.Tools.Collections;
 
 
 

@@ -4,7 +4,6 @@ using LorbeDex.Shapes;
 using LorbeDex.Services;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using Aurora.UplinkData;
 using Aurora;
 using LorbeDex.Structure;
 using System.Windows.Controls;

@@ -11,7 +11,6 @@ using PELDALIA.Common.Attributes;
 using System.ComponentModel;
 using PELDALIA.Common.Properties;
 using PELDALIA.Common.Events;
-using Aurora.Design;
 using PELDALIA.Common.Utils;
 
 namespace PELDALIA.Common.Modules

@@ -19,6 +19,18 @@ namespace Aurora.Diagramming.Actions
         /// Tells the control to connecto two elements togeher.
         /// </summary>
         [Description("Connect")]
-        CONNECT = 1
+        CONNECT = 1,
+
+        /// <summary>
+        /// Tells the control to neither move nor connect; clicks still select.
+        /// </summary>
+        [Description("None")]
+        None = 2,
+
+        // Names used by other callers for the same actions.
+        Select = SELECT,
+        Connect = CONNECT,
+        Selection = SELECT,
+        Connection = CONNECT
     }
 }

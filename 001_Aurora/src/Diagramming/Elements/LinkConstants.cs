@@ -67,7 +67,11 @@ namespace Aurora.Diagramming.Elements
         /// <summary>
         /// Represents a link origin and a link destination.
         /// </summary>
-        BOTH = 2
+        BOTH = 2,
+
+        // Names used by other callers for the same endpoints.
+        Origin = ORIGIN,
+        End = DESTINATION
     }
 
 
