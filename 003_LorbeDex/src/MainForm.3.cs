@@ -13,6 +13,8 @@ using Aurora.Diagramming;
 using Aurora.Diagramming.Actions;
 using Aurora.Diagramming.Elements;
 using Aurora.Diagramming.Events;
+using Aurora.Diagramming.Interfaces;
+using Aurora.Settings;
 using Aurora.Utils;
 using LorbeDex.AuroraLinking;
 using LorbeDex.Properties;

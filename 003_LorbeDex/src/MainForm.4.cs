@@ -237,7 +237,7 @@ namespace LorbeDex
                 SaveCultureInfo();
                 Environment.Exit(0);
             }
-            catch (LorbeDexException ser_ex)
+            catch (LabMUStudioException ser_ex)
             {
                 foreach (DictionaryEntry dic in ser_ex.Data)
                 {
@@ -282,7 +282,7 @@ namespace LorbeDex
                 this.Dispose();
                 reLogin = true;
             }
-            catch (LorbeDexException ser_ex)
+            catch (LabMUStudioException ser_ex)
             {
                 foreach (DictionaryEntry dic in ser_ex.Data)
                 {

@@ -29,6 +29,7 @@ namespace LorbeDex.Services
         private Parameter[] _parameterList;
         private string _profilerValue;
         private bool _subscribeProfiler;
+        private volatile bool _closed;
         #endregion Private Variables
 
         #region Public Methods
@@ -54,6 +55,7 @@ namespace LorbeDex.Services
                 _socket = createSocket(ip, port, out _ipEndPoint);
                 
                 _socketThread = new Thread(readNotifications);
+                _socketThread.IsBackground = true;
                 // Notifications are read on a separate thread, so socket reads don't block the UI.
                 // The loop below spins until that thread is running.
                 _socketThread.Start();
@@ -135,7 +137,7 @@ namespace LorbeDex.Services
                 settings.IgnoreWhitespace = true;
                 System.Xml.XmlReader reader = System.Xml.XmlReader.Create(networkStream, settings);
 
-                while (SocketConnected(_socket))
+                while (!_closed && SocketConnected(_socket))
                 {
                     try
                     {
@@ -286,6 +288,8 @@ namespace LorbeDex.Services
             }
             catch
             {
+                if (_closed)
+                    return;
                 // Any fatal read error disconnects the socket, keeping it reusable, and warns the
                 // user. The thread then ends.
                 _socket.Disconnect(true);
@@ -324,6 +328,16 @@ namespace LorbeDex.Services
         public void unsubscribeProfiler()
         {
             _subscribeProfiler=false;
+        }
+
+        /// <summary>
+        /// Closes the connection; the reader thread then ends.
+        /// </summary>
+        public void Close()
+        {
+            _closed = true;
+            if (_socket != null)
+                _socket.Close();
         }
 
         #endregion Public Methods

@@ -362,6 +362,16 @@ namespace LorbeDex.Shapes
             }
         }
 
+        /// <summary>
+        /// Creates a panel that hosts WPF controls. Mono cannot load such a panel's type, and a
+        /// method that names one fails whole there; each is named only inside its own lambda, so
+        /// CreateObjectById still opens the other panels under Mono.
+        /// </summary>
+        private static ShapePanel CreateWpfPanel(Func<ShapePanel> create)
+        {
+            return create();
+        }
+
         internal ShapePanel CreateObjectById(string id, ModuleShape modShape, DockPanel dockPanel, DockPane dockPane)
         {
             ShapePanel mod = null;
@@ -449,7 +459,7 @@ namespace LorbeDex.Shapes
                     }
                 case EngineNode.AUDIO_MIXER:
                     {
-                        mod = new AudioMixer(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new AudioMixer(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.AV_MATRIX_4:
@@ -457,7 +467,7 @@ namespace LorbeDex.Shapes
                 case EngineNode.AV_MATRIX:
                     {
                         // The id is passed on only for the matrix panels.
-                        mod = new AVMatrix(modShape, dockPanel, dockPane, id);
+                        mod = CreateWpfPanel(() => new AVMatrix(modShape, dockPanel, dockPane, id));
                         break;
                     }
                 case EngineNode.MPEG2TS_EHTMENET_AV:
@@ -479,12 +489,12 @@ namespace LorbeDex.Shapes
                     }
                 case EngineNode.AV_CAPTURE:
                     {
-                        mod = new AVCapture(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new AVCapture(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.CHAR_GEN:
                     {
-                        mod = new CharGenerator(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new CharGenerator(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.PLAYOUT:
@@ -504,7 +514,7 @@ namespace LorbeDex.Shapes
                     }
                 case EngineNode.AUDIO_TONE:
                     {
-                        mod = new AudioTone(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new AudioTone(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.SDI_VIDEO_PATTERN_1080:
@@ -538,7 +548,7 @@ namespace LorbeDex.Shapes
                 case EngineNode.AUDIO_IN_20:
                 case EngineNode.AUDIO_IN_CPU:
                     {
-                        mod = new ALSAAudioIn(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new ALSAAudioIn(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.AUDIO_OUT:
@@ -553,7 +563,7 @@ namespace LorbeDex.Shapes
                     }
                 case EngineNode.MULTI_VIEWER:
                     {
-                        mod = new Multiviewer(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new Multiviewer(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.AUDIO_EQUALIZER:
@@ -573,7 +583,7 @@ namespace LorbeDex.Shapes
                     }
                 case EngineNode.VTG:
                     {
-                        mod = new VTG(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new VTG(modShape, dockPanel, dockPane));
                         break;
                     }
                 case EngineNode.VIDEO_QUALITY_ANALYZER:
@@ -583,7 +593,7 @@ namespace LorbeDex.Shapes
                     }
                 case EngineNode.GRAPHICS_INSERTER:
                     {
-                        mod = new GraphicsInserter(modShape, dockPanel, dockPane);
+                        mod = CreateWpfPanel(() => new GraphicsInserter(modShape, dockPanel, dockPane));
                         break;
                     }
                 default:

@@ -7,7 +7,9 @@ using LabMUStudio_Common.Utils;
 using System.Drawing.Drawing2D;
 using Aurora.Diagramming;
 using Aurora.Diagramming.Elements;
+using Aurora.DataStructures.Drawing;
 using LabMUStudio_Common.Chart.ChartFunction2D;
+using Aurora.Drawing;
 
 namespace LorbeDex.Shapes
 {

@@ -15,6 +15,9 @@ using Aurora.Diagramming;
 
 using Aurora.Utils;
 using Aurora.Diagramming.Elements;
+using Aurora.Diagramming.Rendering;
+using Aurora.Diagramming.Interfaces;
+using Aurora.Serialization;
 
 namespace LorbeDex.Shapes
 {

@@ -63,7 +63,7 @@ namespace LorbeDex.Structure
                 ConstructRoomShapes();
                 ConstructConfigLayout();
             } 
-            catch (LorbeDexException e)
+            catch (LabMUStudioException e)
             {
                 foreach (var info in e.Data)
                 {
@@ -166,7 +166,7 @@ namespace LorbeDex.Structure
             } catch (System.Net.WebException )
             {
                 // Web failures in this class are all turned into code 2.
-                LorbeDexException ex = new LorbeDexException(2);
+                LabMUStudioException ex = new LabMUStudioException(2);
                 throw ex;
             }
         }
@@ -383,7 +383,7 @@ namespace LorbeDex.Structure
             }
             catch (System.Net.WebException)
             {
-                LorbeDexException ex = new LorbeDexException(2);
+                LabMUStudioException ex = new LabMUStudioException(2);
                 throw ex;
             }
 
@@ -456,7 +456,7 @@ namespace LorbeDex.Structure
                 }
             
             } catch (System.Net.WebException){
-                throw new LorbeDexException(2);
+                throw new LabMUStudioException(2);
             } catch (Exception){
                 //exception en la carga de datos de la configuracion.
             }

@@ -80,7 +80,7 @@ namespace LorbeDex.Structure
             {
                 foreach (System.Collections.DictionaryEntry de in e.Data)
                 {
-                    System.Windows.MessageBox.Show((string)de.Value);
+                    System.Windows.Forms.MessageBox.Show((string)de.Value);
                 }
                 return false;
 
@@ -199,7 +199,7 @@ namespace LorbeDex.Structure
                             }
                             else
                             {
-                                System.Windows.MessageBox.Show(Messages.PermissionsNotSet);
+                                System.Windows.Forms.MessageBox.Show(Messages.PermissionsNotSet);
                             }
                         }
 

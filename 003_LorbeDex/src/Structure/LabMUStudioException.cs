@@ -148,4 +148,15 @@ namespace LorbeDex.Structure
         /// <param name="inner">Inner exception.</param>
         public LabMUStudioException(string message, Exception inner) : base(message, inner) { }
     }
+
+    /// <summary>
+    /// Names of the error codes above that the user management window raises.
+    /// </summary>
+    public enum LabMUStudioExceptionTypes
+    {
+        UserListLoadFail = LabMUStudioException.LOAD_USERS_ERROR,
+        UserSaveFail = LabMUStudioException.USER_CREATE_ERROR,
+        UserEditFail = LabMUStudioException.USER_EDIT_ERROR,
+        UserDeleteFail = LabMUStudioException.DELETE_USER_ERROR,
+    }
 }

@@ -5,10 +5,8 @@ using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 using System.IO;
 
-using LabMUStudio.Devices;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using LabMUStudio.Helpers;
 
 
 
@@ -352,7 +350,7 @@ namespace LorbeDex.UI
                 int maxDurationCounter = CommonFunctions.convertToInt32(this.ParameterParam[this._parameterIdIndex[PARAM_MAX_DURATION]].maximumValue);
                 int maxDurationSeconds = maxDurationCounter / this._frameRate;
                 int maxDurationHours = 0, maxDurationMinutes = 0;
-                int maxDurationResult = CommonFunctions.getTime(maxDurationSeconds, ref maxDurationHours, ref maxDurationMinutes);
+                int maxDurationResult = CommonFunctions.getTime(maxDurationSeconds, out maxDurationHours, out maxDurationMinutes);
                 int maxDurationFrames = maxDurationCounter % this._frameRate;
                 this._maxTimeSpan = new TimeSpan(maxDurationHours, maxDurationMinutes, maxDurationResult);
                 this._maxDurationOffset = maxDurationFrames;
@@ -827,7 +825,7 @@ namespace LorbeDex.UI
                     // frames.
                     int seconds = maxDurationTCMax / this._frameRate;//no esta mal, es como debe ser
                     int hours = 0, minutes = 0;
-                    int step = CommonFunctions.getTime(seconds, ref hours, ref minutes);
+                    int step = CommonFunctions.getTime(seconds, out hours, out minutes);
                     int frames = maxDurationTCMax % this._frameRate;
 
                     //construct timespan
@@ -852,7 +850,7 @@ namespace LorbeDex.UI
                     
                     int frameSeconds = frame / this._frameRate;//no esta mal, es como debe ser
                     int frameHours = 0, frameMinutes = 0;
-                    int frameStep = CommonFunctions.getTime(frameSeconds, ref frameHours, ref frameMinutes);
+                    int frameStep = CommonFunctions.getTime(frameSeconds, out frameHours, out frameMinutes);
                     int frameFrames = frame % this._frameRate;
 
                     this._currentTimeSpan = new TimeSpan(frameHours, frameMinutes, frameStep);

@@ -24,7 +24,6 @@ using LorbeDex.Structure;
 using LorbeDex.Properties;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using LabMUStudio.Utils;
 
 using WPFControls;
 
@@ -34,6 +33,7 @@ using LabMUStudio_Common.Utils;
 
 using GroupBox = System.Windows.Forms.GroupBox;
 using RadioButton = System.Windows.Controls.RadioButton;
+using DockPanel = WeifenLuo.WinFormsUI.Docking.DockPanel;
 using TextBox = System.Windows.Controls.TextBox;
 using ToolTip = System.Windows.Controls.ToolTip;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;

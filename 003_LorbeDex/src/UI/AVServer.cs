@@ -158,7 +158,7 @@ namespace LorbeDex.UI
 			int totalSeconds = storedInit / this._frameRate;
 			int hours = 0;
 			int minutes = 0;
-			int seconds = CommonFunctions.getTime(totalSeconds, ref hours, ref minutes);
+			int seconds = CommonFunctions.getTime(totalSeconds, out hours, out minutes);
 			int initFramesOffset = storedInit % this._frameRate;
 			this._initTimeSpan = new TimeSpan(hours, minutes, seconds);
 			// A new in-point is only accepted if it differs from the cached value and does not
@@ -236,7 +236,7 @@ namespace LorbeDex.UI
 			int totalSeconds = storedEnd / this._frameRate;
 			int hours = 0;
 			int minutes = 0;
-			int seconds = CommonFunctions.getTime(totalSeconds, ref hours, ref minutes);
+			int seconds = CommonFunctions.getTime(totalSeconds, out hours, out minutes);
 			int endFramesOffset = storedEnd % this._frameRate;
 			this._endTimeSpan = new TimeSpan(hours, minutes, seconds);
 			// The out-point may equal the in-point but not precede it. A refused value snaps the
@@ -423,7 +423,7 @@ namespace LorbeDex.UI
 			int totalSeconds = framePos / this._frameRate;
 			int hours = 0;
 			int minutes = 0;
-			int seconds = CommonFunctions.getTime(totalSeconds, ref hours, ref minutes);
+			int seconds = CommonFunctions.getTime(totalSeconds, out hours, out minutes);
 			int framesOffset = framePos % this._frameRate;
 			this._currentTimeSpan = new TimeSpan(hours, minutes, seconds);
 			this._currentDateTimeFrame._dateTimePicker.ValueChanged -= new EventHandler(this.CurrentTimeFrame_ValueChanged);
@@ -489,7 +489,7 @@ namespace LorbeDex.UI
 					int totalSeconds = frame / this._frameRate;
 					int hours = 0;
 					int minutes = 0;
-					int seconds = CommonFunctions.getTime(totalSeconds, ref hours, ref minutes);
+					int seconds = CommonFunctions.getTime(totalSeconds, out hours, out minutes);
 					int framesOffset = frame % this._frameRate;
 					this._currentTimeSpan = new TimeSpan(hours, minutes, seconds);
 					this._currentDateTimeFrame._dateTimePicker.ValueChanged -= new EventHandler(this.CurrentTimeFrame_ValueChanged);
@@ -533,7 +533,7 @@ namespace LorbeDex.UI
 					int totalSeconds = frame / this._frameRate;
 					int hours = 0;
 					int minutes = 0;
-					int seconds = CommonFunctions.getTime(totalSeconds, ref hours, ref minutes);
+					int seconds = CommonFunctions.getTime(totalSeconds, out hours, out minutes);
 					int framesOffset = frame % this._frameRate;
 					this._currentTimeSpan = new TimeSpan(hours, minutes, seconds);
 					this._currentDateTimeFrame._dateTimePicker.ValueChanged -= new EventHandler(this.CurrentTimeFrame_ValueChanged);
@@ -684,7 +684,7 @@ namespace LorbeDex.UI
 			int totalSeconds = duration / this._frameRate;
 			int hours = 0;
 			int minutes = 0;
-			int seconds = CommonFunctions.getTime(totalSeconds, ref hours, ref minutes);
+			int seconds = CommonFunctions.getTime(totalSeconds, out hours, out minutes);
 			int framesOffset = duration % this._frameRate;
 			this._currentFileDuration = duration;
 			this._maxTimeSpan = new TimeSpan(hours, minutes, seconds);
@@ -756,14 +756,14 @@ namespace LorbeDex.UI
 					int initSeconds = initValue / this._frameRate;
 					int initHours = 0;
 					int initMinutes = 0;
-					int initSecondsPart = CommonFunctions.getTime(initSeconds, ref initHours, ref initMinutes);
+					int initSecondsPart = CommonFunctions.getTime(initSeconds, out initHours, out initMinutes);
 					int framesOffset = initValue % this._frameRate;
 					this._initTimeSpan = new TimeSpan(initHours, initMinutes, initSecondsPart);
 					int endValue = CommonFunctions.convertToInt32(this._parameterIdValue["frameEnd"]);
 					int endSeconds = endValue / this._frameRate;
 					int endHours = 0;
 					int endMinutes = 0;
-					int endSecondsPart = CommonFunctions.getTime(endSeconds, ref endHours, ref endMinutes);
+					int endSecondsPart = CommonFunctions.getTime(endSeconds, out endHours, out endMinutes);
 					int framesOffset2 = endValue % this._frameRate;
 					this._endTimeSpan = new TimeSpan(endHours, endMinutes, endSecondsPart);
 					if (this._initFrame != initValue)
@@ -810,20 +810,20 @@ namespace LorbeDex.UI
 					int posSeconds = framePos / this._frameRate;
 					int posHours = 0;
 					int posMinutes = 0;
-					int posSecondsPart = CommonFunctions.getTime(posSeconds, ref posHours, ref posMinutes);
+					int posSecondsPart = CommonFunctions.getTime(posSeconds, out posHours, out posMinutes);
 					int framesOffset3 = framePos % this._frameRate;
 					this._currentTimeSpan = new TimeSpan(posHours, posMinutes, posSecondsPart);
 					int initValue = CommonFunctions.convertToInt32(this._parameterIdValue["frameInit"]);
 					int initSeconds = initValue / this._frameRate;
 					int initHours = 0;
 					int initMinutes = 0;
-					int initSecondsPart = CommonFunctions.getTime(initSeconds, ref initHours, ref initMinutes);
+					int initSecondsPart = CommonFunctions.getTime(initSeconds, out initHours, out initMinutes);
 					this._initTimeSpan = new TimeSpan(initHours, initMinutes, initSecondsPart);
 					int endValue = CommonFunctions.convertToInt32(this._parameterIdValue["frameEnd"]);
 					int endSeconds = endValue / this._frameRate;
 					int endHours = 0;
 					int endMinutes = 0;
-					int endSecondsPart = CommonFunctions.getTime(endSeconds, ref endHours, ref endMinutes);
+					int endSecondsPart = CommonFunctions.getTime(endSeconds, out endHours, out endMinutes);
 					this._endTimeSpan = new TimeSpan(endHours, endMinutes, endSecondsPart);
 					this._currentDateTimeFrame._dateTimePicker.ValueChanged -= new EventHandler(this.CurrentTimeFrame_ValueChanged);
 					this._currentDateTimeFrame._framesUpDown.ValueChanged -= new EventHandler(this.CurrentTimeFrame_ValueChanged);
@@ -865,13 +865,13 @@ namespace LorbeDex.UI
 			int initSeconds = initValue / this._frameRate;
 			int initHours = 0;
 			int initMinutes = 0;
-			int initSecondsPart = CommonFunctions.getTime(initSeconds, ref initHours, ref initMinutes);
+			int initSecondsPart = CommonFunctions.getTime(initSeconds, out initHours, out initMinutes);
 			int framesOffset = initValue % this._frameRate;
 			this._initTimeSpan = new TimeSpan(initHours, initMinutes, initSecondsPart);
 			int endSeconds = endValue / this._frameRate;
 			int endHours = 0;
 			int endMinutes = 0;
-			int endSecondsPart = CommonFunctions.getTime(endSeconds, ref endHours, ref endMinutes);
+			int endSecondsPart = CommonFunctions.getTime(endSeconds, out endHours, out endMinutes);
 			int framesOffset2 = endValue % this._frameRate;
 			this._endTimeSpan = new TimeSpan(endHours, endMinutes, endSecondsPart);
 			this._initFrame = initValue;

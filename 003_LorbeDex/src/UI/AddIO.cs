@@ -3,7 +3,7 @@ namespace LorbeDex.UI
 {
     using System.Windows.Forms;
     using System.Drawing;
-    using LorbeDex_Common.Utils;
+    using LabMUStudio_Common.Utils;
 
     /// <summary>
     /// Description of AddIO.
@@ -206,8 +206,9 @@ namespace LorbeDex.UI
             // With rename false, the type choice stays open and IOName is shown with a "video_"
             // prefix.
             this._rename = false;
-            // EngineNode.USER gets the input images. Every other value gets the output images.
-            if (type == EngineNode.USER) {
+            // EngineNode.Input (what the callers pass for an input) gets the input images. Every
+            // other value gets the output images.
+            if (type == EngineNode.Input) {
                 this._videoPictureBox.Image = (Image) CommonFunctions.OtherImages("littleVideoInput");
                 this._audioPictureBox.Image = (Image) CommonFunctions.OtherImages("littleAudioInput");
             } else {
@@ -229,7 +230,7 @@ namespace LorbeDex.UI
             // the prefix from it.
             this._rename = rename;
             
-            if (type == EngineNode.USER) {
+            if (type == EngineNode.Input) {
                 this._videoPictureBox.Image = (Image) CommonFunctions.OtherImages("littleVideoInput");
                 this._audioPictureBox.Image = (Image) CommonFunctions.OtherImages("littleAudioInput");
             } else {

@@ -5,8 +5,7 @@ using System.Drawing;
 using WeifenLuo.WinFormsUI.Docking;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using LorbeDex_Common.Dom.Enuns;
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 using System.Drawing.Text;
 
 namespace LorbeDex.UI

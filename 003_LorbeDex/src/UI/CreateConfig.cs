@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using LorbeDex.Structure;
 using LorbeDex.Services;
 
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 
 namespace LorbeDex.UI
 {
@@ -372,9 +372,11 @@ namespace LorbeDex.UI
         /// <value>The _header</value>
         public Header Header {
             get { return _header; }
-            // The setter only fills the text boxes. _header itself is not replaced, and its fields
-            // change only when OK is accepted.
+            // The setter takes the header and shows its id, name and description, as the
+            // constructor with a header does; its fields change only when OK is accepted.
             set {
+                this._header = value;
+                this.idTxtBox.Text = value.id;
                 this.nameTxtBox.Text = value.name;
                 this. _descTextBox.Text = value.description;
             }
@@ -401,9 +403,8 @@ namespace LorbeDex.UI
                     _header.type = typeTxtBox.Text;
                     _header.description = _descTextBox.Text;
                     bool isPublic = false;
-                    // Public is decided by the shown text matching one of these two literals. Any
-                    // other text gives isPublic false.
-                    if (_permissionsCombo.Text.Equals("Public") || _permissionsCombo.Text.Equals("Pública"))
+                    // Index 0 is Public in either language (the items are the localized labels).
+                    if (_permissionsCombo.SelectedIndex == 0)
                     {
                         isPublic = true;
                     }

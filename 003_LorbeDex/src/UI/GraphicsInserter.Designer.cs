@@ -7,6 +7,33 @@ namespace LorbeDex.UI
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
+        private System.Windows.Forms.RichTextBox _textToShow;
+        private System.Windows.Forms.ToolStrip _fontPropertiesToolStrip;
+        private System.Windows.Forms.ToolStripLabel _fontLabel;
+        private System.Windows.Forms.ToolStripComboBox _fontsComboBox;
+        private System.Windows.Forms.ToolStripLabel _sizeLabel;
+        private System.Windows.Forms.ToolStripComboBox _sizeComboBox;
+        private System.Windows.Forms.ToolStripButton _alignLeftToolStripButton;
+        private System.Windows.Forms.ToolStripButton _alignCenterToolStripButton;
+        private System.Windows.Forms.ToolStripButton _alignRightToolStripButton;
+        private System.Windows.Forms.ToolStripButton _fontColorButton;
+        private System.Windows.Forms.ToolStripButton _backColorButton;
+        private System.Windows.Forms.Button _applyButton;
+        private System.Windows.Forms.Button _cancelButton;
+        private System.Windows.Forms.GroupBox _newSettingsGroupBox;
+        private LabMUStudio_Common.Utils.NumericTextBox _heightNumericTextBox;
+        private System.Windows.Forms.Label _heightLabel;
+        private LabMUStudio_Common.Utils.NumericTextBox _widthTextBox;
+        private System.Windows.Forms.Label _widthLabel;
+        private System.Windows.Forms.Label _posYLabel;
+        private System.Windows.Forms.Label _posXLabel;
+        private LabMUStudio_Common.Utils.NumericTextBox _posYTextBox;
+        private LabMUStudio_Common.Utils.NumericTextBox _posXTextBox;
+        private System.Windows.Forms.Integration.ElementHost _resolutionElementHost;
+        private WPFControls.ResolutionButtons _resolutionButtons;
+        private System.Windows.Forms.Button _insertGraphBtn;
+        private System.Windows.Forms.Label _selectedGraphicLabel;
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -43,14 +70,14 @@ namespace LorbeDex.UI
             this._applyButton = new System.Windows.Forms.Button();
             this._cancelButton = new System.Windows.Forms.Button();
             this._newSettingsGroupBox = new System.Windows.Forms.GroupBox();
-            this._heightNumericTextBox = new LorbeDex_Common.Utils.NumericTextBox();
+            this._heightNumericTextBox = new LabMUStudio_Common.Utils.NumericTextBox();
             this._heightLabel = new System.Windows.Forms.Label();
-            this._widthTextBox = new LorbeDex_Common.Utils.NumericTextBox();
+            this._widthTextBox = new LabMUStudio_Common.Utils.NumericTextBox();
             this._widthLabel = new System.Windows.Forms.Label();
             this._posYLabel = new System.Windows.Forms.Label();
             this._posXLabel = new System.Windows.Forms.Label();
-            this._posYTextBox = new LorbeDex_Common.Utils.NumericTextBox();
-            this._posXTextBox = new LorbeDex_Common.Utils.NumericTextBox();
+            this._posYTextBox = new LabMUStudio_Common.Utils.NumericTextBox();
+            this._posXTextBox = new LabMUStudio_Common.Utils.NumericTextBox();
             this._resolutionElementHost = new System.Windows.Forms.Integration.ElementHost();
             this._resolutionButtons = new WPFControls.ResolutionButtons();
             this._insertGraphBtn = new System.Windows.Forms.Button();

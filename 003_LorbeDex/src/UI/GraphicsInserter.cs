@@ -9,7 +9,7 @@ using LorbeDex.Shapes;
 using WeifenLuo.WinFormsUI.Docking;
 using LorbeDex.Services;
 using System.Text.RegularExpressions;
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 using System.ComponentModel;
 
 namespace LorbeDex.UI

@@ -27,7 +27,8 @@ namespace LorbeDex.UI
 
         void _closeBtn_Click(object sender, EventArgs e)
         {
-            Dispose();
+            // Close, not Dispose: FormClosing must run so the profiler stream is unsubscribed.
+            Close();
         }
 
         #endregion

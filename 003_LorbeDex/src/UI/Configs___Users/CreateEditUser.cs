@@ -4,6 +4,7 @@ using LabMUStudio_Common.Utils;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace LorbeDex.UI.Configs___Users
@@ -65,9 +66,9 @@ namespace LorbeDex.UI.Configs___Users
         {
             int index = 0;
             int currentIndex = 0;
-            // Items are added in enum declaration order, so the loop counter equals each role's
-            // position in the combo.
-            foreach (UserRoleType roleValue in Enum.GetValues(typeof(UserRoleType)))
+            // Items are added in enum value order, one per value (the enum also holds other names
+            // of the same roles), so the loop counter equals each role's position in the combo.
+            foreach (UserRoleType roleValue in Enum.GetValues(typeof(UserRoleType)).Cast<UserRoleType>().Distinct())
             {
                 UserRoleComboObject roleComboObject = new UserRoleComboObject(getUserRoleLabel(roleValue), roleValue);
                 _profileComboBox.Items.Add(roleComboObject);

@@ -240,7 +240,7 @@ namespace LorbeDex.UI.Configs___Users
         /// </summary>
         void StopActiveConfig_FormClosing(object _sender, FormClosingEventArgs _e)
         {
-            Close();
+            // The form is already closing here; calling Close() again re-entered this handler.
         }
         #endregion
     }

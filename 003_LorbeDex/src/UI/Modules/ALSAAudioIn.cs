@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Forms;
 using Aurora;
-using LabMUStudio.Facade;
 using LorbeDex.Properties;
 using LorbeDex.Services;
 using LorbeDex.Shapes;

@@ -81,8 +81,14 @@ namespace LorbeDex.UI.Modules
                     int size = 1024;
                     StringBuilder sb = new StringBuilder(size);
                     MsiGetComponentPath(productCode, componentCode, sb, ref size);
+                    // The installer's component path, when found, is started.
+                    if (sb.Length > 0)
+                    {
+                        System.Diagnostics.Process.Start(sb.ToString());
+                        needDefaultPath = true;
+                    }
                     //Lo busca en la ruta por defecto del instalador
-                    if (sb.Length == 0 && System.IO.File.Exists(serverPath))
+                    else if (System.IO.File.Exists(serverPath))
                     {
                         System.Diagnostics.Process.Start(serverPath);
                         needDefaultPath = true;

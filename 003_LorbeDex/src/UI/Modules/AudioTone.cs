@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Windows;
 using WeifenLuo.WinFormsUI.Docking;
 using LorbeDex.Properties;
-using LorbeDex.UI.Modules.Controls;
 using LorbeDex.Shapes;
 using LorbeDex.Services;
 using LabMUStudio_Common.Utils;

@@ -1,4 +1,3 @@
-using LabMUStudio.Common;
 using LorbeDex.Properties;
 using LorbeDex.Services;
 using LorbeDex.Shapes;

@@ -487,7 +487,7 @@ namespace LorbeDex.UI.Modules
                     string inputFormat = _parameterIdValue[PARAM_INPUT_FORMAT];
                     int index1 = 0;
                     int index2 = 0;
-                    CommonFunctions.String2InputFormat(inputFormat, _server.HDLicense, ref index1, ref index2);
+                    CommonFunctions.String2InputFormat(inputFormat, _server.HDLicense, out index1, out index2);
                     _inputConversionComboBox.SelectedIndex = index1;
                     _inputResolComboBox.SelectedIndex = index2;
                 }
@@ -512,7 +512,7 @@ namespace LorbeDex.UI.Modules
                     string inputFormat = _parameterIdValue[PARAM_INPUT_FORMAT];
                     int index1 = 0;
                     int index2 = 0;
-                    CommonFunctions.String2InputFormat(inputFormat, _server.HDLicense, ref index1, ref index2);
+                    CommonFunctions.String2InputFormat(inputFormat, _server.HDLicense, out index1, out index2);
                     _inputConversionComboBox.SelectedIndex = index1;
                     _inputResolComboBox.SelectedIndex = index2;
                 }

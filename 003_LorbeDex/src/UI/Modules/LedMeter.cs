@@ -82,8 +82,8 @@ namespace LorbeDex.UI.Modules
         internal void initConstructor()
         {
             this._numLeds = NUM_GREEN_LEDS + NUM_RED_LEDS + NUM_YELLOW_LEDS;
-            // Value span covered by one LED. With the default 0 to 100 it is 100 / 17 ≈ 5.88. It
-            // is computed only here, so later changes to MinValue or MaxValue do not alter it.
+            // Value span covered by one LED. With the default 0 to 100 it is 100 / 17 ≈ 5.88. The
+            // MinValue and MaxValue setters compute it again for the new range.
             this._divFactor = (this._maxValue - this._minValue) / ((double)_numLeds);
             this._rectList = new Rectangle[_numLeds];
             this._borderList = new Rectangle[_numLeds];
@@ -269,13 +269,13 @@ namespace LorbeDex.UI.Modules
         public int MinValue
         {
             get { return this._minValue; }
-            set { this._minValue = value; }
+            set { this._minValue = value; this._divFactor = (this._maxValue - this._minValue) / ((double)_numLeds); }
         }
 
         public int MaxValue
         {
             get { return this._maxValue; }
-            set { this._maxValue = value; }
+            set { this._maxValue = value; this._divFactor = (this._maxValue - this._minValue) / ((double)_numLeds); }
         }
 
         public int LedWidth

@@ -8,7 +8,6 @@ using LorbeDex.Services;
 using WeifenLuo.WinFormsUI.Docking;
 using LabMUStudio_Common.Utils;
 using WPFControls;
-using LabMUStudio.Messages;
 using System.Windows.Forms.Integration;
 namespace LorbeDex.UI.Modules
 {

@@ -7,10 +7,10 @@ namespace LorbeDex.UI.Modules
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ComboBox _sampleRateCmbBox;
-        private LorbeDex_Common.Utils.NumericTextBox _audioBitrateTxtBox;
-        private LorbeDex_Common.Utils.NumericTextBox _videoBitrateTxtBox;
-        private LorbeDex_Common.Utils.NumericTextBox _widthTxtBox;
-        private LorbeDex_Common.Utils.NumericTextBox _heightTxtBox;
+        private LabMUStudio_Common.Utils.NumericTextBox _audioBitrateTxtBox;
+        private LabMUStudio_Common.Utils.NumericTextBox _videoBitrateTxtBox;
+        private LabMUStudio_Common.Utils.NumericTextBox _widthTxtBox;
+        private LabMUStudio_Common.Utils.NumericTextBox _heightTxtBox;
         private System.Windows.Forms.Label _sampleRateLbl;
         private System.Windows.Forms.Label _audioBitrateLbl;
         private System.Windows.Forms.Label _videoBitrateLbl;
@@ -55,10 +55,10 @@ namespace LorbeDex.UI.Modules
             this.label3 = new System.Windows.Forms.Label();
             this.label4 = new System.Windows.Forms.Label();
             this.label5 = new System.Windows.Forms.Label();
-            this._heightTxtBox = new LorbeDex_Common.Utils.NumericTextBox();
-            this._widthTxtBox = new LorbeDex_Common.Utils.NumericTextBox();
-            this._videoBitrateTxtBox = new LorbeDex_Common.Utils.NumericTextBox();
-            this._audioBitrateTxtBox = new LorbeDex_Common.Utils.NumericTextBox();
+            this._heightTxtBox = new LabMUStudio_Common.Utils.NumericTextBox();
+            this._widthTxtBox = new LabMUStudio_Common.Utils.NumericTextBox();
+            this._videoBitrateTxtBox = new LabMUStudio_Common.Utils.NumericTextBox();
+            this._audioBitrateTxtBox = new LabMUStudio_Common.Utils.NumericTextBox();
             this.SuspendLayout();
             // 
             // _sampleRateCmbBox

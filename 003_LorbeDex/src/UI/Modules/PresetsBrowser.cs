@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 namespace LorbeDex.UI.Modules
 {
     public partial class PresetsBrowser : Form
@@ -99,7 +99,8 @@ namespace LorbeDex.UI.Modules
             }
             else
             {                
-                _sampleRateCmbBox.SelectedValue = _selectedPS.SampleRate;
+                // SelectedItem, as above: SelectedValue does nothing on a combo without DataSource.
+                _sampleRateCmbBox.SelectedItem = _selectedPS.SampleRate;
                 _audioBitrateTxtBox.Text = _selectedPS.AudioBitrate.ToString();
                 _widthTxtBox.Text = _selectedPS.Width.ToString();
                 _heightTxtBox.Text = _selectedPS.Height.ToString();

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.IO;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using LabMUStudio.Utils;
 using LorbeDex.Properties;
 using LabMUStudio_Common.Utils;
 

@@ -225,9 +225,9 @@ namespace LorbeDex.UI.Modules
             {
                 // The picked RGB is converted using the current _hd flag, so the Y/Cb/Cr written
                 // to the boxes depends on the selected output mode.
-                y0 = CommonFunctions.RGBToYUV(_color0Picker.Color.R, _color0Picker.Color.G, _color0Picker.Color.B, _hd, ref u0, ref v0);
+                y0 = CommonFunctions.RGBToYUV(_color0Picker.Color.R, _color0Picker.Color.G, _color0Picker.Color.B, _hd, out u0, out v0);
                 int Sbits = 0;
-                CommonFunctions.YUVToRGB(y0, u0, v0, _hd, ref newr, ref Sbits);
+                CommonFunctions.YUVToRGB(y0, u0, v0, _hd, out newr, out Sbits);
                 Parameter[] list = new Parameter[3];
                 // Writing the boxes raises their TextChanged handlers, which clamp and redraw the
                 // swatch before the panel is set from the picker below.
@@ -256,7 +256,7 @@ namespace LorbeDex.UI.Modules
             if ((_color1Picker.ShowDialog()) == DialogResult.OK)
             {
                 // The conversion depends on _hd, in the same way as for colour 0.
-                y1 = CommonFunctions.RGBToYUV(_color1Picker.Color.R, _color1Picker.Color.G, _color1Picker.Color.B, _hd, ref u1, ref v1);
+                y1 = CommonFunctions.RGBToYUV(_color1Picker.Color.R, _color1Picker.Color.G, _color1Picker.Color.B, _hd, out u1, out v1);
                 Parameter[] list = new Parameter[3];
                 textBox1Y.Text = y1.ToString();
                 textBox1U.Text = u1.ToString();
@@ -281,7 +281,7 @@ namespace LorbeDex.UI.Modules
             if ((_color2Picker.ShowDialog()) == DialogResult.OK)
             {
                 // The conversion depends on _hd, in the same way as for colour 0.
-                y2 = CommonFunctions.RGBToYUV(_color2Picker.Color.R, _color2Picker.Color.G, _color2Picker.Color.B, _hd, ref u2, ref v2);
+                y2 = CommonFunctions.RGBToYUV(_color2Picker.Color.R, _color2Picker.Color.G, _color2Picker.Color.B, _hd, out u2, out v2);
                 Parameter[] list = new Parameter[3];
                 textBox2Y.Text = y2.ToString();
                 textBox2U.Text = u2.ToString();
@@ -306,7 +306,7 @@ namespace LorbeDex.UI.Modules
             if ((_color3Picker.ShowDialog()) == DialogResult.OK)
             {
                 // The conversion depends on _hd, in the same way as for colour 0.
-                y3 = CommonFunctions.RGBToYUV(_color3Picker.Color.R, _color3Picker.Color.G, _color3Picker.Color.B, _hd, ref u3, ref v3);
+                y3 = CommonFunctions.RGBToYUV(_color3Picker.Color.R, _color3Picker.Color.G, _color3Picker.Color.B, _hd, out u3, out v3);
                 Parameter[] list = new Parameter[3];
                 textBox3Y.Text = y3.ToString();
                 textBox3U.Text = u3.ToString();
@@ -483,7 +483,7 @@ namespace LorbeDex.UI.Modules
             int iU = CommonFunctions.convertToInt16(U);
             int iV = CommonFunctions.convertToInt16(V);
             int iG = 0, iB = 0;
-            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, ref iG, ref iB);
+            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, out iG, out iB);
             // Color.FromArgb throws for any channel outside 0..255, so a Y/Cb/Cr triple that
             // converts out of gamut is shown as a fixed grey (118,118,118) instead.
             if (iR < 0 || iG < 0 || iB < 0 || iR > 255 || iG > 255 || iB > 255) iR = iG = iB = 118;
@@ -503,7 +503,7 @@ namespace LorbeDex.UI.Modules
             int iU = CommonFunctions.convertToInt16(U);
             int iV = CommonFunctions.convertToInt16(V);
             int iG = 0, iB = 0;
-            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, ref iG, ref iB);
+            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, out iG, out iB);
             if (iR < 0 || iG < 0 || iB < 0 || iR > 255 || iG > 255 || iB > 255) iR = iG = iB = 118;
             _color1Panel.BackColor = Color.FromArgb(iR, iG, iB);
         }
@@ -521,7 +521,7 @@ namespace LorbeDex.UI.Modules
             int iU = CommonFunctions.convertToInt16(U);
             int iV = CommonFunctions.convertToInt16(V);
             int iG = 0, iB = 0;
-            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, ref iG, ref iB);
+            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, out iG, out iB);
             if (iR < 0 || iG < 0 || iB < 0 || iR > 255 || iG > 255 || iB > 255) iR = iG = iB = 118;
             _color2Panel.BackColor = Color.FromArgb(iR, iG, iB);
         }
@@ -539,7 +539,7 @@ namespace LorbeDex.UI.Modules
             int iU = CommonFunctions.convertToInt16(U);
             int iV = CommonFunctions.convertToInt16(V);
             int iG = 0, iB = 0;
-            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, ref iG, ref iB);
+            int iR = CommonFunctions.YUVToRGB(iY, iU, iV, _hd, out iG, out iB);
             if (iR < 0 || iG < 0 || iB < 0 || iR > 255 || iG > 255 || iB > 255) iR = iG = iB = 118;
             _color3Panel.BackColor = Color.FromArgb(iR, iG, iB);
         }
