@@ -22,7 +22,6 @@ using LorbeDex.UI;
 
 using LabMUStudio_Common.Utils;
 
-using LabMUStudio_Common.XmlUtils;
 using System.Web.Services.Description;
 using System.Net.NetworkInformation;
 using WPFControls;

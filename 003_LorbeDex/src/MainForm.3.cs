@@ -13,8 +13,6 @@ using Aurora.Diagramming;
 using Aurora.Diagramming.Actions;
 using Aurora.Diagramming.Elements;
 using Aurora.Diagramming.Events;
-using Aurora.Diagramming.Interfaces;
-using Aurora.Settings;
 using Aurora.Utils;
 using LorbeDex.AuroraLinking;
 using LorbeDex.Properties;
@@ -22,12 +20,8 @@ using LorbeDex.Services;
 using LorbeDex.Shapes;
 using LorbeDex.Structure;
 using LorbeDex.UI;
-using LorbeDex_Common;
-using LorbeDex_Common.Utils;
-using LorbeDex_Common.UI.Dialogs;
+using LabMUStudio_Common.Utils;
 using WeifenLuo.WinFormsUI.Docking;
-using LorbeDex_Common.Utils.Baracoda;
-using LorbeDex_Common.Utils.Packets;
 #endregion
 
 namespace LorbeDex

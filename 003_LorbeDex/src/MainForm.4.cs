@@ -231,7 +231,7 @@ namespace LorbeDex
                     }
                 }
                 killKeepAlive();
-                if (_server.ServerStatus.LoginStatus.Equals(LorbeDex_Common.Utils.Status.LOGGEDIN))
+                if (_server.ServerStatus.LoginStatus.Equals(LabMUStudio_Common.Utils.Status.LOGGEDIN))
                     _server.Logout();
 
                 SaveCultureInfo();

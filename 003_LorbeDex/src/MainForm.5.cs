@@ -18,6 +18,8 @@ using LorbeDex.Properties;
 using LorbeDex.Structure;
 using LabMUStudio_Common.Utils;
 using log4net;
+using Link = LorbeDex.Structure.Link;
+using Module = LorbeDex.Structure.Module;
 
 
 namespace LorbeDex {

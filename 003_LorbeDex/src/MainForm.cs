@@ -17,8 +17,9 @@ namespace LorbeDex {
     using Aurora.Diagramming.Elements;
 
     using WeifenLuo.WinFormsUI.Docking;
+    using Link = Aurora.Diagramming.Elements.Link;
 
-    using LorbeDex_Common.Utils;
+    using LabMUStudio_Common.Utils;
     using LorbeDex.Properties;
     using LorbeDex.Shapes;
     using LorbeDex.Services;
@@ -642,8 +643,8 @@ namespace LorbeDex {
                 for (int i = _mainDockPanel.Contents.Count - 1; i >= 0; i--) {
                     DockContent currentDockContent = (DockContent)_mainDockPanel.Contents[i];
                     if (roomContent.Equals(currentDockContent.Text)) {
-                        _mainDockPanel.Contents.Remove(currentDockContent);
                         currentDockContent.Hide();
+                        currentDockContent.DockPanel = null;
                     }
                 }
                 _mainDockPanel.Refresh();

@@ -13,9 +13,7 @@ using Aurora.Diagramming;
 
 using Aurora.Utils;
 using Aurora.Diagramming.Elements;
-using Aurora.Diagramming.Rendering;
-using Aurora.Diagramming.Interfaces;
-using Aurora.Serialization;
+using Link = Aurora.Diagramming.Elements.Link;
 
 namespace LorbeDex.Shapes
 {
@@ -72,8 +70,8 @@ namespace LorbeDex.Shapes
                     {
                         // Despite the names, liste_in holds candidate ports on the other shape and
                         // liste_out holds matching ports on this shape.
-                        List<LorbeDex.Structure.ModulePort> liste_out = new List<LorbeDex.Structure.ModulePort>();
-                        List<LorbeDex.Structure.ModulePort> liste_in = new List<LorbeDex.Structure.ModulePort>();
+                        List<ModulePort> liste_out = new List<ModulePort>();
+                        List<ModulePort> liste_in = new List<ModulePort>();
 
                         switch (this_endpoint_type)
                         {
@@ -82,11 +80,11 @@ namespace LorbeDex.Shapes
                                 // When the link already carries a port tag for this end, only its
                                 // index is restored and the port's connected flag is left
                                 // unchanged.
-                                if (link.OriginTag != null && link.OriginTag is LorbeDex.Structure.ModulePort)
+                                if (link.OriginTag != null && link.OriginTag is ModulePort)
                                 {
                                     for (int i = 0; i < _ports.Length; i++)
                                     {
-                                        if (_ports[i].Id == ((LorbeDex.Structure.ModulePort)link.OriginTag).Id)
+                                        if (_ports[i].Id == ((ModulePort)link.OriginTag).Id)
                                         {
                                             link.OriginPointIndex = i;
                                             return true;
@@ -97,20 +95,20 @@ namespace LorbeDex.Shapes
                                 {
                                     // A port already tagged on the far end is the only candidate,
                                     // and only if it is still free.
-                                    if (link.DestinationTag != null && link.DestinationTag is LorbeDex.Structure.ModulePort)
+                                    if (link.DestinationTag != null && link.DestinationTag is ModulePort)
                                     {
-                                        LorbeDex.Structure.ModulePort port = (LorbeDex.Structure.ModulePort)link.DestinationTag;
+                                        ModulePort port = (ModulePort)link.DestinationTag;
 
                                         if (!port.IsConnected)
                                         {
-                                            liste_in.Add((LorbeDex.Structure.ModulePort)link.DestinationTag);
+                                            liste_in.Add((ModulePort)link.DestinationTag);
                                         }
                                     }
                                     else
                                     {
                                         // Otherwise every free input port of the other shape is a
                                         // candidate.
-                                        foreach (LorbeDex.Structure.ModulePort mp in ((ClientShape)endpoint).ModulePorts)
+                                        foreach (ModulePort mp in ((ClientShape)endpoint).ModulePorts)
                                         {
                                             if (mp.IsInPort && !mp.IsConnected)
                                             {
@@ -121,12 +119,12 @@ namespace LorbeDex.Shapes
                                     // A port of this shape counts once, even if it matches several
                                     // candidates, because of the break. The check must pass in
                                     // both directions: this port as output and the other as input.
-                                    foreach (LorbeDex.Structure.ModulePort mp_this in _ports)
+                                    foreach (ModulePort mp_this in _ports)
                                     {
-                                        foreach (LorbeDex.Structure.ModulePort mp_other in liste_in)
+                                        foreach (ModulePort mp_other in liste_in)
                                         {
-                                            if (mp_this.CanConnectWith(mp_other, LorbeDex.Structure.ModulePort.ConnectionType.OUTPUT) &&
-                                                mp_other.CanConnectWith(mp_this, LorbeDex.Structure.ModulePort.ConnectionType.INPUT) && !mp_this.IsConnected)
+                                            if (mp_this.CanConnectWith(mp_other, ModulePort.ConnectionType.OUTPUT) &&
+                                                mp_other.CanConnectWith(mp_this, ModulePort.ConnectionType.INPUT) && !mp_this.IsConnected)
                                             {
                                                 liste_out.Add(mp_this);
                                                 break;
@@ -156,11 +154,11 @@ namespace LorbeDex.Shapes
 
                                 // Mirror of the origin case with the roles swapped: this shape
                                 // supplies an input port for the link's end.
-                                if (link.DestinationTag != null && link.DestinationTag is LorbeDex.Structure.ModulePort)
+                                if (link.DestinationTag != null && link.DestinationTag is ModulePort)
                                 {
                                     for (int i = 0; i < _ports.Length; i++)
                                     {
-                                        if (_ports[i].Id == ((LorbeDex.Structure.ModulePort)link.DestinationTag).Id)
+                                        if (_ports[i].Id == ((ModulePort)link.DestinationTag).Id)
                                         {
                                             link.DestinationPointIndex = i;
                                             return true;
@@ -172,13 +170,13 @@ namespace LorbeDex.Shapes
                                     // Unlike the origin case, the far end's tagged port and the
                                     // other shape's output ports are taken whether or not they are
                                     // already connected.
-                                    if (link.OriginTag != null && link.OriginTag is LorbeDex.Structure.ModulePort)
+                                    if (link.OriginTag != null && link.OriginTag is ModulePort)
                                     {
-                                        liste_in.Add((LorbeDex.Structure.ModulePort)link.OriginTag);
+                                        liste_in.Add((ModulePort)link.OriginTag);
                                     }
                                     else
                                     {
-                                        foreach (LorbeDex.Structure.ModulePort mp in ((ClientShape)endpoint).ModulePorts)
+                                        foreach (ModulePort mp in ((ClientShape)endpoint).ModulePorts)
                                         {
                                             if (mp.IsOutPort)
                                             {
@@ -187,12 +185,12 @@ namespace LorbeDex.Shapes
                                         }
                                     }
 
-                                    foreach (LorbeDex.Structure.ModulePort mp_this in _ports)
+                                    foreach (ModulePort mp_this in _ports)
                                     {
-                                        foreach (LorbeDex.Structure.ModulePort mp_other in liste_in)
+                                        foreach (ModulePort mp_other in liste_in)
                                         {
-                                            if (mp_this.CanConnectWith(mp_other, LorbeDex.Structure.ModulePort.ConnectionType.INPUT) &&
-                                                mp_other.CanConnectWith(mp_this, LorbeDex.Structure.ModulePort.ConnectionType.OUTPUT) && !mp_this.IsConnected)
+                                            if (mp_this.CanConnectWith(mp_other, ModulePort.ConnectionType.INPUT) &&
+                                                mp_other.CanConnectWith(mp_this, ModulePort.ConnectionType.OUTPUT) && !mp_this.IsConnected)
                                             {
                                                 liste_out.Add(mp_this);
                                                 break;
@@ -229,7 +227,7 @@ namespace LorbeDex.Shapes
                             using (LorbeDex.UI.PortConnection dialog = new LorbeDex.UI.PortConnection(name))
                             {
                                 int added_items = 0;
-                                foreach (LorbeDex.Structure.ModulePort mp in liste_out)
+                                foreach (ModulePort mp in liste_out)
                                 {
                                     // Ports are checked again for their connected flag before
                                     // being listed.
@@ -264,7 +262,7 @@ namespace LorbeDex.Shapes
 
                                         for (int i = 0; i < _ports.Length; i++)
                                         {
-                                            if (_ports[i].Id == ((LorbeDex.Structure.ModulePort)dialog.PortsListBox.SelectedItem).Id)
+                                            if (_ports[i].Id == ((ModulePort)dialog.PortsListBox.SelectedItem).Id)
                                             {
                                                 index_i_don_t_know_why = i;
                                             }
@@ -277,7 +275,7 @@ namespace LorbeDex.Shapes
                                                 link.OriginTag = dialog.PortsListBox.SelectedItem;
                                                 link.OriginPointIndex = index_i_don_t_know_why;
 
-                                                LorbeDex.Structure.ModulePort mp = (LorbeDex.Structure.ModulePort)dialog.PortsListBox.SelectedItem;
+                                                ModulePort mp = (ModulePort)dialog.PortsListBox.SelectedItem;
                                                 mp.IsConnected = true;
                                                 return true;
 
@@ -286,7 +284,7 @@ namespace LorbeDex.Shapes
                                                 link.DestinationTag = dialog.PortsListBox.SelectedItem;
                                                 link.DestinationPointIndex = index_i_don_t_know_why;
 
-                                                LorbeDex.Structure.ModulePort mp1 = (LorbeDex.Structure.ModulePort)dialog.PortsListBox.SelectedItem;
+                                                ModulePort mp1 = (ModulePort)dialog.PortsListBox.SelectedItem;
                                                 mp1.IsConnected = true;
                                                 return true;
                                         }
@@ -297,7 +295,7 @@ namespace LorbeDex.Shapes
                                         // whichever end was being chosen.
                                         if (link.OriginTag != null)
                                         {
-                                            LorbeDex.Structure.ModulePort mp = (LorbeDex.Structure.ModulePort)link.OriginTag;
+                                            ModulePort mp = (ModulePort)link.OriginTag;
                                             mp.IsConnected = false;
                                         }
                                     }

@@ -12,6 +12,11 @@ namespace LorbeDex.Shapes
     public class ModulePort
     {
         /// <summary>
+        /// Which end of a link a port stands at: INPUT is fed by the other port, OUTPUT feeds it.
+        /// </summary>
+        public enum ConnectionType { INPUT, OUTPUT }
+
+        /// <summary>
         /// These registries are static and shared by every port in the process. Type membership
         /// decides IsInPort and IsOutPort, so types must be registered before CanConnectWith is
         /// called.

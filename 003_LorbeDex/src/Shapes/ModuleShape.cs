@@ -16,6 +16,7 @@ using System.Web.Services;
 using System.Web.Services.Protocols;
 using LabMUStudio_Common;
 using LorbeDex.Properties;
+using Link = Aurora.Diagramming.Elements.Link;
 
 namespace LorbeDex.Shapes
 {
@@ -273,7 +274,7 @@ namespace LorbeDex.Shapes
                             {
                                 dockContent = new DockContent();
                                 dockContent.Show(_dockPanel);
-                                dockPane = _dockPanel.DockPaneFactory.CreateDockPane(dockContent, new Rectangle(0, 0, 0, 0), true);
+                                dockPane = _dockPanel.Theme.Extender.DockPaneFactory.CreateDockPane(dockContent, new Rectangle(0, 0, 0, 0), true);
                             }
                             // A null result means no panel was opened. In that case the shape is
                             // not subscribed, its title is not set, and CurrentPanel stays null so

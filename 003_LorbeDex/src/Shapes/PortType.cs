@@ -1,15 +1,9 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LabMUStudio_CommonDocking.AppcationFunctions;
-using LabMUStudio_Common.Chart;
-using LabMUStudio_Common.Chart.ChartFunction3D;
 using LabMUStudio_Common.Utils;
 using System.Drawing.Drawing2D;
 using Aurora.Diagramming;
 using Aurora.Diagramming.Elements;
-using Aurora.DataStructures.Drawing;
-using LabMUStudio_Common.Chart.ChartFunction2D;
-using Aurora.Drawing;
 
 namespace LorbeDex.Shapes
 {

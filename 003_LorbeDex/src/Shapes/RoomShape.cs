@@ -15,9 +15,7 @@ using Aurora.Diagramming;
 
 using Aurora.Utils;
 using Aurora.Diagramming.Elements;
-using Aurora.Diagramming.Rendering;
-using Aurora.Diagramming.Interfaces;
-using Aurora.Serialization;
+using Link = Aurora.Diagramming.Elements.Link;
 
 namespace LorbeDex.Shapes
 {
@@ -214,7 +212,7 @@ namespace LorbeDex.Shapes
             
             float height_widget_out =   (float)this.Size.Height / (this.OutputPorts.Count + 1);
 
-            foreach (LorbeDex.Structure.ModulePort mp in this.ModulePorts)
+            foreach (ModulePort mp in this.ModulePorts)
             {
                 String key = mp.Id;
                 if (mp.AmIinput)

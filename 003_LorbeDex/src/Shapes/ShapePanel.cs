@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using LorbeDex.Structure;
 using LorbeDex.Services;
 using WeifenLuo.WinFormsUI.Docking;
-using LorbeDex.Exceptions;
 
 namespace LorbeDex.Shapes
 {
@@ -24,12 +23,17 @@ namespace LorbeDex.Shapes
         protected Dictionary<String, Int32> _parameterIdIndex;
         protected Dictionary<String, String> _parameterIdValue;
         private System.ComponentModel.IContainer components;
+        /// <summary>
+        /// The panel that holds a module's controls; subclasses size it to the window.
+        /// </summary>
+        protected Panel _canvas;
         #endregion
 
         /// <summary>
         /// NO LO QUITEN
         /// </summary>
         public ShapePanel()
+            : base(new DockPanel(), null)
         {
         }
 
@@ -70,6 +74,25 @@ namespace LorbeDex.Shapes
         #region Methods
 
         public virtual void InitilizeLabels() { }
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern IntPtr GetSystemMenu(IntPtr hWnd, bool bRevert);
+
+        [System.Runtime.InteropServices.DllImport("user32.dll")]
+        private static extern bool RemoveMenu(IntPtr hMenu, uint uPosition, uint uFlags);
+
+        /// <summary>
+        /// Takes Maximize out of the window menu (Windows only; elsewhere the window has none).
+        /// </summary>
+        protected void RemoveMaximizeFromTools()
+        {
+            const uint SC_MAXIMIZE = 0xF030, MF_BYCOMMAND = 0;
+            MaximizeBox = false;
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                RemoveMenu(GetSystemMenu(Handle, false), SC_MAXIMIZE, MF_BYCOMMAND);
+            }
+        }
 
         /// <summary>
         /// Change parameter'd id and value and create a Parameter array to send
@@ -200,7 +223,11 @@ namespace LorbeDex.Shapes
         /// </summary>
         private void InitializeComponent()
         {
+            this._canvas = new Panel();
             this.SuspendLayout();
+            this._canvas.Location = new System.Drawing.Point(0, 0);
+            this._canvas.Name = "_canvas";
+            this.Controls.Add(this._canvas);
             // 
             // ShapePanel
             // 

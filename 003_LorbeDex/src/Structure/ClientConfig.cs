@@ -8,7 +8,7 @@ using Aurora.Diagramming;
 using LorbeDex.AuroraLinking;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using LorbeDex_Common.Utils;
+using LabMUStudio_Common.Utils;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace LorbeDex.Structure

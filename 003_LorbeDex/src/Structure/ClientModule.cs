@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
-using Aurora.Drawing;
-using Aurora.DataStructures.Drawing;
 using Aurora.Diagramming;
 using LabMUStudio_Common.Utils;
 

@@ -221,7 +221,7 @@ namespace LorbeDex.Structure
                         long moduleId = -1;
                         // Only administrators get a server-side object id. For everyone else the
                         // module keeps -1.
-                        if (this.MainForm.user.UserType.Equals(LorbeDex_Common.Utils.UserRoleType.Administrator))
+                        if (this.MainForm.user.UserType.Equals(LabMUStudio_Common.Utils.UserRoleType.Administrator))
                         {
                             moduleId = getServices.getObjectID(this.MainForm.Server.SessionID, Convert.ToInt64(_roomId), Services.ObjectType.MODULETYPE, myAlias.name);
                         }
@@ -235,7 +235,7 @@ namespace LorbeDex.Structure
                         //----------------------------------------------------------
                         // Removes shapes visibility from palette
                         //----------------------------------------------------------
-                        if (this.MainForm.user.UserType != LorbeDex_Common.Utils.UserRoleType.Administrator)
+                        if (this.MainForm.user.UserType != LabMUStudio_Common.Utils.UserRoleType.Administrator)
                         {
                             this.MainForm.AvailableLVShapes[myAlias.id]--;
                             // When the last instance is used up, every other module in the same
@@ -313,7 +313,7 @@ namespace LorbeDex.Structure
                     //----------------------------------------------------------
                     // Adds Input to diagram
                     //----------------------------------------------------------
-                    IOShape newIOShape = new IOShape(Diagram, LorbeDex_Common.Utils.EngineNode.RoomInput, input);
+                    IOShape newIOShape = new IOShape(Diagram, LabMUStudio_Common.Utils.EngineNode.RoomInput, input);
                     // Inputs get the allowed input types of their port type on port 0. Outputs
                     // below get the allowed output types instead.
                     newIOShape.ModulePorts[0].PossibleInputs = this.MainForm.PortTypeList[newIOShape.PortType].PossibleInputs;
@@ -351,7 +351,7 @@ namespace LorbeDex.Structure
                     //----------------------------------------------------------
                     // Adds Output to diagram
                     //----------------------------------------------------------
-                    IOShape newIOShape = new IOShape(Diagram, LorbeDex_Common.Utils.EngineNode.RoomOutput, output);
+                    IOShape newIOShape = new IOShape(Diagram, LabMUStudio_Common.Utils.EngineNode.RoomOutput, output);
                     newIOShape.ModulePorts[0].PossibleOutputs = this.MainForm.PortTypeList[newIOShape.PortType].PossibleOutputs;
                     newIOShape.ID = output.id;
                     newIOShape.Name = output.name;
