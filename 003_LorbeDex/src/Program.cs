@@ -8,14 +8,9 @@ using System.Globalization;
 using System.Security.Cryptography.X509Certificates;
 using WeifenLuo.WinFormsUI.Docking;
 using LorbeDex.Services;
-using LorbeDex.Structure.Navigators;
 using LabMUStudio_Common.Utils;
 using LorbeDex.UI;
 using Aurora;
-using LorbeDex.Structure.Modules;
-using LorbeDex.Structure.Modules.DL.Codecs.Video;
-using LorbeDex.Structure.Modules.Audio.Codecs;
-using LorbeDex.Structure.Modules.Video.Codecs;
 
 namespace LorbeDex
 {

@@ -341,7 +341,6 @@ namespace LorbeDex.Structure
             // The resource format string receives the header name as {0} and the header type as
             // {1}.
             configDockContent.Text = String.Format(LorbeDex.Properties.Resources.DockContentTextFormat, cConfig.header.name, cConfig.header.type);
-            configDockContent.HighLighted = true;
             configDockContent.Show(_mainForm.MainDockPanel);
 
             // Constructor para configDockContent (objeto que contiene al panel)

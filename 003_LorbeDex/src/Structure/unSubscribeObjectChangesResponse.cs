@@ -1,5 +1,7 @@
 namespace LorbeDex.Structure
 {
+    using LorbeDex.Services;
+
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
     [System.SerializableAttribute()]
