@@ -437,7 +437,6 @@ namespace Aurora.Diagramming
             _original_wallpaper = null;
             _wallpaper = null;
 
-            _grid_show = this.Settings.GridShow;
             _grid_step = this.Settings.GridStep;
             _grid_pen = new Pen(this.Settings.GridColor);
             _grid_pen.DashStyle = this.Settings.GridDashStyle;
@@ -459,12 +458,14 @@ namespace Aurora.Diagramming
             this.Dirty = false;
             _draw_handled = false;
 
-            // Positions of the built-in layers. Index 0 is where the grid layer goes when shown.
-            // InsertLayer shifts these, and RemoveLayerAt refuses to remove any of them.
-            _main_layers_indexes = new List<uint>(new uint[] { 0U, 1U, 2U, 3U });
+            // Positions of the built-in layers: index 0 is where the grid layer goes when shown,
+            // then the actions, connect and elements layers. InsertLayer and ShowGrid shift these,
+            // and RemoveLayerAt refuses to remove any of them.
+            _main_layers_indexes = new List<uint>(new uint[] { 0U, 0U, 1U, 2U });
             // The grid layer is not in this list at first; the ShowGrid setter inserts it at
             // _main_layers_indexes[0] so it is drawn below everything else.
             _layers = new List<PaintEventHandler>(new PaintEventHandler[] { paintActionsLayer, paintConnectLayer, paintElementsLayer });
+            this.ShowGrid = this.Settings.GridShow;
 
             this.AllowDrop = true;
 
@@ -758,6 +759,10 @@ namespace Aurora.Diagramming
                     // indexes.
                     if (_grid_show) { _layers.Insert((int)_main_layers_indexes[0], paintGridLayer); }
                     else { _layers.RemoveAt((int)_main_layers_indexes[0]); }
+                    for (int i = 1; i < _main_layers_indexes.Count; i++)
+                    {
+                        if (_grid_show) { _main_layers_indexes[i]++; } else { _main_layers_indexes[i]--; }
+                    }
 
                     this.invalidate();
                     this.onGridChanged();
@@ -1403,7 +1408,8 @@ namespace Aurora.Diagramming
 
             if (this.UseMoveAction && _move.IsPerforming)
             {
-                performed = true;
+                // A press that never dragged is a click, so Ctrl+click can still add the element.
+                performed = _move.HasPerformed;
                 _move.Stop();
             }
             else if (this.UseResizeAction && _resize.IsPerforming)
@@ -1522,9 +1528,9 @@ namespace Aurora.Diagramming
             if (toadd != null)
             {
                 Point location = this.PointToClient(new Point(drgevent.X, drgevent.Y));
-                // This multiplies by zoom, the opposite direction from apaptZoom, so at zoom 1 it
-                // has no effect. The drop point is in client pixels from PointToClient.
-                toadd.Location = new Point((int)(location.X * _zoom), (int)(location.Y * _zoom));
+                // The drop point is in client pixels from PointToClient; like apaptZoom, it is
+                // divided by zoom to get diagram units.
+                toadd.Location = new Point((int)(location.X / _zoom), (int)(location.Y / _zoom));
                 this.AddElement(toadd);
             }
             base.OnDragDrop(drgevent);
@@ -1656,7 +1662,7 @@ namespace Aurora.Diagramming
             // If an outer caller holds the lock, nothing is invalidated here; that caller repaints
             // when it unlocks.
             bool lock_handled = lockDrawHandled();
-            if (element != null && !_selected_elements.Contains(element) && this.onElementSelecting(element))
+            if (element != null && element.CanBeSelected && !_selected_elements.Contains(element) && this.onElementSelecting(element))
             {
                 _selected_elements.Insert(0, element);
                 element.Selected = true;

@@ -14,6 +14,7 @@ using PELDALIA.Common.Drivers;
 using PELDALIA.Common.Macros;
 using PELDALIA.Common.UI;
 using PELDALIA.Common.Utils;
+using Size = System.Drawing.Size;
 
 namespace PELDALIA.Common.Modules
 {

@@ -12,6 +12,7 @@ using System.ComponentModel;
 using PELDALIA.Common.Properties;
 using PELDALIA.Common.Events;
 using PELDALIA.Common.Utils;
+using Size = System.Drawing.Size;
 
 namespace PELDALIA.Common.Modules
 {

@@ -96,10 +96,10 @@ namespace Aurora.Diagramming.Actions {
             Region invalidated = _link.GetDrawingRegion();
             
             _link.CreateRoute(_origin.GetConnectablePoint(_mouse), _mouse);
-            // The A* router keeps its closed list between searches, so it is cleared after every
-            // preview route; the next mouse move would otherwise skip points visited by this
-            // search.
-            if (_diagram.Router is AStar) ((AStar)_diagram.Router).ResetClosedList();
+            // The A* router keeps its closed list between searches, so the preview's router is
+            // cleared after every preview route; the next mouse move would otherwise skip points
+            // visited by this search.
+            if (_diagram.OptimizedRouter is AStar) ((AStar)_diagram.OptimizedRouter).ResetClosedList();
             invalidated.Union(_link.GetDrawingRegion());
 
             onInvalidated(invalidated);

@@ -92,6 +92,7 @@ namespace Aurora.Diagramming.Actions
                 }
                 _is_moving = true;
                 _was_moving = false;
+                onInvalidated(invalidated);
                 onStarted();
             }
         }
@@ -99,6 +100,10 @@ namespace Aurora.Diagramming.Actions
         /// Returns true if a move session is in action, false otherwise.
         /// </summary>
         public bool IsPerforming { get { return _is_moving; } }
+        /// <summary>
+        /// Returns true once the current session has moved the elements at least once.
+        /// </summary>
+        public bool HasPerformed { get { return _was_moving; } }
         /// <summary>
         /// Executes a part of the move using the given mouse position
         /// </summary>

@@ -465,7 +465,7 @@ namespace Aurora.Diagramming.Elements
                 {
                     // Each pair of rounded points is one straight segment, which gets its own
                     // padded box.
-                    for (int i = 0; i < _rounded_points.Length - 2; i += 2)
+                    for (int i = 0; i < _rounded_points.Length - 1; i += 2)
                     {
                         int minX = Math.Min(_rounded_points[i].X, _rounded_points[i + 1].X);
                         int maxX = Math.Max(_rounded_points[i].X, _rounded_points[i + 1].X);
@@ -485,9 +485,10 @@ namespace Aurora.Diagramming.Elements
                     case LinkEndpointStyle.CIRCLE:
                     case LinkEndpointStyle.SQUARE:
                         {
-                            // Unlike the origin marker, this rectangle is added without the
-                            // half-width padding.
-                            result.Add(getRectangle(_points[_points.Length - 1]));
+                            Rectangle destination = getRectangle(_points[_points.Length - 1]);
+                            destination.Location -= new Size(half_width, half_width);
+                            destination.Size += new Size(2 * half_width, 2 * half_width);
+                            result.Add(destination);
                             break;
                         }
                     case LinkEndpointStyle.ARROW:

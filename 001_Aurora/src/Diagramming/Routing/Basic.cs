@@ -92,7 +92,7 @@ namespace Aurora.Diagramming.Routing {
                     switch (Directions.GetDirection(result[0], dest_point)) {
                         case Direction.WEST:
                         case Direction.EAST:
-                            result.Add(new Point(orig_point.X, dest_point.Y));
+                            result.Add(new Point(dest_point.X, orig_point.Y));
                             break;
                         case Direction.SOUTH:
                         case Direction.NORTH:

@@ -1,0 +1,160 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Aurora.Diagramming;
+using Aurora.Diagramming.Actions;
+using Aurora.Diagramming.Elements;
+using Aurora.Diagramming.Routing;
+using Xunit;
+
+namespace LorbeDex.Tests.Aurora
+{
+    public class DiagramRulesTests
+    {
+        [Fact]
+        public void CancelledOrRefusedAddsLeaveTheDiagramUnchanged()
+        {
+            var d = new TestDiagram();
+            Shape a = d.AddShape(20, 20), b = d.AddShape(200, 20);
+
+            b.CanConnect = false;
+            Assert.False(new Link(d).Connect(a, b));
+
+            d.Action = ActionType.CONNECT;
+            d.Drag(50, 50, 150, 250);
+            Assert.Equal(2, d.Elements.Count);
+
+            d.ElementAdding += (object s, global::Aurora.Diagramming.Events.ElementEventArgs e, ref bool cancel) => cancel = true;
+            Assert.False(d.AddElement(new Shape(d)));
+            Assert.Equal(2, d.Elements.Count);
+        }
+
+        [Fact]
+        public void SelectionRules()
+        {
+            var d = new TestDiagram();
+            Shape a = d.AddShape(20, 20);
+            a.CanBeSelected = false;
+            d.Click(50, 50);
+            Assert.Empty(d.SelectedElements);
+
+            a.CanBeSelected = true;
+            d.ElementSelecting += (object s, global::Aurora.Diagramming.Events.ElementEventArgs e, ref bool cancel) => cancel = true;
+            d.Click(50, 50);
+            Assert.Empty(d.SelectedElements);
+            Assert.False(a.Selected);
+        }
+
+        [Fact]
+        public void NoneActionSelectsButNeitherMovesNorConnects()
+        {
+            var d = new TestDiagram();
+            Shape a = d.AddShape(20, 20), b = d.AddShape(200, 20);
+            d.Action = ActionType.None;
+            d.Drag(50, 50, 230, 50);
+            Assert.Equal(new Point(20, 20), a.Location);
+            Assert.Equal(2, d.Elements.Count);
+            d.Click(50, 50);
+            Assert.Equal(new AElement[] { a }, d.SelectedElements);
+        }
+
+        [Fact]
+        public void MoveStaysInsideTheDiagramAndDimsAtOnce()
+        {
+            var d = new TestDiagram();
+            Shape a = d.AddShape(20, 20);
+            int invalidated = 0;
+            d.MoveAction.Invalidated += (s, e) => invalidated++;
+            d.Down(50, 50);
+            Assert.Equal(1, invalidated);
+            Assert.Equal(0.5f, a.Opacity);
+            d.MoveTo(-100, -100);
+            d.Up(-100, -100);
+            Assert.Equal(Point.Empty, a.Location);
+        }
+
+        [Fact]
+        public void BorderOfAFixedSizeShapeMovesIt()
+        {
+            var d = new TestDiagram();
+            Shape a = d.AddShape(20, 20);
+            a.CanResize = false;
+            d.Drag(82, 50, 122, 50);
+            Assert.Equal(new Size(64, 64), a.Size);
+            Assert.Equal(new Point(60, 20), a.Location);
+        }
+
+        [Fact]
+        public void LinkHitAndBoundsCoverItsWholeRoute()
+        {
+            var d = new TestDiagram();
+            d.RouterType = Routers.BASIC;
+            Shape a = d.AddShape(20, 100), b = d.AddShape(300, 200);
+            var link = new TestLink(d) { DestinationStyle = LinkEndpointStyle.SQUARE };
+            link.Connect(a, b);
+            Point[] p = link.Points; // (84,132) (192,132) (192,232) (300,232)
+            Assert.True(link.Contains(new Point(140, 132)));
+            Assert.True(link.Contains(new Point(250, 232)));
+            // The end marker is stroked with the pen, half of which lies outside its box.
+            Point end = p[p.Length - 1];
+            int reach = (int)(link.LinesWidth + link.LinesWidth / 2);
+            Assert.True(link.DrawingRectangle.Contains(new Point(end.X + reach - 1, end.Y + reach - 1)));
+        }
+
+        [Fact]
+        public void BasicRouteBetweenFixedPortsTurnsOnce()
+        {
+            var d = new TestDiagram();
+            d.RouterType = Routers.BASIC;
+            Shape a = d.AddShape(20, 20), b = d.AddShape(130, 110);
+            var link = new TestLink(d);
+            link.Connect(a, b);
+            link.OriginPointIndex = 3;      // right (84,52)
+            link.DestinationPointIndex = 0; // top (162,110)
+            // Out of the right side, then down into the top, not along b's top edge.
+            Assert.Equal(new[] { new Point(84, 52), new Point(162, 52), new Point(162, 110) }, link.Points);
+        }
+
+        [Fact]
+        public void AStarPreviewKeepsRoutingWhileDragging()
+        {
+            var d = new TestDiagram();
+            d.OptimizedRouterType = Routers.ASTAR;
+            Shape a = d.AddShape(20, 20);
+            d.Action = ActionType.CONNECT;
+            d.Down(50, 50);
+            d.MoveTo(200, 200);
+            d.MoveTo(210, 260);
+            Assert.NotEqual(Rectangle.Empty, d.ConnectAction.DrawingRectangle);
+            d.Up(210, 260);
+        }
+
+        [Fact]
+        public void DropPlacesTheElementInDiagramUnits()
+        {
+            var d = new TestDiagram();
+            d.Zoom = 2f;
+            var s = new Shape(d);
+            Point screen = d.PointToScreen(new Point(100, 60));
+            d.Drop(s, screen);
+            Assert.Contains(s, d.Elements);
+            Assert.Equal(new Point(50, 30), s.Location);
+        }
+
+        [Fact]
+        public void BuiltInLayersStayWhileTheGridToggles()
+        {
+            var d = new TestDiagram();
+            d.ShowGrid = true;
+            PaintEventHandler p = (s, e) => { };
+            d.AddLayer(p);
+            d.ShowGrid = false;
+            Assert.False(d.RemoveLayerAt(2));
+            Assert.True(d.RemoveLayer(p));
+            d.AddShape(20, 20);
+            using (Bitmap b = d.Render())
+                Assert.Equal(Color.Aqua.ToArgb(), b.GetPixel(50, 50).ToArgb());
+        }
+    }
+}
