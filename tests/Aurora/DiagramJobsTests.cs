@@ -117,11 +117,12 @@ namespace LorbeDex.Tests.Aurora
             Assert.True(link.Contains(new Point(150, 52)));
         }
 
-        static TestLink Route(Routers router, out Shape obstacle)
+        static TestLink Route(Routers router, out Shape obstacle, int y = 200, bool through = false)
         {
             var d = new TestDiagram();
             d.RouterType = router;
-            Shape a = d.AddShape(20, 100), b = d.AddShape(300, 200);
+            if (through) ((AStar)d.Router).CanGoThroughObstacles = true;
+            Shape a = d.AddShape(20, 100), b = d.AddShape(300, y);
             obstacle = d.AddShape(160, 100);
             var link = new TestLink(d);
             Assert.True(link.Connect(a, b));
@@ -143,7 +144,13 @@ namespace LorbeDex.Tests.Aurora
             Point[] basic = Route(Routers.BASIC, out obstacle).Points;
             Assert.Equal(new[] { new Point(84, 132), new Point(192, 132), new Point(192, 232), new Point(300, 232) }, basic);
 
-            TestLink link = Route(Routers.ASTAR, out obstacle);
+            AssertAvoids(Route(Routers.ASTAR, out obstacle), obstacle);
+            // Allowed through obstacles at a penalty, it still goes round when that is cheaper.
+            AssertAvoids(Route(Routers.ASTAR, out obstacle, 100, true), obstacle);
+        }
+
+        static void AssertAvoids(TestLink link, Shape obstacle)
+        {
             Point[] astar = link.Points;
             var end = (Shape)link.Destination;
             Assert.True(astar.Length >= 2);

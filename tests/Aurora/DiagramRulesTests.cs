@@ -145,11 +145,12 @@ namespace LorbeDex.Tests.Aurora
         [Fact]
         public void BuiltInLayersStayWhileTheGridToggles()
         {
-            var d = new TestDiagram();
-            d.ShowGrid = true;
+            var d = new TestDiagram(new Settings { GridShow = true });
             PaintEventHandler p = (s, e) => { };
             d.AddLayer(p);
+            Assert.Equal(4, d.GetLayerIndex(p)); // above the grid and the three built-in layers
             d.ShowGrid = false;
+            Assert.Equal(3, d.GetLayerIndex(p));
             Assert.False(d.RemoveLayerAt(2));
             Assert.True(d.RemoveLayer(p));
             d.AddShape(20, 20);

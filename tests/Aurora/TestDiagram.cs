@@ -10,7 +10,7 @@ namespace LorbeDex.Tests.Aurora
     /// </summary>
     public class TestDiagram : Diagram
     {
-        public TestDiagram() : base(new Settings()) { Size = new Size(400, 300); }
+        public TestDiagram(Settings settings = null) : base(settings ?? new Settings()) { Size = new Size(400, 300); }
 
         static MouseEventArgs At(int x, int y) { return new MouseEventArgs(MouseButtons.Left, 1, x, y, 0); }
         public void Down(int x, int y) { OnMouseDown(At(x, y)); }

@@ -271,10 +271,9 @@ namespace Aurora.Diagramming.Routing {
 
                 foreach (Point p in _neighbours(kvp.Value.Point)) {
                     if (!_closed_list.ExistValue(p)) {
-                        // The cost is built from kvp.Key, not kvp.Value.Cost as in
-                        // aStarNoObstacle, plus the Manhattan step and ElementPenalty per element
-                        // crossed.
-                        uint new_cost = (uint)(kvp.Key + Distances.ManhattanDistance(kvp.Value.Point, p) + (elementsBetween(kvp.Value.Point, p) * ElementPenalty));
+                        // The cost is the path cost so far, as in aStarNoObstacle, plus the
+                        // Manhattan step and ElementPenalty per element crossed.
+                        uint new_cost = (uint)(kvp.Value.Cost + Distances.ManhattanDistance(kvp.Value.Point, p) + (elementsBetween(kvp.Value.Point, p) * ElementPenalty));
                         bool in_open_list = false;
 
                         KeyValuePair<uint, AStarStackElement> old;
