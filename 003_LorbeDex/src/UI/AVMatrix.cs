@@ -781,7 +781,7 @@ namespace LorbeDex.UI
                         if (m.getMatrix(1, old) != null)
                         {
                             m.getMatrix(1, old).IsChecked = false;
-                            _previousSelections[0] = value;
+                            _previousSelections[0] = 0;
                         }
                     }
                 }
