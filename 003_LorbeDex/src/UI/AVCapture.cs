@@ -594,6 +594,9 @@ namespace LorbeDex.UI
                     // name already in _avFileList. Resuming from PAUSE continues the same file
                     // without asking. No does not start recording, and Cancel returns before any
                     // state changes.
+                    // The list holds the files now on the server (name and size).
+                    foreach (AVFileData file in this._server.LabMUStudioService.listAVFiles(this._server.SessionID) ?? new AVFileData[0])
+                        this._avFileList[file.name] = (int)file.size;
                     if (status != "PAUSE" && this._avFileList.ContainsKey(this._parameterIdValue[PARAM_FILE_NAME]))
                     {
                         DialogResult result = System.Windows.Forms.MessageBox.Show(LorbeDex.Properties.Messages.FileOverwritten,
