@@ -431,7 +431,7 @@ namespace LorbeDex.Services
         public long[] listServerInstances([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] long server) {
             object[] results = this.Invoke("listServerInstances", new object[] {
                         server});
-            return ((long[])(results[0]));
+            return ((long[])(results[0])) ?? new long[0];
         }
         
         public System.IAsyncResult BeginlistServerInstances(long server, System.AsyncCallback callback, object asyncState) {
@@ -802,7 +802,7 @@ namespace LorbeDex.Services
         public ConfigurationInfo[] listConfigurations([System.Xml.Serialization.XmlElementAttribute(Form=System.Xml.Schema.XmlSchemaForm.Unqualified)] long session) {
             object[] results = this.Invoke("listConfigurations", new object[] {
                         session});
-            return ((ConfigurationInfo[])(results[0]));
+            return ((ConfigurationInfo[])(results[0])) ?? new ConfigurationInfo[0];
         }
         
         public System.IAsyncResult BeginlistConfigurations(long session, System.AsyncCallback callback, object asyncState) {
@@ -840,7 +840,7 @@ namespace LorbeDex.Services
             object[] results = this.Invoke("listRooms", new object[] {
                         session,
                         configId});
-            return ((RoomInfo[])(results[0]));
+            return ((RoomInfo[])(results[0])) ?? new RoomInfo[0];
         }
         
         public System.IAsyncResult BeginlistRooms(long session, string configId, System.AsyncCallback callback, object asyncState) {
