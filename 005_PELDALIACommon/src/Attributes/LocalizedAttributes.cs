@@ -61,7 +61,7 @@ namespace PELDALIA.Common.Attributes
             if (field != null)
             {
                 Object attribute;
-                foreach(Object attributes in field.GetType().GetCustomAttributes(typeof(LocalizedCategoryAttribute), true))
+                foreach(Object attributes in ((System.Reflection.MemberInfo)(field is Enum ? field.GetType().GetField(field.ToString()) : null) ?? field.GetType()).GetCustomAttributes(typeof(LocalizedCategoryAttribute), true))
                 {
                     attribute = attributes;
                     if(attribute != null && attribute is LocalizedCategoryAttribute)
@@ -133,7 +133,7 @@ namespace PELDALIA.Common.Attributes
             if (field != null)
             {
                 Object attribute;
-                foreach (Object attributes in field.GetType().GetCustomAttributes(typeof(LocalizedDescriptionAttribute), true))
+                foreach (Object attributes in ((System.Reflection.MemberInfo)(field is Enum ? field.GetType().GetField(field.ToString()) : null) ?? field.GetType()).GetCustomAttributes(typeof(LocalizedDescriptionAttribute), true))
                 {
                     attribute = attributes;
                     if (attribute != null && attribute is LocalizedDescriptionAttribute)
@@ -205,7 +205,7 @@ namespace PELDALIA.Common.Attributes
             if (field != null)
             {
                 Object attribute;
-                foreach (Object attributes in field.GetType().GetCustomAttributes(typeof(LocalizedDisplayNameAttribute), true))
+                foreach (Object attributes in ((System.Reflection.MemberInfo)(field is Enum ? field.GetType().GetField(field.ToString()) : null) ?? field.GetType()).GetCustomAttributes(typeof(LocalizedDisplayNameAttribute), true))
                 {
                     attribute = attributes;
                     if (attribute != null && attribute is LocalizedDisplayNameAttribute)

@@ -238,7 +238,7 @@ namespace PELDALIA.Common.Macros
 			{
 				try
 				{
-					using (Stream stream = File.OpenWrite(_filename))
+					using (Stream stream = File.Create(_filename))
 					{
 						Utils.Serialization.Formatter.Serialize(stream, this);
 					}
@@ -282,7 +282,7 @@ namespace PELDALIA.Common.Macros
 		/// <returns></returns>
 		public static bool AddItem(IMacroItem item)
 		{
-			if (_current != null && _current._items != null)
+			if (_current != null && _current._items != null && _current._record)
 			{
 				foreach (FilterMacroItem filter in _used_filters)
 				if (!filter(item))

@@ -121,11 +121,11 @@ namespace PELDALIA.Common.Modules
         /// </summary>
         private string _name;
         /// <summary>
-        /// list of connected sources ports
+        /// list of connected destination (input) ports
         /// </summary>
         private List<ModulePort> _inputs = new List<ModulePort>();
         /// <summary>
-        /// list of connected destination ports
+        /// list of connected source (output) ports
         /// </summary>
         private List<ModulePort> _outputs = new List<ModulePort>();
         /// <summary>
@@ -216,7 +216,7 @@ namespace PELDALIA.Common.Modules
         }
 
         /// <summary>
-        /// list of connected sources
+        /// list of connected destinations (the input ports this port feeds)
         /// </summary>
         public List<ModulePort> Inputs
         {
@@ -227,7 +227,7 @@ namespace PELDALIA.Common.Modules
         }
 
         /// <summary>
-        /// list of connected destinations
+        /// list of connected sources (the output ports feeding this port)
         /// </summary>
         public List<ModulePort> Outputs
         {

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using Aurora.Diagramming;
 using Aurora.Diagramming.Elements;
+using Size = System.Drawing.Size;
 using Aurora.Utils;
 
 using PELDALIA.Common.Drivers;
@@ -410,7 +411,7 @@ namespace PELDALIA.Common.Modules
                 // One entry is added per connection, so a module linked through several ports
                 // appears several times.
                 foreach (ModulePort port in _ports)
-                    foreach (ModulePort connected_to in port.Inputs)
+                    foreach (ModulePort connected_to in port.Outputs)
                         lst.Add(connected_to.Owner);
 
                 return lst;
@@ -426,7 +427,7 @@ namespace PELDALIA.Common.Modules
                 List<IModule> lst = new List<IModule>();
 
                 foreach (ModulePort port in _ports)
-                    foreach (ModulePort connected_to in port.Outputs)
+                    foreach (ModulePort connected_to in port.Inputs)
                         lst.Add(connected_to.Owner);
 
                 return lst;
@@ -553,15 +554,13 @@ namespace PELDALIA.Common.Modules
         /// </summary>
         public override List<Point> GetAllConnectablePoints()
         {
-            // Points are listed in-out first, then input, then output, following each dictionary's
-            // enumeration. This order is not the order of the _ports indexes.
+            // Points are listed in the order of the _ports indexes, which the links store as
+            // their point indexes.
             List<Point> lst = new List<Point>();
-            foreach(PointF pt in _inout_ports.Values)
-                lst.Add(Location + new Size((int)pt.X, (int)pt.Y));
-            foreach(PointF pt in _input_ports.Values)
-                lst.Add(Location + new Size((int)pt.X, (int)pt.Y));
-            foreach(PointF pt in _output_ports.Values)
-                lst.Add(Location + new Size((int)pt.X, (int)pt.Y));
+            PointF pt;
+            for (int i = 0; i < _ports.Length; i++)
+                if (_inout_ports.TryGetValue(i, out pt) || _input_ports.TryGetValue(i, out pt) || _output_ports.TryGetValue(i, out pt))
+                    lst.Add(Location + new Size((int)pt.X, (int)pt.Y));
 
             return lst;
         }
@@ -883,8 +882,8 @@ namespace PELDALIA.Common.Modules
                 EventHandler toggle_notes = delegate(object sender, EventArgs e)
                 {
                     // The on/off state of the notes is read from the item's image. The image is
-                    // set to the sticky bitmap exactly when the notes are shown.
-                    if (notes.Image == Properties.Resources.sticky)
+                    // set exactly when the notes are shown.
+                    if (notes.Image != null)
                     {
                         this.hideNotes();
                         notes.Image = null;
@@ -906,7 +905,7 @@ namespace PELDALIA.Common.Modules
                 //Create menu items.
                 if (this.HasPanel)
                 {
-                    ToolStripMenuItem item = new ToolStripMenuItem(Properties.LResources.Modules_ModuleShape_OpenPanel, Properties.Resources.panel, open_panel);
+                    ToolStripMenuItem item = new ToolStripMenuItem(string.Format(Properties.LResources.Modules_ModuleShape_OpenPanel, Name), Properties.Resources.panel, open_panel);
                     item.Name = Properties.LResources.Modules_ModuleShape_OpenPanel;
                     // The panel entry always goes first, followed by its own separator.
                     menu.Items.Insert(0, item);
@@ -945,7 +944,7 @@ namespace PELDALIA.Common.Modules
             // replay delegate looks up Recorder.CurrentModule when it runs, so the recorded action
             // targets whichever module is current at replay time, not this instance.
             if (Recorder.CurrentModule == this)
-                Recorder.AddAction(this, Properties.LResources.Macros_MacroAction_OpenPanel,
+                Recorder.AddAction(this, string.Format(Properties.LResources.Macros_MacroAction_OpenPanel, Name),
                     new ThreadStart(delegate()
                     {
                         showPanel((ModuleShape)Recorder.CurrentModule);
@@ -961,7 +960,7 @@ namespace PELDALIA.Common.Modules
             // closePanel(this) is evaluated first, so a close action is recorded only when a panel
             // was actually open and was closed.
             if (closePanel(this) && Recorder.CurrentModule == this)
-                Recorder.AddAction(this, Properties.LResources.Macros_MacroAction_ClosePanel,
+                Recorder.AddAction(this, string.Format(Properties.LResources.Macros_MacroAction_ClosePanel, Name),
                     new ThreadStart(delegate()
                     {
                         closePanel((ModuleShape)Recorder.CurrentModule);
@@ -1177,7 +1176,7 @@ namespace PELDALIA.Common.Modules
             {
                 // When no module information matches the id, init() is not run and _ports and
                 // _notes remain null.
-                MessageBoxs.ShowError(Properties.LResources.Modules_ModuleShape_DeserializationErrorTitle, Properties.LResources.Modules_ModuleShape_DeserializationErrorIdNotFound);
+                MessageBoxs.ShowError(Properties.LResources.Modules_ModuleShape_DeserializationErrorTitle, string.Format(Properties.LResources.Modules_ModuleShape_DeserializationErrorIdNotFound, _id));
             }
         }
 

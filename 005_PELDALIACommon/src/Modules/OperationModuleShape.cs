@@ -11,6 +11,7 @@ using PELDALIA.Common.Attributes;
 using System.ComponentModel;
 using PELDALIA.Common.Properties;
 using PELDALIA.Common.Events;
+using Size = System.Drawing.Size;
 using PELDALIA.Common.Utils;
 
 namespace PELDALIA.Common.Modules
@@ -163,7 +164,7 @@ namespace PELDALIA.Common.Modules
                 if (_alert_can_perform_changed)
                 {
                     MessageBoxs.ShowWarning(
-                        LResources.Modules_ModuleShape_ModuleStatusTitle,
+                        String.Format(LResources.Modules_ModuleShape_ModuleStatusTitle, Name),
                         CanPerform ? LResources.Modules_ModuleShape_CanPerform :
                         String.Format(LResources.Modules_ModuleShape_CantPerform, LocalizedDisplayNameAttribute.GetValue(_status))
                         );
@@ -410,7 +411,7 @@ namespace PELDALIA.Common.Modules
             {
                 if (show_exception)
                 {
-                    MessageBoxs.ShowError(LResources.Modules_ModuleShape_ModulePerformTitle, String.Format(LResources.Modules_ModuleShape_CantPerform, LocalizedDisplayNameAttribute.GetValue(_status)));
+                    MessageBoxs.ShowError(String.Format(LResources.Modules_ModuleShape_ModulePerformTitle, Name), String.Format(LResources.Modules_ModuleShape_CantPerform, LocalizedDisplayNameAttribute.GetValue(_status)));
                 }
 
                 return null;
@@ -450,6 +451,14 @@ namespace PELDALIA.Common.Modules
 
         #region Overrides
 
+        protected override void draw(Graphics g)
+        {
+            base.draw(g);
+            g.TranslateTransform(Location.X, Location.Y);
+            PaintStatus(g);
+            g.TranslateTransform(-Location.X, -Location.Y);
+        }
+
         public override void GetContextMenu(ref ContextMenuStrip menu)
         {
             if (menu != null)
@@ -458,7 +467,7 @@ namespace PELDALIA.Common.Modules
                 // but still shows Unlock and the other options.
                 if (_lock != LockType.NONE)
                 {
-                    menu.Items.Add(LResources.Modules_ModuleShape_Unlock, Resources.lock_open, delegate { Lock = LockType.NONE; }).Name = LResources.Modules_ModuleShape_Unlock;
+                    menu.Items.Add(String.Format(LResources.Modules_ModuleShape_Unlock, Name), Resources.lock_open, delegate { Lock = LockType.NONE; }).Name = LResources.Modules_ModuleShape_Unlock;
                 }
                 if (_lock != LockType.READ)
                 {
@@ -472,11 +481,11 @@ namespace PELDALIA.Common.Modules
                 // Turn On appears only when the module is OFF, and Turn Off in every other status.
                 if (_can_turn_on && _status == ModuleStatus.OFF)
                 {
-                    menu.Items.Add(LResources.Modules_ModuleShape_TurnOn, Resources.turn_on, delegate { TurnOn(); }).Name = LResources.Modules_ModuleShape_TurnOn;
+                    menu.Items.Add(String.Format(LResources.Modules_ModuleShape_TurnOn, Name), Resources.turn_on, delegate { TurnOn(); }).Name = LResources.Modules_ModuleShape_TurnOn;
                 }
                 if (_can_turn_off && _status != ModuleStatus.OFF)
                 {
-                    menu.Items.Add(LResources.Modules_ModuleShape_TurnOff, Resources.turn_off, delegate { TurnOff(); }).Name = LResources.Modules_ModuleShape_TurnOff;
+                    menu.Items.Add(String.Format(LResources.Modules_ModuleShape_TurnOff, Name), Resources.turn_off, delegate { TurnOff(); }).Name = LResources.Modules_ModuleShape_TurnOff;
                 }
 
                 base.GetContextMenu(ref menu);

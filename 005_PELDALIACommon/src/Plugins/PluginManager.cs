@@ -108,18 +108,10 @@ namespace PELDALIA.Common.Plugins
             APlugin plugin = ((PluginInfo)sender).Owner as APlugin;
             if (plugin != null)
             {
-                if (plugin.Meta.Available)
-                {
-                    // The Contains checks keep the list free of duplicates when availability is
-                    // toggled more than once.
-                    if (!_plugins.Contains(plugin))
-                        _plugins.Add(plugin);
-                }
-                else
-                {
-                    if (_plugins.Contains(plugin))
-                        _plugins.Remove(plugin);
-                }
+                // A disabled plugin stays loaded, so it can be found and enabled again; the
+                // Contains check keeps the list free of duplicates.
+                if (plugin.Meta.Available && !_plugins.Contains(plugin))
+                    _plugins.Add(plugin);
             }
         }
         /// <summary>

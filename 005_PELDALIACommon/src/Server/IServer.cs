@@ -30,16 +30,16 @@ namespace PELDALIA.Common.Server
 		/// Zmienia stan modułu na operacyjny (czyli włacza go)
 		/// </summary>
 		/// <returns>
-		/// <c>true</c> - gdy wystkapił błąd
-		/// <c>false</c> - gdy zakonczono pomyslnie
+		/// <c>true</c> - gdy zakonczono pomyslnie
+		/// <c>false</c> - gdy wystkapił błąd
 		/// </returns>
 		bool TurnOn(long module_id);
 		/// <summary>
 		/// Zmienia stan modułu na nieoperacyjny (czyli wyłącza go)
 		/// </summary>
 		/// <returns>
-		/// <c>true</c> - gdy wystkapił błąd
-		/// <c>false</c> - gdy zakonczono pomyslnie
+		/// <c>true</c> - gdy zakonczono pomyslnie
+		/// <c>false</c> - gdy wystkapił błąd
 		/// </returns>
 		bool TurnOff(long module_id);
 		#endregion

@@ -4,7 +4,6 @@ using System.Reflection;
 using PELDALIA.Common.Drivers;
 using PELDALIA.Common.Utils;
 using System.Runtime.Remoting;
-using PELDALIA.Common.Settings;
 using System.Runtime.Serialization;
 using PELDALIA.Common.UI;
 using PELDALIA.Common.Exceptions;
@@ -79,7 +78,7 @@ namespace PELDALIA.Common.Server
                 {
                     Recorder.AddAction(
                         Recorder.CurrentModule,
-                        String.Format(LResources.Macros_MacroAction_Perform, request.GetType().ToString()),
+                        String.Format(LResources.Macros_MacroAction_Perform, request.GetType().ToString(), Recorder.CurrentModule.Type, Recorder.CurrentModule.Name),
                         new ObjectArgsMethod(delegate(object[] args)
                         {
                             return Server.Perform(Recorder.CurrentModule.Id, args[0]);
@@ -107,7 +106,7 @@ namespace PELDALIA.Common.Server
                 {
                     Recorder.AddAction(
                         Recorder.CurrentModule,
-                        String.Format(LResources.Macros_MacroAction_Lock, type.ToString()),
+                        String.Format(LResources.Macros_MacroAction_Lock, type.ToString(), Recorder.CurrentModule.Name),
                         new VoidArgsMethod(delegate(object[] args)
                         {
                             Server.Lock(Recorder.CurrentModule.Id, (LockType)args[0]);
@@ -154,7 +153,7 @@ namespace PELDALIA.Common.Server
             {
                 Recorder.AddAction(
                     Recorder.CurrentModule,
-                    LResources.Macros_MacroAction_TurnOn,
+                    String.Format(LResources.Macros_MacroAction_TurnOn, "on", Recorder.CurrentModule.Name),
                     new ThreadStart(delegate
                     {
                         Server.TurnOn(Recorder.CurrentModule.Id);
@@ -180,7 +179,7 @@ namespace PELDALIA.Common.Server
             {
                 Recorder.AddAction(
                     Recorder.CurrentModule,
-                    LResources.Macros_MacroAction_TurnOff,
+                    String.Format(LResources.Macros_MacroAction_TurnOff, "off", Recorder.CurrentModule.Name),
                     new ThreadStart(delegate
                     {
                         Server.TurnOff(Recorder.CurrentModule.Id);

@@ -17,46 +17,46 @@ namespace PELDALIA.Common.UI
 		/// Each static default is read once per instance in the constructor, so changing it affects
 		/// only controls created afterwards.
 		/// </summary>
-		[Settings, LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_SearchDock_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_SearchDock_Description", typeof(Properties.Resources)), DefaultValue(typeof(DockStyle), "DockStyle.Bottom")]
+		[Settings, LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_SearchDock_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_SearchDock_Description", typeof(LResources)), DefaultValue(typeof(DockStyle), "DockStyle.Bottom")]
 		public static DockStyle DefaultSearchDock = DockStyle.Bottom;
 
-		[Settings, LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_UseNext_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UseNext_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[Settings, LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_UseNext_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UseNext_Description", typeof(LResources)), DefaultValue(true)]
 		public static bool DefaultUseNext = true;
 
-		[Settings, LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_UsePrevious_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UsePrevious_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[Settings, LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_UsePrevious_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UsePrevious_Description", typeof(LResources)), DefaultValue(true)]
 		public static bool DefaultUsePrevious = true;
 
-		[Settings, LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_UseMatchCase_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UseMatchCase_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[Settings, LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_UseMatchCase_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UseMatchCase_Description", typeof(LResources)), DefaultValue(true)]
 		public static bool DefaultUseMatchCase = true;
 
-		[Settings, LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_UseWholeWord_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UseWholeWord_Description", typeof(Properties.Resources)), DefaultValue(false)]
+		[Settings, LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_UseWholeWord_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UseWholeWord_Description", typeof(LResources)), DefaultValue(false)]
 		public static bool DefaultUseWholeWord = false;
 
 		/// <summary>
 		/// The string 131142 is the numeric value of Control plus F, so the designer default
 		/// matches the field initialiser.
 		/// </summary>
-		[Settings, LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_ShowSearchKeys_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_ShowSearchKeys_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "131142")]
+		[Settings, LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_ShowSearchKeys_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_ShowSearchKeys_Description", typeof(LResources)), DefaultValue(typeof(Keys), "131142")]
 		public static Keys DefaultShowSearchKeys = Keys.Control | Keys.F;
 
-		[Settings, LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_HideSearchKeys_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_HideSearchKeys_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "27")]
+		[Settings, LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_HideSearchKeys_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_HideSearchKeys_Description", typeof(LResources)), DefaultValue(typeof(Keys), "27")]
 		public static Keys DefaultHideSearchKeys = Keys.Escape;
 
 		/// <summary>
 		/// The flag combination equals the value 131111, which is what the DefaultValue string
 		/// records; keep the two in step if either changes.
 		/// </summary>
-		[Settings, LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_NextShortcut_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_NextShortcut_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "131111")]
+		[Settings, LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_NextShortcut_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_NextShortcut_Description", typeof(LResources)), DefaultValue(typeof(Keys), "131111")]
 		public static Keys DefaultNextShortcut = (Keys.LButton | Keys.RButton | Keys.MButton | Keys.Space | Keys.Control);
 
 		/// <summary>
 		/// The flag combination equals the value 131109; the DefaultValue string must stay equal to
 		/// it.
 		/// </summary>
-		[Settings, LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_PreviousShortcut_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_PreviousShortcut_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "131109")]
+		[Settings, LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_PreviousShortcut_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_PreviousShortcut_Description", typeof(LResources)), DefaultValue(typeof(Keys), "131109")]
 		public static Keys DefaultPreviousShortcut = (Keys.LButton | Keys.MButton | Keys.Space | Keys.Control);
 
-		[Settings, LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDisplayName("UI_SRichTextBox_EnterSearches_Name", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_EnterSearches_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[Settings, LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDisplayName("UI_SRichTextBox_EnterSearches_Name", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_EnterSearches_Description", typeof(LResources)), DefaultValue(true)]
 		public static bool DefaultEnterSearches = true;
 		#endregion
 
@@ -246,35 +246,35 @@ namespace PELDALIA.Common.UI
 
 		#region Properties
 		#region Désign
-		[LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_SearchDock_Description", typeof(Properties.Resources)), DefaultValue(typeof(DockStyle), "DockStyle.Bottom")]
+		[LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_SearchDock_Description", typeof(LResources)), DefaultValue(typeof(DockStyle), "DockStyle.Bottom")]
 		public virtual DockStyle SearchDock
 		{
 			get { return _search_panel.Dock; }
 			set { _search_panel.Dock = value; }
 		}
 
-		[LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UseNext_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UseNext_Description", typeof(LResources)), DefaultValue(true)]
 		public virtual bool UseNext
 		{
 			get { return _search_next.Visible; }
 			set { _search_next.Visible = value; }
 		}
 
-		[LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UsePrevious_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UsePrevious_Description", typeof(LResources)), DefaultValue(true)]
 		public virtual bool UsePrevious
 		{
 			get { return _search_previous.Visible; }
 			set { _search_previous.Visible = value; }
 		}
 
-		[LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UseMatchCase_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UseMatchCase_Description", typeof(LResources)), DefaultValue(true)]
 		public virtual bool UseMatchCase
 		{
 			get { return _match_case.Visible; }
 			set { _match_case.Visible = value; }
 		}
 
-		[LocalizedCategory("Category_Appearance", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_UseWholeWord_Description", typeof(Properties.Resources)), DefaultValue(false)]
+		[LocalizedCategory("Category_Appearance", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_UseWholeWord_Description", typeof(LResources)), DefaultValue(false)]
 		public virtual bool UseWholeWord
 		{
 			get { return _whole_word.Visible; }
@@ -283,35 +283,35 @@ namespace PELDALIA.Common.UI
 		#endregion
 
 		#region Behaviour
-		[LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_ShowSearchKeys_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "131142")]
+		[LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_ShowSearchKeys_Description", typeof(LResources)), DefaultValue(typeof(Keys), "131142")]
 		public virtual Keys ShowSearchKeys
 		{
 			get { return _show_search_keys; }
 			set { _show_search_keys = value; }
 		}
 
-		[LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_HideSearchKeys_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "27")]
+		[LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_HideSearchKeys_Description", typeof(LResources)), DefaultValue(typeof(Keys), "27")]
 		public virtual Keys HideSearchKeys
 		{
 			get { return _hide_search_keys; }
 			set { _hide_search_keys = value; }
 		}
 
-		[LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_NextShortcut_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "131111")]
+		[LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_NextShortcut_Description", typeof(LResources)), DefaultValue(typeof(Keys), "131111")]
 		public virtual Keys NextShortcut
 		{
 			get { return _next_shortcut; }
 			set { _next_shortcut = value; }
 		}
 
-		[LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_PreviousShortcut_Description", typeof(Properties.Resources)), DefaultValue(typeof(Keys), "131109")]
+		[LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_PreviousShortcut_Description", typeof(LResources)), DefaultValue(typeof(Keys), "131109")]
 		public virtual Keys PreviousShortcut
 		{
 			get { return _previous_shortcut; }
 			set { _previous_shortcut = value; }
 		}
 
-		[LocalizedCategory("Category_Behaviour", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_EnterSearches_Description", typeof(Properties.Resources)), DefaultValue(true)]
+		[LocalizedCategory("Category_Behaviour", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_EnterSearches_Description", typeof(LResources)), DefaultValue(true)]
 		public virtual bool EnterSearches
 		{
 			get { return _enter_searchs; }
@@ -324,23 +324,23 @@ namespace PELDALIA.Common.UI
 		/// The setter replaces only the reference; the control placed in Controls and its event
 		/// handlers stay with the old instance.
 		/// </summary>
-		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_RichTextBox_Description", typeof(Properties.Resources))]
+		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_RichTextBox_Description", typeof(LResources))]
 		public virtual RichTextBox RichTextBox
 		{
 			get { return _rtb; }
 			set { _rtb = value; }
 		}
 
-		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_Text_Description", typeof(Properties.Resources))]
+		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_Text_Description", typeof(LResources))]
 		public override string Text { get { return _rtb.Text; } set { _rtb.Text = value; } }
 
-		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_Rtf_Description", typeof(Properties.Resources))]
+		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_Rtf_Description", typeof(LResources))]
 		public virtual string Rtf { get { return _rtb.Rtf; } set { _rtb.Rtf = value; } }
 
-		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_SelectedText_Description", typeof(Properties.Resources))]
+		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_SelectedText_Description", typeof(LResources))]
 		public virtual string SelectedText { get { return _rtb.SelectedText; } set { _rtb.SelectedText = value; } }
 
-		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(Properties.Resources)), LocalizedDescription("UI_SRichTextBox_SelectedRtf_Description", typeof(Properties.Resources))]
+		[LocalizedCategory("UI_SRichTextBox_RichTextBox_Category", typeof(LResources)), LocalizedDescription("UI_SRichTextBox_SelectedRtf_Description", typeof(LResources))]
 		public virtual string SelectedRtf { get { return _rtb.SelectedRtf; } set { _rtb.SelectedRtf = value; } }
 		#endregion
 		#endregion

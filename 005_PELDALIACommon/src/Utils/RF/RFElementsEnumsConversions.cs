@@ -324,10 +324,10 @@ namespace PELDALIA.Common.Utils.RF
 
 		public double GetUsefulSymbolDuration( )
 		{
-			// 7/(8*bandwidth) is the elementary period. Example: bandwidth 8 and a translated mode
-			// of 8 give 8192 * 0.109375 = 896.
-			double _base = 7.0 / ( 8 * RFEnumTranslator.GetBandwidth( _bandwidth ) );
-			double _mult = 1024 * RFEnumTranslator.GetTransmissionMode( _mode );
+			// 7/(8*bandwidth in MHz) is the elementary period in microseconds. Example: 8 MHz and
+			// 8K give 8192 * 0.109375 = 896.
+			double _base = 7.0 / ( 8 * (int) _bandwidth );
+			double _mult = 1024 * (int) _mode;
 			return _mult * _base;
 		}
 
@@ -378,8 +378,8 @@ namespace PELDALIA.Common.Utils.RF
 		#region Private methods
 
 		/// <summary>
-		/// Bits per carrier for the stream. None gives 2, 4 or 6 for QPSK, 16-QAM or 64-QAM, and LP
-		/// gives 0, 2 or 4. An unlisted modulation counts as QPSK, and an unlisted priority gives
+		/// Bits per carrier for the stream. None gives 2, 4 or 6 for QPSK, 16-QAM or 64-QAM, HP
+		/// always 2 and LP 0, 2 or 4, so HP and LP add up to None. An unlisted modulation counts as QPSK, and an unlisted priority gives
 		/// 0, so the bitrate is 0.
 		/// </summary>
 		private int getModulationBitrateParam( Priority priority )
@@ -395,7 +395,7 @@ namespace PELDALIA.Common.Utils.RF
 			switch( priority )
 			{
 				case Priority.None: return ( 2 * modparam + 2 );
-				case Priority.HP: return 1;
+				case Priority.HP: return 2;
 				case Priority.LP: return ( 2 * modparam );
 				default: return 0;
 			}
