@@ -13,6 +13,7 @@ using PELDALIA.Common.Properties;
 using PELDALIA.Common.Events;
 using Size = System.Drawing.Size;
 using PELDALIA.Common.Utils;
+using Size = System.Drawing.Size;
 
 namespace PELDALIA.Common.Modules
 {
