@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using Aurora.Diagramming;
 using Aurora.Diagramming.Elements;
-using Size = System.Drawing.Size;
 using Aurora.Utils;
 
 using PELDALIA.Common.Drivers;

@@ -11,7 +11,6 @@ using PELDALIA.Common.Attributes;
 using System.ComponentModel;
 using PELDALIA.Common.Properties;
 using PELDALIA.Common.Events;
-using Size = System.Drawing.Size;
 using PELDALIA.Common.Utils;
 using Size = System.Drawing.Size;
 
