@@ -170,9 +170,6 @@ namespace LorbeDex
             logoManagerToolStripMenuItem.Click += logoManagerToolStripMenuItem_Click;
 
             // Tool bar.
-            _newToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            _saveToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            printToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
             _activateToolStripButton.Image = CommonFunctions.MainFormIcons("applyIcon");
             _openActiveConfigToolStripButton.Image = CommonFunctions.MainFormIcons("stopIcon");
             _configManagementToolStripButton.Image = CommonFunctions.MainFormIcons("configManagementIcon");
@@ -185,6 +182,11 @@ namespace LorbeDex
             _exitToolStripButton.Image = CommonFunctions.MainFormIcons("exit");
             _selectToolStripButton.Enabled = false;
             _mainToolsToolStrip.ImageScalingSize = new Size(24, 24);
+            logoutToolStripButton.Name = "logoutToolStripButton";
+            foreach (ToolStripButton button in new ToolStripButton[] { _newToolStripButton, _saveToolStripButton, printToolStripButton,
+                _activateToolStripButton, _openActiveConfigToolStripButton, _configManagementToolStripButton, _selectToolStripButton,
+                _connectToolStripButton, _userManagementStripButton, _switchStripButton, helpToolStripButton, logoutToolStripButton, _exitToolStripButton })
+                button.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
             _mainToolsToolStrip.Items.AddRange(new ToolStripItem[] {
                 _newToolStripButton, _saveToolStripButton, printToolStripButton, toolStripSeparator,
                 _activateToolStripButton, _openActiveConfigToolStripButton, _configManagementToolStripButton, toolStripSeparator1,
@@ -222,8 +224,7 @@ namespace LorbeDex
             Controls.Add(mainMenuStrip);
             Controls.Add(statusStrip1);
             MainMenuStrip = mainMenuStrip;
-            ClientSize = new Size(1280, 800);
-            WindowState = FormWindowState.Maximized;
+            ClientSize = new Size(1200, 800);
             StartPosition = FormStartPosition.CenterScreen;
             Icon = Resources.labmuStudioIcon;
             KeyPreview = true;
@@ -267,6 +268,15 @@ namespace LorbeDex
             _newToolStripButton.Text = Labels.New;
             _saveToolStripButton.Text = Labels.Save;
             printToolStripButton.Text = Labels.Print;
+            _activateToolStripButton.Text = Labels.Apply;
+            _openActiveConfigToolStripButton.Text = Labels.Active;
+            _configManagementToolStripButton.Text = Labels.Configs;
+            _userManagementStripButton.Text = Labels.Users;
+            _selectToolStripButton.Text = Labels.Select;
+            _connectToolStripButton.Text = Labels.Connect;
+            helpToolStripButton.Text = Labels.About;
+            _mainToolsToolStrip.Items["logoutToolStripButton"].Text = Labels.Logout;
+            _exitToolStripButton.Text = Labels.Exit;
             _activateToolStripButton.ToolTipText = Labels.Apply;
             _openActiveConfigToolStripButton.ToolTipText = Labels.OpenActiveConfig;
             _configManagementToolStripButton.ToolTipText = Labels.ConfigManagement;
@@ -296,6 +306,7 @@ namespace LorbeDex
             _switchStripButton.Enabled = admin;
             _selectedModeStripStatusLabel.Image = CommonFunctions.OtherImages(_user.UserType == UserRoleType.ADMIN ? "Operator" : "Engineer");
             _selectedModeStripStatusLabel.Text = chooseRoleFormLabel(_user.UserType);
+            _switchStripButton.Text = _user.UserType == UserRoleType.ADMIN ? Labels.Engineer : Labels.Operate;
         }
 
         private static string chooseRoleFormLabel(UserRoleType role)
