@@ -1057,7 +1057,7 @@ namespace LorbeDex.UI
             if (_configsGridView.CurrentRow != null)
             {
                 _configsGridView.Select();
-                _configTableSelectedIndex = _configsGridView.SelectedRows[0].Index;
+                _configTableSelectedIndex = e.RowIndex;
                 _currentRow = _configsGridView.Rows[_configTableSelectedIndex];
                 // As in the Click handler, the id is kept so the selection can follow the config
                 // after a reload or sort.

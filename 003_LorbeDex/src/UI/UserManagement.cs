@@ -436,9 +436,9 @@ namespace LorbeDex.UI
             {
                 // Select gives the grid focus before the selected row is read.
                 this._userGridView.Select();
-                // With FullRowSelect and MultiSelect off, at most one row is selected, so
-                // SelectedRows[0] is the only entry.
-                this._userGridViewIndex = this._userGridView.SelectedRows[0].Index;
+                // With FullRowSelect and MultiSelect off, the row entered is the one selected; the
+                // selection itself may not be set yet while the rows are bound.
+                this._userGridViewIndex = e.RowIndex;
             }
         }
 

@@ -210,7 +210,7 @@ namespace LorbeDex.UI.Configs___Users
             if (this._configsGridView.CurrentRow != null)
             {
                 this._configsGridView.Select();
-                this._configTableSelectedIndex = this._configsGridView.SelectedRows[0].Index;
+                this._configTableSelectedIndex = e.RowIndex;
                 this._selectedConfigId = this._configsGridView.Rows[this._configTableSelectedIndex].Cells[0].Value.ToString();
                 // Entering a configuration row refetches its rooms from the server. The room id is
                 // then re-read so RoomId always belongs to the current ConfigId.
@@ -299,7 +299,7 @@ namespace LorbeDex.UI.Configs___Users
             if (this._roomsGridView.CurrentRow != null)
             {
                 this._roomsGridView.Select();
-                this._roomTableSelectedIndex = this._roomsGridView.SelectedRows[0].Index;
+                this._roomTableSelectedIndex = e.RowIndex;
                 this._selectedRoomId = this._roomsGridView.Rows[this._roomTableSelectedIndex].Cells[0].Value.ToString();
             }
         }
