@@ -52,7 +52,7 @@ namespace LorbeDex.Tests.Dialogs
         }
 
         [Fact]
-        public void AppliesSavesAndClearsParametersAndStopsTheActiveConfiguration()
+        public void AppliesSavesAndClearsParametersAndStopsWithoutSaving()
         {
             Store("c1", "Studio", true, "AVServer");
             using (ConfigManagement dialog = Open())
@@ -67,16 +67,107 @@ namespace LorbeDex.Tests.Dialogs
                 Assert.True(Info("c1").hasSavedParams);
 
                 Select(dialog, "c1");
-                Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
-                Call(dialog, "activateStopSelectedConfig");
-                Assert.False(Info("c1").active);
-                Assert.Null(Get<string>(dialog, "_activeConfig"));
-
-                Select(dialog, "c1");
                 Call(dialog, "clearSelectedConfigParameters");
                 Assert.False(Info("c1").hasSavedParams);
-                Assert.Equal(new[] { "ConfigApplied", "SaveParametersSuccess", "ConfigStopped", "ClearParametersSuccess" }.Select(Message), Modals.Boxes);
+
+                Select(dialog, "c1");
+                Modals.Then(f =>
+                {
+                    Get<CheckBox>(f, "_saveActiveConfigParameters").Checked = false;
+                    Get<Button>(f, "_yesButton").PerformClick();
+                });
+                Call(dialog, "activateStopSelectedConfig");
+                Assert.False(Info("c1").active || Info("c1").hasSavedParams);
+                Assert.Null(Get<string>(dialog, "_activeConfig"));
+                Assert.Equal(new[] { "ConfigApplied", "SaveParametersSuccess", "ClearParametersSuccess", "ConfigStopped" }.Select(Message), Modals.Boxes);
             }
+        }
+
+        [Fact]
+        public void ApplyingAnotherConfigurationStopsTheActiveOneFirstAndChecksTheModules()
+        {
+            Store("c1", "Studio", true, "AVServer");
+            Store("c2", "Second", true, "Clock");
+            Store("c3", "Unknown", true, "NoSuchModule");
+            using (ConfigManagement dialog = Open())
+            {
+                Select(dialog, "c3");
+                Call(dialog, "activateStopSelectedConfig");
+                Assert.False(Info("c3").active);
+                Select(dialog, "c1");
+                Call(dialog, "activateStopSelectedConfig");
+
+                Select(dialog, "c2");
+                Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+                Call(dialog, "activateStopSelectedConfig");
+                Assert.Equal(new[] { false, true }, new[] { Info("c1").active, Info("c2").active });
+                Assert.True(Info("c1").hasSavedParams);
+                Assert.Equal(new[] { "ModulesExceeded", "ConfigApplied", "ConfigApplied" }.Select(Message), Modals.Boxes);
+            }
+        }
+
+        [Fact]
+        public void CopiesExportsAndImportsUnderANewName()
+        {
+            Store("c1", "Studio", true, "AVServer");
+            string file = Path.Combine(Path.GetTempPath(), "dialogs-" + Guid.NewGuid().ToString("N") + "." + Label("LabMUStudioDocFileExt"));
+            try
+            {
+                using (ConfigManagement dialog = Open())
+                {
+                    Select(dialog, "c1");
+                    Modals.Then(Fill("_okButton", "nameTxtBox", "Copied"));
+                    Call(dialog, "copySelectedConfig");
+
+                    Select(dialog, "c1");
+                    Modals.Then(f => Modals.File(f, file));
+                    Call(dialog, "exportConfiguration");
+                    Assert.True(new FileInfo(file).Length > 0);
+
+                    Modals.Then(f => Modals.File(f, file)).Then(Fill("_okButton", "nameTxtBox", "Studio"))
+                        .Then(Fill("_okButton", "nameTxtBox", "Imported"));
+                    Call(dialog, "importConfiguration");
+                    Assert.Equal(new[] { "Copied", "Imported", "Studio" }, Lms.listConfigurations(Admin.SessionID).Select(c => c.name).OrderBy(n => n));
+                    Assert.Equal(3, Get<DataTable>(dialog, "_configsDataTable").Rows.Count);
+                    Assert.Equal(new[] { "CopyConfigSuccess", "ExportSuccess", "AlreadyUsed", "ImportSuccess" }.Select(Message), Modals.Boxes);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DeletesAConfigurationButNotTheActiveOne()
+        {
+            Store("c1", "Studio", true, "AVServer");
+            Store("c2", "Second", true);
+            using (ConfigManagement dialog = Open())
+            {
+                Select(dialog, "c1");
+                Call(dialog, "activateStopSelectedConfig");
+                Select(dialog, "c1");
+                Call(dialog, "deleteSelectedConfig");
+                Select(dialog, "c2");
+                Call(dialog, "deleteSelectedConfig");
+                Assert.Equal(new[] { "c1" }, Lms.listConfigurations(Admin.SessionID).Select(c => c.id));
+                Assert.Equal(new[] { "ConfigApplied", "ActiveConfigError", "DeleteConfigConfirmationQuestion", "ConfigDeleted" }.Select(Message), Modals.Boxes);
+            }
+        }
+
+        [Fact]
+        public void OpensTheSelectedConfigurationInTheMainWindow()
+        {
+            Store("c1", "Studio", true, "AVServer");
+            using (ConfigManagement dialog = Open())
+            {
+                Select(dialog, "c1");
+                Call(dialog, "openSelectedConfig");
+                Assert.True(dialog.IsDisposed);
+            }
+            Assert.Equal("c1", Get<string>(Main, "_configID"));
+            Assert.Empty(Modals.Boxes);
         }
     }
 }
