@@ -40,9 +40,9 @@ namespace LorbeDex
 		/// </summary>
 		private void _mainDockPanel_ActiveContentChanged(object sender, EventArgs e)
 		{
-			if (_mainDockPanel.ActiveDocument != null)
+			if (activeDocument != null)
 			{
-                if (_mainDockPanel.ActiveDocument.DockHandler.ShowHint == DockState.Document)
+                if (activeDocument.DockHandler.ShowHint == DockState.Document)
                 {
                     // The handlers and paint layers come off the diagram that is being left before
                     // _activeDiagram is reassigned. Without this, the diagram left behind would
@@ -60,16 +60,16 @@ namespace LorbeDex
                     // _diagramsList is keyed by tab text, so two tabs with the same text would map
                     // to one entry. If the key is missing, _activeDiagram stays on the previous
                     // diagram and is re-subscribed below.
-                    if (_diagramsList.ContainsKey(_mainDockPanel.ActiveDocument.DockHandler.TabText))
+                    if (_diagramsList.ContainsKey(activeDocument.DockHandler.TabText))
                     {
-                        if (_diagramsList[_mainDockPanel.ActiveDocument.DockHandler.TabText] is ClientConfig)
+                        if (_diagramsList[activeDocument.DockHandler.TabText] is ClientConfig)
                         {
                             //Configuration
-                            _activeDiagram = ((ClientConfig)_diagramsList[_mainDockPanel.ActiveDocument.DockHandler.TabText]).Diagram;
+                            _activeDiagram = ((ClientConfig)_diagramsList[activeDocument.DockHandler.TabText]).Diagram;
                             // When a configuration tab is active, _currentClientRoom is cleared.
                             // The delete and link helpers treat a null room as "work on the
                             // configuration layout".
-                            _currentClientConfig = (ClientConfig)_diagramsList[_mainDockPanel.ActiveDocument.DockHandler.TabText];
+                            _currentClientConfig = (ClientConfig)_diagramsList[activeDocument.DockHandler.TabText];
                             _currentClientRoom = null;
                             //Changing palette
                             if (user.UserType != UserRoleType.student)
@@ -86,8 +86,8 @@ namespace LorbeDex
                         else
                         {
                             //Room
-                            _activeDiagram = ((ClientRoom)_diagramsList[_mainDockPanel.ActiveDocument.DockHandler.TabText]).Diagram;
-                            _currentClientRoom = (ClientRoom)_diagramsList[_mainDockPanel.ActiveDocument.DockHandler.TabText];
+                            _activeDiagram = ((ClientRoom)_diagramsList[activeDocument.DockHandler.TabText]).Diagram;
+                            _currentClientRoom = (ClientRoom)_diagramsList[activeDocument.DockHandler.TabText];
                             //Changing palette
                             if (user.UserType != UserRoleType.student)
                             {

@@ -132,9 +132,9 @@ namespace LorbeDex
             _mainDockPanel.Dock = DockStyle.Fill;
             _mainDockPanel.DocumentStyle = DocumentStyle.DockingWindow;
             _mainDockPanel.Theme = new PlainDockTheme();
-            // Tab switches follow the active document: the active content stays null under Mono,
-            // which has no focus tracking for the dock panel.
-            _mainDockPanel.ActiveDocumentChanged += _mainDockPanel_ActiveContentChanged;
+            // A tab switch shows the document it brings up. The panel's active content and document
+            // follow the focus, which Mono does not track for the dock panel.
+            _mainDockPanel.ContentAdded += (s, e) => ((Form)e.Content).VisibleChanged += documentVisibleChanged;
 
             // Menus: File, View, Tools.
             fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
@@ -235,6 +235,28 @@ namespace LorbeDex
 
             ResumeLayout(false);
             PerformLayout();
+        }
+
+        private void documentVisibleChanged(object sender, EventArgs e)
+        {
+            if (((Form)sender).Visible && sender == activeDocument)
+                _mainDockPanel_ActiveContentChanged(sender, e);
+        }
+
+        /// <summary>
+        /// The document on top of the document pane.
+        /// </summary>
+        private IDockContent activeDocument
+        {
+            get
+            {
+                foreach (IDockContent document in _mainDockPanel.Documents)
+                {
+                    if (document.DockHandler.Pane != null && document.DockHandler.Pane.ActiveContent == document)
+                        return document;
+                }
+                return null;
+            }
         }
 
         /// <summary>

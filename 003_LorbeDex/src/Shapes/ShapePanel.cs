@@ -33,7 +33,7 @@ namespace LorbeDex.Shapes
         /// NO LO QUITEN
         /// </summary>
         public ShapePanel()
-            : base(new DockPanel(), null)
+            : base(new DockPanel { Theme = new LorbeDex.DockTheme.PlainDockTheme() }, null)
         {
         }
 
