@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using LabMUStudio_Common.Utils;
 using LorbeDex.Services;
+using LorbeDex.Shapes;
 using LorbeDex.UI;
 using LorbeDex.UI.Configs___Users;
 using Stubs.Soap;
@@ -119,6 +120,82 @@ namespace LorbeDex.Tests.Start
             var server = new Server { UserID = user, Password = password, ServerURL = url };
             Assert.NotEqual(DialogResult.Abort, new LoginForm(server, true).DialogResult);
             return server;
+        }
+
+        [Fact]
+        public void LoginRefusalsStayOnTheForm()
+        {
+            string Refusal(Server server)
+            {
+                var form = new LoginForm(server, true);
+                Assert.Equal(DialogResult.Abort, form.DialogResult);
+                return form.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
+            }
+            using (var wrong = new Server { UserID = "admin", Password = "nope", ServerURL = url })
+            using (var unknown = new Server { UserID = "nobody", Password = "admin", ServerURL = url })
+            using (var unreachable = new Server { UserID = "admin", Password = "admin", ServerURL = "http://127.0.0.1:" + SoapHost.FreePort() + "/" })
+            {
+                string refused = Refusal(wrong);
+                Assert.NotEmpty(refused);
+                Assert.Equal(refused, Refusal(unknown));
+                Assert.NotEqual(refused, Refusal(unreachable));
+                Assert.Equal(Status.LOGGED_OUT, unreachable.ServerStatus.LoginStatus);
+            }
+        }
+
+        static object Call(MainForm form, string method, params object[] args)
+        {
+            return typeof(MainForm).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        [Fact]
+        public void OpenedConfigurationTakesItsModulesOffThePaletteAndSavesBack()
+        {
+            using (Server server = Login("admin", "admin"))
+            {
+                lms service = server.LabMUStudioService;
+                var config = new Structure.Config
+                {
+                    header = new Structure.Header { id = "c1", name = "Studio", type = "Configuration", isPublic = true },
+                    rooms = new[] { new Structure.Alias { id = "r1", name = "Room one" } },
+                    modules = new Structure.Alias[0], sections = new Structure.Alias[0], layout = new Structure.Link[0],
+                };
+                var room = new Structure.Room
+                {
+                    header = new Structure.Header { id = "r1", name = "Room one", type = "Room" },
+                    modules = new[] { new Structure.Alias { id = "AVServer", name = "player" } },
+                    sections = new Structure.Alias[0], inputs = new Structure.Input[0], outputs = new Structure.Output[0], layout = new Structure.Link[0],
+                };
+                service.setConfiguration(server.SessionID, ConfigurationFileType.CONFIGURATION, "c1", "config", Structure.Config.setXML(config));
+                service.setConfiguration(server.SessionID, ConfigurationFileType.ROOM, "c1", "r1", Structure.Room.setXML(room));
+
+                var user = new Structure.User(UserRoleType.ENGINEER, "admin", UserProfile.ADMIN, "admin");
+                var form = new MainForm(System.Globalization.CultureInfo.InvariantCulture, server, user, new Structure.InitManager(service, server.SessionID, null));
+                try
+                {
+                    Assert.True(form.AvailableLVShapes["AVServer"] > 0);
+                    Call(form, "loadConfiguration", "c1", "admin");
+                    Assert.Equal(new[] { "Room one (Room)", "Studio (Configuration)" }, form.MainDockPanel.Documents.Select(d => d.DockHandler.TabText).OrderBy(t => t).ToArray());
+                    Assert.Equal(0, form.AvailableLVShapes["AVServer"]);
+                    Assert.DoesNotContain(form.getListViewShapes["AVServer"], form.RoomPalette.Items.Cast<ListViewItem>());
+
+                    Assert.True((bool)Call(form, "saveConfiguration", false));
+                    Assert.False(form.Modified);
+                    Assert.Contains("<RoomShape Name=\"Room one\">", service.getConfiguration(server.SessionID, ConfigurationFileType.CLIENT, "c1", "config"));
+                    Assert.Contains("player", service.getConfiguration(server.SessionID, ConfigurationFileType.ROOM, "c1", "r1"));
+
+                    // Opening it again gives the modules back to the palette before the rooms take theirs.
+                    Call(form, "loadConfiguration", "c1", "admin");
+                    Assert.Equal(2, form.MainDockPanel.Documents.Count());
+                    Assert.Empty(form.UnloadedModules);
+                    Assert.Equal(0, form.AvailableLVShapes["AVServer"]);
+                }
+                finally
+                {
+                    form.killKeepAlive();
+                    form.Dispose();
+                }
+            }
         }
 
         [Fact]
