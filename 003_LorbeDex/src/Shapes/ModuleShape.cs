@@ -279,9 +279,12 @@ namespace LorbeDex.Shapes
                             // A null result means no panel was opened. In that case the shape is
                             // not subscribed, its title is not set, and CurrentPanel stays null so
                             // the next double-click retries.
+                            // The panel starts from the module's values as the server holds them now.
+                            _module.BuildParameters();
                             CurrentPanel = CreateObjectById(_module.Module.header.id, this, _dockPanel, dockPane);
                             if (CurrentPanel != null)
                             {
+                                CurrentPanel.refreshParams(CurrentPanel.ParameterList);
                                 // The title is the alias name, the room name and the module type
                                 // name. For example: "Mixer1 - Studio A : Video Mixer".
                                 CurrentPanel.Text = _module.ModuleName + " - " + _module.MainForm.CurrentClientRoom.Room.header.name + " : " + _module.Module.header.name;

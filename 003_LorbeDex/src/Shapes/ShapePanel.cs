@@ -192,6 +192,18 @@ namespace LorbeDex.Shapes
         { }
         #endregion
 
+        /// <summary>
+        /// On WM_CLOSE the float window closes only the contents of its panes; once they are gone
+        /// the panel itself closes, so that FormClosed unsubscribes and disposes it.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            const int WM_CLOSE = 0x0010;
+            base.WndProc(ref m);
+            if (m.Msg == WM_CLOSE && !IsDisposed && NestedPanes.Count == 0)
+                base.WndProc(ref m);
+        }
+
         private void ShapePanel_FormClosed(object sender, FormClosedEventArgs e)
         {
             /// The window is going to be closed, then...

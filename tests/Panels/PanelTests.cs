@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using LorbeDex.Services;
+using LorbeDex.Shapes;
+using LorbeDex.UI;
+using LorbeDex.UI.Modules;
+using Xunit;
+using static LorbeDex.Tests.Panels.PanelStudio;
+
+namespace LorbeDex.Tests.Panels
+{
+    /// <summary>
+    /// Each panel opened from the room diagram as a double click does, driven through its own
+    /// handlers against the lms stand-in; a second session changes the module as another client.
+    /// </summary>
+    public class PanelTests
+    {
+        /// <summary>Closing a panel ends its subscription, so the server has none left to end.</summary>
+        static void AssertClosesAndUnsubscribes(PanelStudio studio, ShapePanel panel, string module)
+        {
+            panel.Close();
+            Application.DoEvents();
+            Assert.True(panel.IsDisposed);
+            Assert.Equal(ServiceResult.FAIL, studio.Server.LabMUStudioService.unSubscribeObjectChanges(studio.Server.SessionID, studio.Module(module).ModuleId));
+        }
+
+        [Theory]
+        [InlineData("Embedder", typeof(GenericPanel), "delay")]
+        [InlineData("VideoMixer", typeof(VideoMixer), "mix")]
+        [InlineData("Playout", typeof(Playout), "playlist")]
+        [InlineData("Clock", typeof(Clock), "offset")]
+        [InlineData("Equalizer", typeof(Equalizer), "mid")]
+        [InlineData("AudioSpectrumAnalyzer", typeof(AudioSpectrumAnalyzer), "bands")]
+        public void GenericPanelShowsSendsAndPollsTheModuleParameters(string module, Type panelType, string param)
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set(module, param, "7");
+                ShapePanel panel = studio.Open(module);
+                Assert.IsType(panelType, panel);
+                TextBox box = Get<Dictionary<string, TextBox>>(panel, "_parameterTextBoxes")[param];
+                Assert.Equal("7", box.Text);
+
+                box.Text = "12";
+                Call(panel, "newButton_Click", null, EventArgs.Empty);
+                Assert.Equal("12", studio.Value(module, param));
+
+                studio.Push(module, param, "3", () => box.Text == "3");
+                Assert.Equal("3", box.Text);
+                AssertClosesAndUnsubscribes(studio, panel, module);
+            }
+        }
+
+        [Fact]
+        public void AVServerPlaysLoopsJogsAndFollowsThePositions()
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set("AVServer", "fileName", "clip.avi");
+                studio.Set("AVServer", "loop", "1");
+                ShapePanel panel = studio.Open("AVServer");
+                Assert.Equal("clip.avi", Get<TextBox>(panel, "_fileNameTextBox").Text);
+                CheckBox loop = Get<CheckBox>(panel, "_loopCheckBox");
+                Assert.True(loop.Checked);
+
+                loop.Checked = false;
+                Assert.Equal("0", studio.Value("AVServer", "loop"));
+                Call(panel, "_playPauseButton_Click", null, EventArgs.Empty);
+                Assert.Equal("PLAY", studio.Value("AVServer", "status"));
+                Call(panel, "_playPauseButton_Click", null, EventArgs.Empty);
+                Assert.Equal("PAUSE", studio.Value("AVServer", "status"));
+                Call(panel, "AVServer_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Alt | Keys.D2));
+                Assert.Equal("PLAY_BWD_2", studio.Value("AVServer", "status"));
+                Call(panel, "_stopButton_Click", null, EventArgs.Empty);
+                Assert.Equal("STOP", studio.Value("AVServer", "status"));
+
+                // A new duration sets the slider's range and resets the marks to the whole clip.
+                TrackBar progress = Get<TrackBar>(panel, "_progressTrackBar");
+                studio.Push("AVServer", "duration", "500", () => progress.Maximum == 500);
+                Assert.Equal(new[] { "0", "500" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
+
+                // A position past the end is shown at the end; a step forward from there is not taken.
+                studio.Push("AVServer", "framePos", "900", () => progress.Value == 500);
+                Assert.Equal(500, progress.Value);
+                Call(panel, "AVServer_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Right));
+                Assert.Equal("900", studio.Value("AVServer", "framePos"));
+                Call(panel, "AVServer_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Left));
+                Assert.Equal("499", studio.Value("AVServer", "framePos"));
+
+                // Marking in at the position keeps the out mark; marking out before the in mark moves the in mark to 0.
+                Call(panel, "_fixInitBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "499", "500" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
+                studio.Push("AVServer", "framePos", "100", () => progress.Value == 100);
+                Call(panel, "_fixEndBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "0", "100" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
+                AssertClosesAndUnsubscribes(studio, panel, "AVServer");
+            }
+        }
+
+        [Fact]
+        public void FormatConverterSendsTheChosenConversionAndOffersNoHDModeWithoutLicence()
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set("AspectRatioConverter", "aspect_ratio_format", "14:9_pillarbox_out_16:9");
+                ShapePanel panel = studio.Open("AspectRatioConverter");
+                ComboBox mode = Get<ComboBox>(panel, "_outputFormatCombo"), aspect = Get<ComboBox>(panel, "_16_9or4_3Combo"), conversion = Get<ComboBox>(panel, "_formatConversionCombo");
+                Assert.Equal(new[] { 1, 0, 1 }, new[] { mode.SelectedIndex, aspect.SelectedIndex, conversion.SelectedIndex });
+                Assert.Equal(2, mode.Items.Count);
+
+                aspect.SelectedIndex = 1;
+                conversion.SelectedIndex = 2;
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                Assert.Equal("zoomEdgeCrop_out_4:3", studio.Value("AspectRatioConverter", "aspect_ratio_format"));
+                mode.SelectedIndex = 0;
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                Assert.Equal("", studio.Value("AspectRatioConverter", "aspect_ratio_format"));
+
+                studio.Push("AspectRatioConverter", "aspect_ratio_format", "anamorphic_squeeze_out_4:3", () => conversion.SelectedIndex == 3);
+                Assert.Equal(new[] { 1, 1, 3 }, new[] { mode.SelectedIndex, aspect.SelectedIndex, conversion.SelectedIndex });
+
+                // Without the licence an HD conversion has no mode to show: the panel keeps what it showed.
+                Assert.ThrowsAny<ArgumentException>(() => panel.refreshParams(new[] { new Parameter { id = "aspect_ratio_format", value = "pillarbox_out_720p" } }));
+                Assert.Equal(1, mode.SelectedIndex);
+                AssertClosesAndUnsubscribes(studio, panel, "AspectRatioConverter");
+            }
+        }
+
+        [Fact]
+        public void IntensitySendsInputTypeAndFormatAndShowsStatus()
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set("VIDEO_SYNC", "input_type", "Composite");
+                ShapePanel panel = studio.Open("VIDEO_SYNC");
+                ComboBox type = Get<ComboBox>(panel, "_inOutComboBox"), resolution = Get<ComboBox>(panel, "_inputConversionComboBox"), format = Get<ComboBox>(panel, "_inputResolComboBox");
+                Assert.Equal(3, type.SelectedIndex);
+
+                type.SelectedIndex = 2;
+                resolution.SelectedIndex = 1;
+                format.SelectedIndex = 1;
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Component", "HD720toPALAnamorphic" }, new[] { studio.Value("VIDEO_SYNC", "input_type"), studio.Value("VIDEO_SYNC", "input_format") });
+
+                // Without the licence no HD input stays unconverted: a 1080 input offers only the conversions to PAL.
+                studio.Push("VIDEO_SYNC", "input_format", "HD1080toPALLetterbox", () => resolution.SelectedIndex == 2);
+                Assert.Equal(new[] { 2, 0 }, new[] { resolution.SelectedIndex, format.SelectedIndex });
+                Assert.Equal(2, format.Items.Count);
+                Label status = Get<Label>(panel, "_statusLabel");
+                studio.Push("VIDEO_SYNC", "status", "1080i50", () => status.Text == "1080i50");
+                Assert.Equal("1080i50", status.Text);
+                AssertClosesAndUnsubscribes(studio, panel, "VIDEO_SYNC");
+            }
+        }
+
+        [Fact]
+        public void HDMIInShowsTheStatusAndNoFrameWhenEmpty()
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set("HDMIIn0", "status", "720p50");
+                ShapePanel panel = studio.Open("HDMIIn0");
+                Label status = Get<Label>(panel, "_statusLabel");
+                Assert.Equal("720p50", status.Text);
+
+                studio.Push("HDMIIn0", "status", "", () => status.Text != "720p50");
+                Assert.Equal(Text("Labels", "NullFrame"), status.Text);
+                AssertClosesAndUnsubscribes(studio, panel, "HDMIIn0");
+            }
+        }
+
+        [Fact]
+        public void StreamStartsOnlyAnRtmpAddressAndKeepsCustomValuesInTheModuleRange()
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set("Stream", "preset", "MED_4_3");
+                ShapePanel panel = studio.Open("Stream");
+                ComboBox presets = Get<ComboBox>(panel, "_presetsCombo");
+                Assert.Equal(3, presets.SelectedIndex);
+
+                TextBox url = Get<TextBox>(panel, "_urlTxtBox");
+                url.Text = "http://127.0.0.1/live";
+                Call(panel, "_applyBtn_Click", null, EventArgs.Empty);
+                Assert.Equal("STOP", studio.Value("Stream", "action"));
+                Assert.Equal(new[] { Text("Messages", "IncorrectRTMP") }, studio.Messages);
+
+                url.Text = "rtmp://127.0.0.1/live";
+                Call(panel, "_applyBtn_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "rtmp://127.0.0.1/live", "START", "MED_4_3" }, new[] { "url", "action", "preset" }.Select(p => studio.Value("Stream", p)));
+                Call(panel, "_cancelBtn_Click", null, EventArgs.Empty);
+                Assert.Equal("STOP", studio.Value("Stream", "action"));
+
+                RadioButton start = Get<RadioButton>(panel, "_startBtn");
+                studio.Push("Stream", "status", "ON", () => start.Checked);
+                Assert.True(start.Checked);
+                Assert.Equal("ON", Get<Label>(panel, "_statusValueLabel").Text);
+
+                // The custom values are bounded by the module's ranges: a width over the maximum is refused.
+                using (var browser = new PresetsBrowser((PresetStream)presets.SelectedItem, 22050, Get<int>(panel, "_srMin"), Get<int>(panel, "_srMax"),
+                    64, Get<int>(panel, "_abMin"), Get<int>(panel, "_abMax"), 360, Get<int>(panel, "_wMin"), Get<int>(panel, "_wMax"),
+                    270, Get<int>(panel, "_hMin"), Get<int>(panel, "_hMax"), 300, Get<int>(panel, "_vbMin"), Get<int>(panel, "_vbMax")))
+                {
+                    Assert.True((bool)Invoke(browser, "checkValidValues"));
+                    Get<TextBox>(browser, "_widthTxtBox").Text = "4000";
+                    Assert.False((bool)Invoke(browser, "checkValidValues"));
+                }
+                Call(panel, "updateCustomizedValues", "22050", "64", "400", "300", "350");
+                Assert.Equal(6, presets.SelectedIndex);
+                Assert.Equal(new[] { "22050", "400", "350" }, new[] { "sample_rate", "width", "video_bitrate" }.Select(p => studio.Value("Stream", p)));
+                AssertClosesAndUnsubscribes(studio, panel, "Stream");
+            }
+        }
+
+        [Fact]
+        public void VideoQualityAnalyzerSendsLayoutAndLineAndBoundsTheLineByTheMode()
+        {
+            using (var studio = new PanelStudio())
+            {
+                studio.Set("VideoQualityAnalyzer", "layout", "2");
+                studio.Set("VideoQualityAnalyzer", "mode", "PAL");
+                ShapePanel panel = studio.Open("VideoQualityAnalyzer");
+                ComboBox layout = Get<ComboBox>(panel, "_layoutCombo");
+                NumericUpDown line = Get<NumericUpDown>(panel, "_lineUpDown");
+                Assert.Equal(2, layout.SelectedIndex);
+                Assert.Equal("PAL", Get<Label>(panel, "_resolutionModeLbl").Text);
+
+                layout.SelectedIndex = 4;
+                Get<RadioButton>(panel, "radioButton1").Checked = true;
+                line.Value = 100;
+                Get<CheckBox>(panel, "_colouredChkBox").Checked = true;
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "4", "-1", "100", "1" }, new[] { "layout", "field", "line", "coloured" }.Select(p => studio.Value("VideoQualityAnalyzer", p)));
+
+                // A line past the mode's height is refused by the line box, so the push leaves it as it was.
+                Assert.ThrowsAny<ArgumentException>(() => panel.refreshParams(new[] { new Parameter { id = "line", value = (line.Maximum + 1).ToString() } }));
+                Assert.Equal(100, line.Value);
+                studio.Push("VideoQualityAnalyzer", "line", "200", () => line.Value == 200);
+                Assert.Equal(200, line.Value);
+                AssertClosesAndUnsubscribes(studio, panel, "VideoQualityAnalyzer");
+            }
+        }
+    }
+}
