@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using LorbeDex.Services;
 using LorbeDex.Shapes;
@@ -24,6 +27,77 @@ namespace LorbeDex.Tests.Panels
             Application.DoEvents();
             Assert.True(panel.IsDisposed);
             Assert.Equal(ServiceResult.FAIL, studio.Server.LabMUStudioService.unSubscribeObjectChanges(studio.Server.SessionID, studio.Module(module).ModuleId));
+        }
+
+        /// <summary>A script in place of an outside program: it writes its arguments to the output file.</summary>
+        static void Script(string path, string output)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "#!/bin/sh\necho \"$@\" > " + output + "\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + path).WaitForExit();
+        }
+
+        static string WaitForText(string file)
+        {
+            for (int i = 0; i < 200 && (!File.Exists(file) || new FileInfo(file).Length == 0); i++)
+                Thread.Sleep(10);
+            return File.Exists(file) ? File.ReadAllText(file) : "";
+        }
+
+        [Fact]
+        public void MPEG2TSOutStartsThePlayerOnTheModuleAddressOrWarnsWithoutIt()
+        {
+            string player = Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "VLC"), output = Path.GetTempFileName();
+            using (var studio = new PanelStudio())
+                try
+                {
+                    Assert.Null(studio.Open("MPEG2TSVideoOut"));
+                    Assert.Equal(new[] { Text("Messages", "ErrorVLC") }, studio.Messages);
+
+                    studio.Messages.Clear();
+                    Script(Path.Combine(player, "vlc.exe"), output);
+                    studio.Set("MPEG2TSVideoOut", "port_number", "5004");
+                    Assert.Null(studio.Open("MPEG2TSVideoOut"));
+                    Assert.StartsWith("udp://@127.0.0.1:5004/    mpeg2tsvideoout --ignore-config", WaitForText(output));
+                    Assert.Empty(studio.Messages);
+                }
+                finally
+                {
+                    Directory.Delete(player, true);
+                    File.Delete(output);
+                }
+        }
+
+        [Fact]
+        public void AVEditorStartsTheProgramSetInTheSettingsOrSaysWhyNot()
+        {
+            object settings = typeof(MainForm).Assembly.GetType("LorbeDex.Properties.Settings").GetProperty("Default").GetValue(null);
+            PropertyInfo path = settings.GetType().GetProperty("AVEditorUserPath");
+            string editor = Path.Combine(Path.GetTempPath(), "aveditor-" + Guid.NewGuid().ToString("N")), output = Path.GetTempFileName();
+            using (var studio = new PanelStudio())
+                try
+                {
+                    // No path set and no installer to ask: the editor can't be found.
+                    Assert.Null(studio.Open("AVEditor"));
+                    Assert.Equal(new[] { "Could not launch AVEditor" }, studio.Messages);
+
+                    studio.Messages.Clear();
+                    path.SetValue(settings, editor);
+                    Assert.Null(studio.Open("AVEditor"));
+                    Assert.Equal(new[] { "AVEditor local path is broken", Text("Labels", "AVEditorSettings") }, studio.Messages);
+
+                    studio.Messages.Clear();
+                    Script(editor, output);
+                    Assert.Null(studio.Open("AVEditor"));
+                    Assert.Equal("\n", WaitForText(output));
+                    Assert.Empty(studio.Messages);
+                }
+                finally
+                {
+                    path.SetValue(settings, "");
+                    File.Delete(editor);
+                    File.Delete(output);
+                }
         }
 
         [Theory]

@@ -178,8 +178,7 @@ namespace LorbeDex.UI
                 string vlcPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 // Keeps the assembly's directory, so the player is expected next to the executable
                 // in a VLC subfolder; example: "C:\App\LorbeDex.exe" gives "C:\App\VLC\vlc.exe".
-                vlcPath = vlcPath.Substring(0, vlcPath.LastIndexOf("\\"));
-                vlcPath += VLC_PATH;
+                vlcPath = System.IO.Path.GetDirectoryName(vlcPath) + VLC_PATH.Replace('\\', System.IO.Path.DirectorySeparatorChar);
 
                 string vlcCommandSuffix = "/    " + StripQuotes(_caption) + "\"";
                 string vlcCommandOptions = " --ignore-config --network-caching=300 --deinterlace 1 --deinterlace-mode blend" +
