@@ -66,17 +66,18 @@ namespace Stubs.Lms
             Service.CloseSockets();
         }
 
-        /// <summary>Usage: LmsServer.exe [PORT], 8080 by default.</summary>
+        /// <summary>Usage: LmsServer.exe [PORT [MEDIA_FOLDER]], 8080 by default; the folder's files are the AV files.</summary>
         static int Main(string[] args)
         {
             int port = 8080;
             if (args.Length > 0 && !int.TryParse(args[0], out port))
             {
-                Console.Error.WriteLine("usage: LmsServer.exe [PORT]");
+                Console.Error.WriteLine("usage: LmsServer.exe [PORT [MEDIA_FOLDER]]");
                 return 2;
             }
             using (var server = new LmsServer(port))
             {
+                server.Service.MediaFolder = args.Length > 1 ? args[1] : null;
                 server.Start();
                 Console.WriteLine("lms stand-in on http://127.0.0.1:" + port + "/, notifications on port " + (port + 1) + " (user admin/admin)");
                 Thread.Sleep(Timeout.Infinite);

@@ -490,6 +490,13 @@ namespace Stubs.Lms
             return Enumerable.Range(1, nameList.Length).Select(i => (long)i).ToArray();
         }
 
+        /// <summary>The folder whose files are the AV files the modules play (none while unset).</summary>
+        public string MediaFolder { get; set; }
+
+        public AVFileData[] listAVFiles(long session) =>
+            Find(session) == null || !Directory.Exists(MediaFolder ?? "") ? new AVFileData[0]
+                : new DirectoryInfo(MediaFolder).GetFiles().OrderBy(f => f.Name).Select(f => new AVFileData { name = f.Name, size = f.Length }).ToArray();
+
         public int queryObjectParameters(long session, long @object, Parameter[] paramsRequest, out Parameter[] list)
         {
             list = paramsRequest ?? new Parameter[0];

@@ -32,8 +32,14 @@ namespace LorbeDex.Tests.Panels
         readonly LmsServer standIn;
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
 
-        /// <summary>The texts of the message boxes shown, each closed as it opens.</summary>
+        /// <summary>The texts of the message boxes and dialogs shown, each closed as it opens.</summary>
         public readonly List<string> Messages = new List<string>();
+
+        /// <summary>Answers a dialog in the user's place instead (true when it took the dialog).</summary>
+        public Func<Form, bool> Answer;
+
+        /// <summary>The folder whose files the stand-in lists as AV files.</summary>
+        public string MediaFolder { set { standIn.Service.MediaFolder = value; } }
         public readonly Server Server, Other;
         public readonly MainForm Main;
         public readonly ClientRoom Studio;
@@ -59,6 +65,8 @@ namespace LorbeDex.Tests.Panels
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                 {
+                    if (Answer != null && Answer(form))
+                        continue;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     Messages.Add(text == null ? form.Text : (string)text.GetValue(form));
                     form.Close();

@@ -139,6 +139,25 @@ namespace LorbeDex.Tests.Panels
                 CheckBox loop = Get<CheckBox>(panel, "_loopCheckBox");
                 Assert.True(loop.Checked);
 
+                // The file is chosen among the server's AV files.
+                string media = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "media-" + Guid.NewGuid().ToString("N"))).FullName;
+                File.WriteAllText(Path.Combine(media, "news.mxf"), "");
+                studio.MediaFolder = media;
+                studio.Answer = form =>
+                {
+                    ListBox files = Get<ListBox>(form, "_fileList");
+                    if (files.Items.Count > 0)
+                    {
+                        files.SelectedIndex = 0;
+                        Call(form, "_okButton_Click", null, EventArgs.Empty);
+                    }
+                    return true;
+                };
+                Call(panel, "_openFolderButton_Click", null, EventArgs.Empty);
+                Directory.Delete(media, true);
+                Assert.Equal("news.mxf", studio.Value("AVServer", "open"));
+                Assert.Equal("news.mxf", Get<TextBox>(panel, "_fileNameTextBox").Text);
+
                 loop.Checked = false;
                 Assert.Equal("0", studio.Value("AVServer", "loop"));
                 Call(panel, "_playPauseButton_Click", null, EventArgs.Empty);
