@@ -597,12 +597,13 @@ namespace Stubs.Lms
             return ok ? ServiceResult.OK : ServiceResult.FAIL;
         }
 
-        /// <summary>Users change their own password, administrators anyone's; the old password must match.</summary>
+        /// <summary>Users change their own password giving the old one; administrators set another user's password
+        /// without it (the client's user management sends a filler in its place).</summary>
         public ServiceResult changeUserPassword(long session, string userId, string oldPassword, string newPassword, out UserInfo[] list)
         {
             Session s = Find(session);
             bool ok = s != null && (s.User == userId || IsAdmin(session)) && userId != null && users.TryGetValue(userId, out Account a)
-                && a.Password == oldPassword && !string.IsNullOrEmpty(newPassword);
+                && (a.Password == oldPassword || s.User != userId) && !string.IsNullOrEmpty(newPassword);
             if (ok)
                 users[userId].Password = newPassword;
             list = Users();
