@@ -158,7 +158,12 @@ namespace LorbeDex.Tests.Dialogs
                     f.DialogResult = Box;
                 }
                 else if (n == (f.GetType().Name == "DialogForm" ? 15 : 1) && f.GetType().Name != "MessageBoxForm")
-                    (answers.Count > 0 ? answers.Dequeue() : (g => g.DialogResult = DialogResult.Cancel))(f);
+                {
+                    // Posted, not run in the tick: the timer does not tick again before its handler returns, and an
+                    // answer may open a box.
+                    Action<Form> answer = answers.Count > 0 ? answers.Dequeue() : (g => g.DialogResult = DialogResult.Cancel);
+                    f.BeginInvoke((Action)(() => answer(f)));
+                }
             }
         }
 
