@@ -77,12 +77,13 @@ namespace LorbeDex.Tests.Dialogs
         [Fact]
         public void UsersChangeTheirOwnPasswordGivingTheOldOne()
         {
-            var form = new ChangePassword(Admin, "admin", false);
-            form.Show();
-            Fill("_acceptButton", "_oldPasswordTextBox", "wrong", "_newPasswordTextBox", "new", "_retypePasswordTextBox", "new")(form);
-            Fill("_acceptButton", "_oldPasswordTextBox", "admin", "_newPasswordTextBox", "new", "_retypePasswordTextBox", "other")(form);
-            Fill("_acceptButton", "_oldPasswordTextBox", "admin", "_newPasswordTextBox", "new", "_retypePasswordTextBox", "new")(form);
-            Assert.True(form.IsDisposed);
+            Modals.Then(f =>
+            {
+                Fill("_acceptButton", "_oldPasswordTextBox", "wrong", "_newPasswordTextBox", "new", "_retypePasswordTextBox", "new")(f);
+                Fill("_acceptButton", "_oldPasswordTextBox", "admin", "_newPasswordTextBox", "new", "_retypePasswordTextBox", "other")(f);
+                Fill("_acceptButton", "_oldPasswordTextBox", "admin", "_newPasswordTextBox", "new", "_retypePasswordTextBox", "new")(f);
+            });
+            Call(Main, "_changeUserPasswordToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "PasswordChangeError", "RetypePasswordError", "PasswordChangeSuccess" }.Select(Message), Modals.Boxes);
             Login("admin", "new").Dispose();
         }
