@@ -169,5 +169,26 @@ namespace LorbeDex.Tests.Dialogs
             Assert.Equal("c1", Get<string>(Main, "_configID"));
             Assert.Empty(Modals.Boxes);
         }
+
+        [Fact]
+        public void RefusalsShowTheMessageOfTheirErrorCode()
+        {
+            Store("c1", "Studio", true, "AVServer");
+            Store("c2", "Second", true);
+            Assert.Equal(ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c1"));
+            using (ConfigManagement dialog = Open())
+            {
+                Assert.Equal(ServiceResult.OK, Lms.deleteConfiguration(Admin.SessionID, "c2"));
+                Select(dialog, "c2");
+                Modals.Then(Fill("_okButton", "nameTxtBox", "Copied"));
+                Call(dialog, "copySelectedConfig");
+
+                Assert.Equal(ServiceResult.OK, Lms.stopServerInstance(Admin.SessionID, false));
+                Select(dialog, "c2");
+                Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+                Call(dialog, "activateStopSelectedConfig");
+                Assert.Equal(new[] { "CopyConfigError", "ConfigStopError" }.Select(Message), Modals.Boxes);
+            }
+        }
     }
 }

@@ -100,5 +100,27 @@ namespace LorbeDex.Tests.Dialogs
             Assert.Equal(new[] { "PasswordChangeSuccess" }.Select(Message), Modals.Boxes);
             Login("ana", "new").Dispose();
         }
+
+        [Fact]
+        public void ProfileLabelsShownInTheListSelectTheSameProfileWhenEdited()
+        {
+            using (UserManagement dialog = Open())
+                foreach (UserProfile profile in Enum.GetValues(typeof(UserProfile)))
+                {
+                    var edit = new CreateEditUser("u", "U", dialog.getUserRoleLabel(profile));
+                    Call(edit, "_applyButton_Click", null, EventArgs.Empty);
+                    Assert.Equal(profile, edit.UserProfile);
+                }
+            Assert.Equal(UserRoleType.OPERATOR, new CreateEditUser().getUserProfileFromLabel("unknown"));
+        }
+
+        [Fact]
+        public void TheServerRefusesToDeleteTheAdministratorsOwnAccount()
+        {
+            using (UserManagement dialog = Open())
+                Call(dialog, "DeleteUser", "admin");
+            Assert.Equal(new[] { "admin:Administrator:ADMIN" }, Users());
+            Assert.Equal(new[] { "DeleteUserConfirmationQuestion", "DeleteUserError" }.Select(Message), Modals.Boxes);
+        }
     }
 }
