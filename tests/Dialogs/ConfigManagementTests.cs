@@ -187,7 +187,16 @@ namespace LorbeDex.Tests.Dialogs
                 Select(dialog, "c2");
                 Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
                 Call(dialog, "activateStopSelectedConfig");
-                Assert.Equal(new[] { "CopyConfigError", "ConfigStopError" }.Select(Message), Modals.Boxes);
+                Call(dialog, "deleteSelectedConfig");
+
+                Assert.Equal(ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c1"));
+                Call(dialog, "LoadConfigurations");
+                Assert.Equal(ServiceResult.OK, Lms.stopServerInstance(Admin.SessionID, false));
+                Select(dialog, "c1");
+                Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+                Call(dialog, "activateStopSelectedConfig");
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is StatusSplash);
+                Assert.Equal(new[] { "CopyConfigError", "ConfigStopError", "DeleteConfigConfirmationQuestion", "ConfigDeletedError" }.Select(Message), Modals.Boxes);
             }
         }
     }

@@ -432,6 +432,12 @@ namespace LorbeDex.UI
                     else
                         throw new LabMUStudioException(12);
                 }
+                catch (LabMUStudioException e)
+                {
+                    foreach (System.Collections.DictionaryEntry de in e.Data)
+                        MessageBox.Show((string)de.Value, Labels.LabMUStudio,
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
                 catch { }
             }
         }
@@ -596,6 +602,8 @@ namespace LorbeDex.UI
                                 MessageBox.Show(Messages.ConfigStopped, Labels.LabMUStudio,
                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
+                            else
+                                splash.Dispose();
                         }
                         catch
                         {
