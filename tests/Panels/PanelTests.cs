@@ -292,17 +292,42 @@ namespace LorbeDex.Tests.Panels
                 Assert.Equal("ON", Get<Label>(panel, "_statusValueLabel").Text);
 
                 // The custom values are bounded by the module's ranges: a width over the maximum is refused.
-                using (var browser = new PresetsBrowser((PresetStream)presets.SelectedItem, 22050, Get<int>(panel, "_srMin"), Get<int>(panel, "_srMax"),
-                    64, Get<int>(panel, "_abMin"), Get<int>(panel, "_abMax"), 360, Get<int>(panel, "_wMin"), Get<int>(panel, "_wMax"),
-                    270, Get<int>(panel, "_hMin"), Get<int>(panel, "_hMax"), 300, Get<int>(panel, "_vbMin"), Get<int>(panel, "_vbMax")))
+                int step = 0;
+                studio.Answer = form =>
                 {
-                    Assert.True((bool)Invoke(browser, "checkValidValues"));
-                    Get<TextBox>(browser, "_widthTxtBox").Text = "4000";
-                    Assert.False((bool)Invoke(browser, "checkValidValues"));
-                }
-                Call(panel, "updateCustomizedValues", "22050", "64", "400", "300", "350");
+                    if (form is PresetsBrowser && (step == 0 || step == 2))
+                    {
+                        Get<TextBox>(form, "_widthTxtBox").Text = step++ == 0 ? "4000" : "400";
+                        form.BeginInvoke((Action)(() => { Call(form, "_applyBtn_Click", null, EventArgs.Empty); step++; }));
+                    }
+                    return form is PresetsBrowser;
+                };
+                studio.Messages.Clear();
+                Call(panel, "_presetBrowser_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { Text("Messages", "InvalidValues") }, studio.Messages);
                 Assert.Equal(6, presets.SelectedIndex);
-                Assert.Equal(new[] { "22050", "400", "350" }, new[] { "sample_rate", "width", "video_bitrate" }.Select(p => studio.Value("Stream", p)));
+                Assert.Equal(new[] { "22050", "64", "400", "270", "300" }, new[] { "sample_rate", "audio_bitrate", "width", "height", "video_bitrate" }.Select(p => studio.Value("Stream", p)));
+
+                // An encoder profile gives the address; a file that is not one is reported.
+                string profile = Path.GetTempFileName();
+                File.WriteAllText(profile, "<?xml version=\"1.0\"?><flashmedialiveencoder_profile><output><rtmp><url>rtmp://10.0.0.5/live</url><stream>cam2</stream></rtmp></output></flashmedialiveencoder_profile>");
+                OpenFileDialog dialog = Get<OpenFileDialog>(panel, "_openFileDialog");
+                ComboBox name = Get<ComboBox>(dialog, "fileNameComboBox");
+                studio.Answer = form =>
+                {
+                    if (name.FindForm() != form || name.Text == profile)
+                        return name.FindForm() == form;
+                    name.Text = profile;
+                    form.BeginInvoke((Action)Get<Button>(dialog, "openSaveButton").PerformClick);
+                    return true;
+                };
+                Call(panel, "_loadXmlDialog_Click", null, EventArgs.Empty);
+                Assert.Equal("rtmp://10.0.0.5/live/cam2", url.Text);
+                File.WriteAllText(profile, "<profile/>");
+                name.Text = "";
+                Call(panel, "_loadXmlDialog_Click", null, EventArgs.Empty);
+                File.Delete(profile);
+                Assert.Equal(new[] { Text("Messages", "InvalidValues"), Text("Messages", "ImportError") }, studio.Messages);
                 AssertClosesAndUnsubscribes(studio, panel, "Stream");
             }
         }
