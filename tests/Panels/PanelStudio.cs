@@ -25,7 +25,7 @@ namespace LorbeDex.Tests.Panels
     {
         public static readonly string[] Modules =
         {
-            "AVServer", "AspectRatioConverter", "VIDEO_SYNC", "HDMIIn0", "Stream", "VideoQualityAnalyzer", "VideoMixer",
+            "AVServer", "AspectRatioConverter", "VIDEO_SYNC", "THREE_ONE", "HDMIIn0", "Stream", "VideoQualityAnalyzer", "VideoMixer",
             "Playout", "Clock", "Equalizer", "AudioSpectrumAnalyzer", "Embedder", "AVEditor", "MPEG2TSVideoOut",
         };
 

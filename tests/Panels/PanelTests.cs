@@ -222,7 +222,7 @@ namespace LorbeDex.Tests.Panels
         }
 
         [Fact]
-        public void IntensitySendsInputTypeAndFormatAndShowsStatus()
+        public void IntensitySendsInputOrOutputTypeAndShowsStatusAndMode()
         {
             using (var studio = new PanelStudio())
             {
@@ -245,6 +245,19 @@ namespace LorbeDex.Tests.Panels
                 studio.Push("VIDEO_SYNC", "status", "1080i50", () => status.Text == "1080i50");
                 Assert.Equal("1080i50", status.Text);
                 AssertClosesAndUnsubscribes(studio, panel, "VIDEO_SYNC");
+
+                // An output card sends its output type and shows the mode it runs in.
+                studio.Set("THREE_ONE", "output_type", "HDMI_Composite_S-Video");
+                panel = studio.Open("THREE_ONE");
+                type = Get<ComboBox>(panel, "_inOutComboBox");
+                Assert.Equal(1, type.SelectedIndex);
+                type.SelectedIndex = 0;
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                Assert.Equal("HDMI_Component", studio.Value("THREE_ONE", "output_type"));
+                Label resolution2 = Get<Label>(panel, "_resolutionValueLbl");
+                studio.Push("THREE_ONE", "mode", "720p50", () => resolution2.Text == "720p50");
+                Assert.Equal("720p50", resolution2.Text);
+                AssertClosesAndUnsubscribes(studio, panel, "THREE_ONE");
             }
         }
 
