@@ -122,7 +122,7 @@ namespace LorbeDex.Tests.Panels
         public ShapePanel Open(string id)
         {
             ModuleShape shape = Module(id).ModuleShape;
-            shape.OperateModule();
+            shape.OnMouseDown(new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
             Application.DoEvents();
             return shape.CurrentPanel;
         }
@@ -180,6 +180,7 @@ namespace LorbeDex.Tests.Panels
         public void Dispose()
         {
             closer.Dispose();
+            Main.killKeepAlive();
             Main.Dispose();
             Other.Dispose();
             Server.Dispose();
