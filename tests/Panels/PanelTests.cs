@@ -134,7 +134,12 @@ namespace LorbeDex.Tests.Panels
             {
                 studio.Set("AVServer", "fileName", "clip.avi");
                 studio.Set("AVServer", "loop", "1");
+                foreach (var mark in new[] { ("duration", "500"), ("frameInit", "100"), ("frameEnd", "400") })
+                    studio.Set("AVServer", mark.Item1, mark.Item2);
                 ShapePanel panel = studio.Open("AVServer");
+                TrackBar progress = Get<TrackBar>(panel, "_progressTrackBar");
+                Assert.Equal(500, progress.Maximum);
+                Assert.Equal(new[] { "100", "400" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
                 Assert.Equal("clip.avi", Get<TextBox>(panel, "_fileNameTextBox").Text);
                 CheckBox loop = Get<CheckBox>(panel, "_loopCheckBox");
                 Assert.True(loop.Checked);
@@ -169,22 +174,21 @@ namespace LorbeDex.Tests.Panels
                 Call(panel, "_stopButton_Click", null, EventArgs.Empty);
                 Assert.Equal("STOP", studio.Value("AVServer", "status"));
 
-                // A new duration sets the slider's range and resets the marks to the whole clip.
-                TrackBar progress = Get<TrackBar>(panel, "_progressTrackBar");
-                studio.Push("AVServer", "duration", "500", () => progress.Maximum == 500);
-                Assert.Equal(new[] { "0", "500" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
+                // The module's marks are kept at open; a new duration alone sets the slider's range and resets the marks to the whole clip.
+                studio.Push("AVServer", "duration", "600", () => progress.Maximum == 600);
+                Assert.Equal(new[] { "0", "600" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
 
                 // A position past the end is shown at the end; a step forward from there is not taken.
-                studio.Push("AVServer", "framePos", "900", () => progress.Value == 500);
-                Assert.Equal(500, progress.Value);
+                studio.Push("AVServer", "framePos", "900", () => progress.Value == 600);
+                Assert.Equal(600, progress.Value);
                 Call(panel, "AVServer_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Right));
                 Assert.Equal("900", studio.Value("AVServer", "framePos"));
                 Call(panel, "AVServer_KeyDown", null, new KeyEventArgs(Keys.Control | Keys.Shift | Keys.Left));
-                Assert.Equal("499", studio.Value("AVServer", "framePos"));
+                Assert.Equal("599", studio.Value("AVServer", "framePos"));
 
                 // Marking in at the position keeps the out mark; marking out before the in mark moves the in mark to 0.
                 Call(panel, "_fixInitBtn_Click", null, EventArgs.Empty);
-                Assert.Equal(new[] { "499", "500" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
+                Assert.Equal(new[] { "599", "600" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
                 studio.Push("AVServer", "framePos", "100", () => progress.Value == 100);
                 Call(panel, "_fixEndBtn_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "0", "100" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });

@@ -744,11 +744,13 @@ namespace LorbeDex.UI
 					this._endDateTimeFrames.setFrameRate(this._frameRate);
 				}
 				// A new duration rebuilds the slider range and moves the marks back to 0 and the
-				// full length. That reset is also sent to the server.
+				// full length. That reset is also sent to the server, unless the same list carries
+				// the marks (as the module's values do when the panel opens).
 				if (changed.ContainsKey("duration"))
 				{
 					this.setMaxTimeStamp();
-					this.resetInitAndEnd();
+					if (!changed.ContainsKey("frameInit") && !changed.ContainsKey("frameEnd"))
+						this.resetInitAndEnd();
 				}
 				if (changed.ContainsKey("frameInit") || changed.ContainsKey("frameEnd"))
 				{
