@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
+using System.IO;
 using LorbeDex.Shapes;
 using LorbeDex.UI;
 using System.Threading;
@@ -347,9 +348,7 @@ namespace LorbeDex
         {
             try
             {
-                string path = Assembly.GetExecutingAssembly().Location;
-                path = path.Substring(0, path.LastIndexOf("\\"));
-                path += AVMANAGER_PATH;
+                string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), AVMANAGER_PATH);
 
                 string url = _server.ServerURL.Substring(0, _server.ServerURL.LastIndexOf(":") + 1);
                 url += DEFAULT_AVMANAGER_PORT;
@@ -373,9 +372,7 @@ namespace LorbeDex
         {
             try
             {
-                string path = Assembly.GetExecutingAssembly().Location;
-                path = path.Substring(0, path.LastIndexOf(@"\"));
-                path += AVMANAGER_PATH;
+                string path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), AVMANAGER_PATH);
 
                 string url = _server.ServerURL.Substring(0, _server.ServerURL.LastIndexOf(":") + 1);
                 url += DEFAULT_AVMANAGER_PORT;

@@ -13,7 +13,7 @@ namespace LorbeDex {
         private const int KEEP_ALIVE_TIME = 30000;
         private const int MAX_INPUTS_AND_OUTPUTS = 10;
         private const int MAX_ROOMS = 10;
-        private const string AVMANAGER_PATH = "\\AVManagerClient.exe";
+        private const string AVMANAGER_PATH = "AVManagerClient.exe";
         private const string DEFAULT_AVMANAGER_PORT = "9090";
         private const int SHAPE_LOCATION_OFFSET = 50;
         private const int ROOM_SHAPE_WIDTH = 92;

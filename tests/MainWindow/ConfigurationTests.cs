@@ -1,0 +1,78 @@
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Aurora.Diagramming.Elements;
+using LabMUStudio_Common.Utils;
+using LorbeDex.Services;
+using LorbeDex.Shapes;
+using LorbeDex.Structure;
+using Xunit;
+using Link = Aurora.Diagramming.Elements.Link;
+
+namespace LorbeDex.Tests.MainWindow
+{
+    /// <summary>
+    /// The configuration commands of the main window: new, rooms, modules, inputs and links drawn with the mouse,
+    /// save, open again, apply.
+    /// </summary>
+    public class ConfigurationTests : Window
+    {
+        /// <summary>A new configuration with one room holding an AV server fed by a video input, saved.</summary>
+        ClientRoom Build()
+        {
+            // An empty name is refused and the dialog stays open.
+            Modals.Then(f =>
+            {
+                Fill("_okButton", "nameTxtBox", "")(f);
+                Fill("_okButton", "nameTxtBox", "Studio")(f);
+            });
+            Get<ToolStripMenuItem>(Form, "createNewConfigurationToolStripMenuItem").PerformClick();
+            Pump(200);
+            Assert.Single(Modals.Boxes);
+            Assert.Equal("Studio", Config.Config.header.name);
+
+            RoomShape shape = DropRoom("Room1", new Point(300, 200));
+            Assert.NotNull(shape);
+            Assert.True(shape.Width > 20 && shape.Height > 20);
+            ClientRoom room = Config.Rooms.Values.Single();
+            Assert.Same(room.Diagram, Active);
+
+            DropOnRoom(Form.getListViewShapes["AVServer"], new Point(400, 150), Accept("_nameTextBox", "player"));
+            Assert.Equal(new[] { "player" }, room.roomClientModules.Keys);
+            Assert.Equal(0, Form.AvailableLVShapes["AVServer"]);
+            Assert.DoesNotContain(Form.getListViewShapes["AVServer"], Form.RoomPalette.Items.Cast<ListViewItem>());
+
+            DropOnRoom(PaletteItem(EngineNode.Input), new Point(120, 300), f => Fill("_okButton", "_nameTextBox", "camera")(f));
+            Assert.Equal("camera", room.Room.inputs.Single().name);
+
+            ClientShape input = Named<IOShape>("camera"), player = Named<ModuleShape>("player");
+            Link(input.GetAllConnectablePoints()[0], player.GetAllConnectablePoints()[0]);
+            Assert.Single(Active.Elements.OfType<Link>());
+            Structure.Link layout = room.Room.layout.Single();
+            Assert.Equal(room.Room.inputs[0].id, layout.source);
+            Assert.StartsWith("player.", layout.target);
+
+            Assert.True((bool)Call(Form, "saveConfiguration", false));
+            Assert.False(Form.Modified);
+            return room;
+        }
+
+        [Fact]
+        public void SavedConfigurationLoadsBackTheSame()
+        {
+            ClientRoom room = Build();
+            string id = Config.Config.header.id, roomXml = Room.setXML(room.Room);
+            var places = room.Diagram.Elements.OfType<ClientShape>().ToDictionary(s => s.Name, s => s.Location);
+            Point roomAt = Config.roomShapes["Room1"].Location;
+
+            Call(Form, "loadConfiguration", id, "admin");
+            ClientRoom loaded = Config.Rooms.Values.Single();
+            Assert.NotSame(room, loaded);
+            Assert.Equal(roomXml, Room.setXML(loaded.Room));
+            Assert.Equal(places, loaded.Diagram.Elements.OfType<ClientShape>().ToDictionary(s => s.Name, s => s.Location));
+            Assert.Single(loaded.Diagram.Elements.OfType<Link>());
+            Assert.Equal(roomAt, Config.roomShapes["Room1"].Location);
+            Assert.Equal(0, Form.AvailableLVShapes["AVServer"]);
+        }
+    }
+}
