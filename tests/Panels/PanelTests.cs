@@ -178,6 +178,14 @@ namespace LorbeDex.Tests.Panels
                 studio.Push("AVServer", "duration", "600", () => progress.Maximum == 600);
                 Assert.Equal(new[] { "0", "600" }, new[] { studio.Value("AVServer", "frameInit"), studio.Value("AVServer", "frameEnd") });
 
+                // An in mark set on its picker is sent; the picker ends at the out mark, so the in mark never passes it.
+                DateTimeFrames init = Get<DateTimeFrames>(panel, "_initDateTimeFrames");
+                init._framesUpDown.Value = 10;
+                Assert.Equal("10", studio.Value("AVServer", "frameInit"));
+                init._dateTimePicker.Value = init._dateTimePicker.MaxDate;
+                Assert.Equal("600", studio.Value("AVServer", "frameInit"));
+                Assert.Equal(600, init.GetTotalFramesValue());
+
                 // A position past the end is shown at the end; a step forward from there is not taken.
                 studio.Push("AVServer", "framePos", "900", () => progress.Value == 600);
                 Assert.Equal(600, progress.Value);
