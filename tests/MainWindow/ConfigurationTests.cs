@@ -74,5 +74,70 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Equal(roomAt, Config.roomShapes["Room1"].Location);
             Assert.Equal(0, Form.AvailableLVShapes["AVServer"]);
         }
+    
+        [Fact]
+        public void DeletingALinkAModuleAndARoomUpdatesTheLayoutAndPalette()
+        {
+            ClientRoom room = Build();
+            Active.DeselectAll();
+            Active.Select(Active.Elements.OfType<Link>().Single());
+            Call(Form, "deleteSelectedItems");
+            Assert.Empty(room.Room.layout);
+            Assert.Empty(Active.Elements.OfType<Link>());
+
+            Active.Select(Named<ModuleShape>("player"));
+            Call(Form, "deleteSelectedItems");
+            Assert.Empty(room.Room.modules);
+            Assert.Equal(1, Form.AvailableLVShapes["AVServer"]);
+            Assert.Contains(Form.getListViewShapes["AVServer"], Form.RoomPalette.Items.Cast<ListViewItem>());
+
+            Config.dockContent.Activate();
+            Pump(200);
+            Assert.Same(Config.Diagram, Active);
+            Active.Select(Config.roomShapes["Room1"]);
+            Call(Form, "deleteSelectedItems");
+            Assert.Empty(Config.Config.rooms);
+            Assert.Empty(Config.Rooms);
+            Assert.Single(Form.MainDockPanel.Documents);
+            Assert.True(Form.Modified);
+        }
+
+        [Fact]
+        public void ApplySaveAsOpenActiveAndSaveParameters()
+        {
+            Store("c1", "One", true, "AVServer");
+            Call(Form, "loadConfiguration", "c1", "admin");
+            Modals.Box = DialogResult.OK;
+            Get<ToolStripButton>(Form, "_activateToolStripButton").PerformClick();
+            Assert.Equal(Message("ConfigApplied"), Modals.Boxes.Last());
+            Assert.Equal("c1", Running());
+
+            // Saved as a new id and name, the copy is applied: the running one is stopped first.
+            Modals.Then(Fill("_okButton", "nameTxtBox", "Two"));
+            Get<ToolStripMenuItem>(Form, "saveConfigurationAsToolStripMenuItem").PerformClick();
+            string copy = Form.ConfigID;
+            Assert.NotEqual("c1", copy);
+            Assert.Equal("Two", Info(copy).name);
+            Assert.Equal("One", Info("c1").name);
+            Assert.Equal(new[] { "Room One" }, Config.roomShapes.Keys);
+            Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+            Get<ToolStripMenuItem>(Form, "applyConfigurationToolStripMenuItem").PerformClick();
+            Assert.Equal(copy, Running());
+
+            Get<ToolStripMenuItem>(Form, "_saveCurrentConfigParametersToolStripMenuItem").PerformClick();
+            Assert.Equal(Message("SaveParametersSuccess"), Modals.Boxes.Last());
+            Assert.True(Info(copy).hasSavedParams);
+
+            Call(Form, "loadConfiguration", "c1", "admin");
+            Get<ToolStripButton>(Form, "_openActiveConfigToolStripButton").PerformClick();
+            Assert.Equal(copy, Form.ConfigID);
+            Assert.Equal("Two", Config.Config.header.name);
+        }
+
+        string Running()
+        {
+            Lms.getActiveConfigurationInfo(Admin.SessionID, out string id, out string owner, out bool isPublic);
+            return id;
+        }
     }
 }
