@@ -20,13 +20,17 @@ namespace LorbeDex.Tests.Panels
     /// </summary>
     public class PanelTests
     {
-        /// <summary>Closing a panel ends its subscription, so the server has none left to end.</summary>
+        /// <summary>Closing a panel ends its subscription, so the server has none left to end, and a
+        /// double click opens a new one.</summary>
         static void AssertClosesAndUnsubscribes(PanelStudio studio, ShapePanel panel, string module)
         {
             panel.Close();
             Application.DoEvents();
             Assert.True(panel.IsDisposed);
             Assert.Equal(ServiceResult.FAIL, studio.Server.LabMUStudioService.unSubscribeObjectChanges(studio.Server.SessionID, studio.Module(module).ModuleId));
+            ShapePanel again = studio.Open(module);
+            Assert.False(again == null || again.IsDisposed || again == panel);
+            again.Close();
         }
 
         /// <summary>A script in place of an outside program: it writes its arguments to the output file.</summary>
