@@ -364,23 +364,14 @@ namespace LorbeDex
                         {
                             if (linkElement.OriginPointIndex > deletedPorts)
                             {
-                                // For outputs, the destination index is adjusted only inside the
-                                // origin branch, under a guard on a zero origin index.
-                                if (linkElement.OriginPointIndex > 0)
-                                {
-
-                                    linkElement.OriginPointIndex = linkElement.OriginPointIndex - 1;
-                                }
-                                else if (roomName == ((RoomShape)linkElement.Destination).Name)
-                                {
-                                    if (linkElement.DestinationPointIndex > deletedPorts)
-                                    {
-                                        if (linkElement.DestinationPointIndex > 0)
-                                        {
-                                            linkElement.DestinationPointIndex = linkElement.DestinationPointIndex - 1;
-                                        }
-                                    }
-                                }
+                                linkElement.OriginPointIndex = linkElement.OriginPointIndex - 1;
+                            }
+                        }
+                        else if (roomName == ((RoomShape)linkElement.Destination).Name)
+                        {
+                            if (linkElement.DestinationPointIndex > deletedPorts)
+                            {
+                                linkElement.DestinationPointIndex = linkElement.DestinationPointIndex - 1;
                             }
                         }
                     }

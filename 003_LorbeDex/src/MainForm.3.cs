@@ -141,7 +141,10 @@ namespace LorbeDex
                     _modified = true;
 
                     if (_currentClientConfig.roomShapes[win.Header.name].ClientRoom.Room.header.id == win.Header.id)
+                    {
+                        roomShape.ClientRoom.Room.header.description = win.Header.description;
                         result = DialogResult.Cancel;
+                    }
                     else
                     {
                         resultMsg = MessageBox.Show(Messages.AlreadyUsed, Labels.Warning, MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation);

@@ -773,7 +773,7 @@ namespace LorbeDex
                     {
                         _currentClientRoom.Diagram.RemoveElement(newRoomShape);
                         _currentClientRoom.Diagram.Refresh();
-                        newRoomShape = null;
+                        return null;
                     }
                 }
                 CreateConfig dialog = new CreateConfig(ConfigurationFileType.ROOM, roomShape2dup.ClientRoom.Room.header.name, roomShape2dup.ClientRoom.Room.header.description, this._showEasterEgg);

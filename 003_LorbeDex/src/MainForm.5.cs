@@ -338,7 +338,7 @@ namespace LorbeDex {
 					if (_currentClientRoom != null && _currentClientRoom.Diagram.Equals(_activeDiagram)) {
 						_currentClientRoom.Diagram.RemoveElement(roomShape);
 						_currentClientRoom.Diagram.Refresh();
-						roomShape = null;
+						return;
 					}
 					CreateConfig newConfig = new CreateConfig(ConfigurationFileType.ROOM, room.header.name, room.header.description, _showEasterEgg);
 					DialogResult dr = newConfig.ShowDialog();
@@ -378,10 +378,10 @@ namespace LorbeDex {
 							#region Cria e exibe o dock de config ProprertyGrid
 							//Janela ConfiguraçãoRoom
 							_roomOrConfigDockContent = new DockContent();
-							_roomOrConfigDockContent.ShowHint = DockState.DockLeftAutoHide;
+							_roomOrConfigDockContent.ShowHint = DockState.Document;
 							_roomOrConfigDockContent.BackColor = Color.Red;
 							_roomOrConfigDockContent.CloseButtonVisible = false;
-							_roomOrConfigDockContent.DockAreas = DockAreas.DockLeft;
+							_roomOrConfigDockContent.DockAreas = DockAreas.Document;
 							_roomOrConfigDockContent.AllowEndUserDocking = false;
 							_roomOrConfigDockContent.Text = String.Format(Resources.DockContentTextFormat, room.header.name, room.header.type);
 							#endregion

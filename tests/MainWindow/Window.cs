@@ -64,14 +64,38 @@ namespace LorbeDex.Tests.MainWindow
         protected static void Drag(Control from, Point a, Control to, Point b)
         {
             Point s = from.PointToScreen(a), d = to.PointToScreen(b);
-            using (Process x = Process.Start(new ProcessStartInfo("xdotool", string.Format(
+            Mouse(string.Format(
                 "mousemove {8} {1} sleep 0.2 mousemove {0} {1} sleep 0.2 mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mousemove {4} {5} sleep 0.2 mousemove {6} {7} sleep 0.3 mouseup 1",
-                s.X, s.Y, s.X + 12, s.Y + 12, (s.X + d.X) / 2, (s.Y + d.Y) / 2, d.X, d.Y, s.X - 2)) { UseShellExecute = false }))
+                s.X, s.Y, s.X + 12, s.Y + 12, (s.X + d.X) / 2, (s.Y + d.Y) / 2, d.X, d.Y, s.X - 2));
+        }
+
+        /// <summary>Runs xdotool's commands on the test's display while the messages are pumped.</summary>
+        protected static void Mouse(string commands)
+        {
+            using (Process x = Process.Start(new ProcessStartInfo("xdotool", commands) { UseShellExecute = false }))
             {
                 while (!x.HasExited)
                     Pump(20);
             }
             Pump(400);
+        }
+
+        /// <summary>Double-clicks p in c.</summary>
+        protected static void DoubleClick(Control c, Point p)
+        {
+            Point s = c.PointToScreen(p);
+            Mouse(string.Format("mousemove {0} {1} sleep 0.2 mousemove {2} {3} sleep 0.2 click --repeat 2 --delay 80 1", s.X - 2, s.Y, s.X, s.Y));
+        }
+
+        /// <summary>
+        /// Runs a command that drags a new shape without a pressed button (duplicate, import) and places it at p in
+        /// c with a click.
+        /// </summary>
+        protected void Place(Action command, Control c, Point p)
+        {
+            Form.BeginInvoke(command);
+            Point s = c.PointToScreen(p);
+            Mouse(string.Format("sleep 0.3 mousemove {0} {1} sleep 0.2 mousemove {2} {3} sleep 0.2 click 1", s.X - 10, s.Y - 10, s.X, s.Y));
         }
 
         protected Diagram Active => Get<Diagram>(Form, "_activeDiagram");

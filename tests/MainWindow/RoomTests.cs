@@ -1,0 +1,116 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using LabMUStudio_Common.Utils;
+using LorbeDex.Shapes;
+using LorbeDex.Structure;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace LorbeDex.Tests.MainWindow
+{
+    /// <summary>The configuration and room diagrams' commands and the rules they rest on.</summary>
+    public class RoomTests : Window
+    {
+        void ShowConfiguration()
+        {
+            Config.dockContent.Activate();
+            Pump(200);
+            Assert.Same(Config.Diagram, Active);
+        }
+
+        [Fact]
+        public void RoomNameClashesPaletteCountsAndExclusionGroups()
+        {
+            NewConfiguration("Studio");
+            DropRoom("Room1", new Point(300, 200));
+            ShowConfiguration();
+            // A room name in use, or the configuration's own name, is refused.
+            DropRoom("Room1", new Point(500, 200));
+            DropRoom("Studio", new Point(500, 400));
+            Assert.Equal(new[] { "Room1" }, Config.roomShapes.Keys);
+            Assert.Single(Config.Config.rooms);
+            Assert.Single(Config.Diagram.Elements.OfType<RoomShape>());
+            Assert.Equal(new[] { Message("AlreadyUsed"), Message("AlreadyUsed") }, Modals.Boxes);
+
+            // Two copies of Clock, which excludes Equalizer: a numbered name while more than one copy is left, one copy
+            // less each time, the excluded module gone with the first.
+            ClientRoom room = Config.Rooms.Values.Single();
+            room.DockContent.Activate();
+            Pump(200);
+            Form.AvailableLVShapes["Clock"] = 2;
+            Form.ModuleGroupDictionary["Clock"] = 7;
+            Form.ModuleGroupDictionary["Equalizer"] = 7;
+            string suggested = null;
+            Action<Form> accept = f =>
+            {
+                suggested = Get<Control>(f, "_nameTextBox").Text;
+                ((IButtonControl)f.AcceptButton).PerformClick();
+            };
+            DropOnRoom(Form.getListViewShapes["Clock"], new Point(100, 100), accept);
+            Assert.Equal("Clock_0", suggested);
+            Assert.Equal(1, Form.AvailableLVShapes["Clock"]);
+            Assert.Equal(0, Form.AvailableLVShapes["Equalizer"]);
+            Assert.DoesNotContain(Form.getListViewShapes["Equalizer"], Form.RoomPalette.Items.Cast<ListViewItem>());
+            Assert.Contains(Form.getListViewShapes["Clock"], Form.RoomPalette.Items.Cast<ListViewItem>());
+            DropOnRoom(Form.getListViewShapes["Clock"], new Point(300, 100), accept);
+            // The last copy keeps the plain name.
+            Assert.Equal("Clock", suggested);
+            Assert.DoesNotContain(Form.getListViewShapes["Clock"], Form.RoomPalette.Items.Cast<ListViewItem>());
+
+            // A module name in use is refused and the module stays on the palette.
+            DropOnRoom(Form.getListViewShapes["AVServer"], new Point(100, 300), Accept("_nameTextBox", "Clock_0"));
+            Assert.Equal(new[] { "Clock", "Clock_0" }, room.roomClientModules.Keys.OrderBy(k => k));
+            Assert.Equal(1, Form.AvailableLVShapes["AVServer"]);
+            Assert.Equal(3, Modals.Boxes.Count);
+        }
+
+        [Fact]
+        public void RoomOpensOnDoubleClickAndIsRenamedDuplicatedAndImported()
+        {
+            Store("other", "Other", true, "Clock");
+            NewConfiguration("Studio");
+            RoomShape room = DropRoom("Room1", new Point(300, 200));
+            DropOnRoom(PaletteItem(EngineNode.Output), new Point(300, 300), f => Fill("_okButton", "_nameTextBox", "screen")(f));
+            ShowConfiguration();
+            DoubleClick(Config.Diagram, new Point(room.X + 20, room.Y + 20));
+            Assert.Same(room.ClientRoom.Diagram, Active);
+
+            ShowConfiguration();
+            Modals.Then(Fill("_okButton", "nameTxtBox", "Stage", "_descTextBox", "big"));
+            Call(Form, "renameRoom", room);
+            Assert.Equal(new[] { "Stage" }, Config.roomShapes.Keys);
+            Assert.Equal("Stage", Config.Config.rooms.Single().name);
+            Assert.Equal("big", room.ClientRoom.Room.header.description);
+            Assert.Contains("Stage (Room)", Form.MainDockPanel.Documents.Select(d => d.DockHandler.TabText));
+            // The name kept, the description still changes.
+            Modals.Then(Fill("_okButton", "_descTextBox", "bigger"));
+            Call(Form, "renameRoom", room);
+            Assert.Equal("bigger", room.ClientRoom.Room.header.description);
+
+            Modals.Then(Fill("_okButton", "nameTxtBox", "Stage copy"));
+            Place(() => Call(Form, "duplicateRoom", room), Config.Diagram, new Point(600, 200));
+            Assert.Equal(new[] { "Stage", "Stage copy" }, Config.roomShapes.Keys.OrderBy(k => k));
+            Assert.Equal("screen", Config.roomShapes["Stage copy"].ClientRoom.Room.outputs.Single().name);
+
+            ShowConfiguration();
+            Modals.Then(f =>
+            {
+                DataGridView configs = Get<DataGridView>(f, "_configsGridView");
+                configs.CurrentCell = configs.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "other").Cells[1];
+                Call(f, "import");
+            }).Then(Fill("_okButton", "nameTxtBox", "Imported"));
+            Place(() => Call(Form, "importRoom", 300, 400), Config.Diagram, new Point(300, 400));
+            ClientRoom imported = Config.Rooms.Values.Single(r => r.Room.header.name == "Imported");
+            Assert.Equal(new[] { "clock" }, imported.roomClientModules.Keys);
+            Assert.Equal(DockState.Document, imported.DockContent.DockState);
+            Assert.Equal(Form.ConfigID, Form.InitManager.ConfigId);
+
+            Assert.True((bool)Call(Form, "saveConfiguration", false));
+            Call(Form, "loadConfiguration", Form.ConfigID, "admin");
+            Assert.Equal(new[] { "Imported", "Stage", "Stage copy" }, Config.roomShapes.Keys.OrderBy(k => k));
+            Assert.Equal("bigger", Config.Rooms.Values.Single(r => r.Room.header.name == "Stage").Room.header.description);
+        }
+    }
+}
