@@ -841,7 +841,26 @@ namespace LorbeDex
 
         private void PrintCurrentDiagram()
         {
-            _activeDiagram.Print();
+            try
+            {
+                _activeDiagram.Print();
+            }
+            catch (InvalidPrinterException)
+            {
+                previewPrint(_activeDiagram.PrintDocument);
+            }
+        }
+
+        /// <summary>
+        /// Shows the document in a print preview, where the system has no printer for the print dialog.
+        /// </summary>
+        private static void previewPrint(PrintDocument document)
+        {
+            using (PrintPreviewDialog preview = new PrintPreviewDialog())
+            {
+                preview.Document = document;
+                preview.ShowDialog();
+            }
         }
 
         private void PrintAllDiagrams()
@@ -870,9 +889,16 @@ namespace LorbeDex
 
             // Printing happens only when the dialog is confirmed. All documents are sent as a
             // single MultiPrintDocument.
-            if (printAllConfigurationsDialog.ShowDialog() == DialogResult.OK)
+            try
             {
-                allPrints.Print();
+                if (printAllConfigurationsDialog.ShowDialog() == DialogResult.OK)
+                {
+                    allPrints.Print();
+                }
+            }
+            catch (InvalidPrinterException)
+            {
+                previewPrint(allPrints);
             }
         }
 

@@ -166,6 +166,7 @@ namespace LorbeDex
             if (_culture != null)
                 Thread.CurrentThread.CurrentUICulture = _culture;
             InitializeLanguageLabels();
+            SaveCultureInfo();
         }
 
         /// <summary>
@@ -179,6 +180,7 @@ namespace LorbeDex
             if (_culture != null)
                 Thread.CurrentThread.CurrentUICulture = _culture;
             InitializeLanguageLabels();
+            SaveCultureInfo();
         }
 
         /// <summary>

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using LabMUStudio_Common.Utils;
+using LorbeDex.Shapes;
+using LorbeDex.Structure;
+using Xunit;
+
+namespace LorbeDex.Tests.MainWindow
+{
+    /// <summary>The main window's own commands: print, language, about, external programs, profiler, logout.</summary>
+    public class WindowTests : Window
+    {
+        [Fact]
+        public void PrintAndPrintAllPreviewWithoutAPrinter()
+        {
+            Store("c1", "One", true, "AVServer");
+            Call(Form, "loadConfiguration", "c1", "admin");
+            var documents = new List<PrintDocument>();
+            Action<Form> ok = f => f.DialogResult = DialogResult.OK, preview = f =>
+            {
+                documents.Add(((PrintPreviewDialog)f).Document);
+                f.Close();
+            };
+            Modals.Then(ok).Then(preview);
+            Get<ToolStripMenuItem>(Form, "printToolStripMenuItem").PerformClick();
+            Modals.Then(ok).Then(preview);
+            Get<ToolStripMenuItem>(Form, "_printAll").PerformClick();
+            Assert.Equal(2, documents.Count);
+            Assert.Same(Active.PrintDocument, documents[0]);
+            Assert.IsType<MultiPrintDocument>(documents[1]);
+        }
+    
+        [Fact]
+        public void LanguageSwitchRedrawsTheLabelsAndSavesTheSetting()
+        {
+            ToolStripMenuItem file = Get<ToolStripMenuItem>(Form, "fileToolStripMenuItem");
+            string english = file.Text;
+            Type settings = typeof(MainForm).Assembly.GetType("LorbeDex.Properties.Settings");
+            Func<string> saved = () => (string)settings.GetProperty("UsedCulture").GetValue(settings.GetProperty("Default").GetValue(null));
+            try
+            {
+                Get<ToolStripMenuItem>(Form, "spanishToolStripMenuItem").PerformClick();
+                Assert.Equal(new System.Resources.ResourceManager("LorbeDex.Properties.Labels", typeof(MainForm).Assembly)
+                    .GetString("File", new System.Globalization.CultureInfo("es")), file.Text);
+                Assert.NotEqual(english, file.Text);
+                Assert.Equal("es", saved());
+            }
+            finally
+            {
+                Get<ToolStripMenuItem>(Form, "englishToolStripMenuItem").PerformClick();
+                System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
+            }
+            Assert.Equal(english, file.Text);
+            Assert.Equal("", saved());
+        }
+
+        [Fact]
+        public void AboutProfilerPortNamesAndAbsentExternalPrograms()
+        {
+            var seen = new List<string>();
+            Modals.Then(f =>
+            {
+                seen.Add(f.GetType().Name);
+                f.Close();
+            });
+            Get<ToolStripButton>(Form, "helpToolStripButton").PerformClick();
+            Assert.Equal(new[] { "AboutBox" }, seen);
+
+            // AVManagerClient.exe is not beside the program: each command says so.
+            Get<ToolStripMenuItem>(Form, "aVManagerToolStripMenuItem").PerformClick();
+            Get<ToolStripMenuItem>(Form, "logoManagerToolStripMenuItem").PerformClick();
+            Assert.Equal(new[] { Message("ErrorAVManager"), Message("ErrorLogoManager") }, Modals.Boxes);
+
+            ToolStripMenuItem profiler = Get<MenuStrip>(Form, "mainMenuStrip").Items.OfType<ToolStripMenuItem>()
+                .Single(i => i.ShortcutKeys == (Keys.Control | Keys.Alt | Keys.F12));
+            profiler.PerformClick();
+            Pump(200);
+            Assert.True(Form.Profiler.Visible);
+            Form.Profiler.Close();
+
+            Store("c1", "One", true, "AVServer");
+            Call(Form, "loadConfiguration", "c1", "admin");
+            ToolStripMenuItem names = Get<ToolStripMenuItem>(Form, "showAllPortNamesToolStripMenuItem");
+            names.PerformClick();
+            Assert.True(names.Checked);
+            names.PerformClick();
+            Assert.False(names.Checked);
+        }
+
+        [Fact]
+        public void SwitchToOperatorAndBackThenLogout()
+        {
+            Store("c1", "One", true, "AVServer");
+            Assert.Equal(global::LorbeDex.Services.ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c1"));
+            ToolStripButton mode = Get<ToolStripButton>(Form, "_switchStripButton");
+            mode.PerformClick();
+            Assert.Equal(UserRoleType.ADMIN, Form.user.UserType);
+            Assert.Equal("c1", Form.ConfigID);
+            mode.PerformClick();
+            Assert.Equal(UserRoleType.APPLIER_ENGINEER, Form.user.UserType);
+
+            Get<ToolStripMenuItem>(Form, "logoutToolStripMenuItem").PerformClick();
+            Assert.True(MainForm.reLogin);
+            Assert.True(Form.IsDisposed);
+            Assert.Equal(Status.LOGGED_OUT, Admin.ServerStatus.LoginStatus);
+        }
+    }
+}
