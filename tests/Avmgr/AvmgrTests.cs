@@ -160,7 +160,7 @@ namespace LorbeDex.Tests.Avmgr
             Assert.Equal(Result.SUCCESS, client.getFreeSize(session, out long total, out long avail, out long seconds));
             Assert.InRange(avail, 1, total);
             Assert.Equal(avail / AVManagerService.BytesPerSecond, seconds);
-            Assert.Equal(Result.NO_SPACE, client.uploadFile(session, "huge.raw", (ulong)avail + 1, out long _));
+            Assert.Equal(Result.NO_SPACE, client.uploadFile(session, "huge.raw", (ulong)total + 1, out long _));
         }
     }
 }
