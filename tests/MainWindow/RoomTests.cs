@@ -112,5 +112,26 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Equal(new[] { "Imported", "Stage", "Stage copy" }, Config.roomShapes.Keys.OrderBy(k => k));
             Assert.Equal("bigger", Config.Rooms.Values.Single(r => r.Room.header.name == "Stage").Room.header.description);
         }
+    
+        [Fact]
+        public void RoomsLinkThroughTheirPorts()
+        {
+            NewConfiguration("Studio");
+            RoomShape a = DropRoom("A", new Point(100, 100));
+            DropOnRoom(PaletteItem(EngineNode.Output), new Point(300, 300), f => Fill("_okButton", "_nameTextBox", "out")(f));
+            ShowConfiguration();
+            RoomShape b = DropRoom("B", new Point(500, 300));
+            DropOnRoom(PaletteItem(EngineNode.Input), new Point(100, 300), f => Fill("_okButton", "_nameTextBox", "in")(f));
+            ShowConfiguration();
+            Link(a.GetAllConnectablePoints().Single(), b.GetAllConnectablePoints().Single());
+            Structure.Link link = Config.Config.layout.Single();
+            Assert.Equal("A." + a.ClientRoom.Room.outputs[0].id, link.source);
+            Assert.Equal("B." + b.ClientRoom.Room.inputs[0].id, link.target);
+
+            Assert.True((bool)Call(Form, "saveConfiguration", false));
+            Call(Form, "loadConfiguration", Form.ConfigID, "admin");
+            Assert.Equal(new[] { link.source, link.target }, new[] { Config.Config.layout.Single().source, Config.Config.layout.Single().target });
+            Assert.Single(Config.Diagram.Elements.OfType<global::Aurora.Diagramming.Elements.Link>());
+        }
     }
 }

@@ -108,5 +108,40 @@ namespace LorbeDex.Tests.MainWindow
             Assert.True(Form.IsDisposed);
             Assert.Equal(Status.LOGGED_OUT, Admin.ServerStatus.LoginStatus);
         }
+    
+        [Fact]
+        public void SelectConnectMonitorOutputsAndExitCancelled()
+        {
+            Store("c1", "One", true, "AVServer");
+            Assert.Equal(global::LorbeDex.Services.ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c1"));
+            Call(Form, "loadConfiguration", "c1", "admin");
+            Config.Rooms.Values.Single().DockContent.Activate();
+            Pump(200);
+            Get<ToolStripButton>(Form, "_connectToolStripButton").PerformClick();
+            Assert.Equal(global::Aurora.Diagramming.Actions.ActionType.CONNECT, Active.Action);
+            Assert.True(Get<ToolStripButton>(Form, "_selectToolStripButton").Enabled);
+            Get<ToolStripButton>(Form, "_selectToolStripButton").PerformClick();
+            Assert.Equal(global::Aurora.Diagramming.Actions.ActionType.SELECT, Active.Action);
+
+            ModuleShape player = Active.Elements.OfType<ModuleShape>().Single();
+            string[] ports = player.InputPorts.Keys.ToArray();
+            Modals.Then(f =>
+            {
+                Get<ListBox>(f, "_portsListBox").SelectedIndex = ports.Length - 1;
+                ((IButtonControl)f.AcceptButton).PerformClick();
+            });
+            Modals.Then(f => ((IButtonControl)f.AcceptButton).PerformClick());
+            Call(Form, "connectGLOutput", player);
+            Call(Form, "connectAudioMon", player);
+            Lms.queryObjectParameters(Admin.SessionID, 0, new[] { new global::LorbeDex.Services.Parameter { id = "solvolix.monitorVideoInput" },
+                new global::LorbeDex.Services.Parameter { id = "solvolix.monitorAudioInput" } }, out global::LorbeDex.Services.Parameter[] values);
+            Assert.Equal(new[] { "avserver." + ports.Last(), "avserver." + ports[0] }, values.Select(v => v.value));
+
+            // Exit with unsaved work asks first; Cancel keeps the program running.
+            Set(Form, "_modified", true);
+            Modals.Box = DialogResult.Cancel;
+            Assert.False((bool)Call(Form, "ExitLorbeDex"));
+            Assert.Equal(Message("SaveBeforeExit"), Modals.Boxes.Last());
+        }
     }
 }
