@@ -847,20 +847,42 @@ namespace LorbeDex
             }
             catch (InvalidPrinterException)
             {
-                previewPrint(_activeDiagram.PrintDocument);
+                printToFile(_activeDiagram.PrintDocument);
             }
         }
 
         /// <summary>
-        /// Shows the document in a print preview, where the system has no printer for the print dialog.
+        /// Prints the document's pages to PNG files where the system has no printer (there the print dialog and
+        /// the preview both throw): a landscape page each, the first in the chosen file, the next ones beside it
+        /// numbered from 2.
         /// </summary>
-        private static void previewPrint(PrintDocument document)
+        private static void printToFile(PrintDocument document)
         {
-            using (PrintPreviewDialog preview = new PrintPreviewDialog())
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = "PNG (*.png)|*.png";
+            if (dialog.ShowDialog() != DialogResult.OK)
+                return;
+            Rectangle page = new Rectangle(0, 0, 1169, 827), margins = new Rectangle(100, 100, 969, 627);
+            raisePrintEvent(document, "OnBeginPrint", new PrintEventArgs());
+            bool more = true;
+            for (int n = 1; more; n++)
             {
-                preview.Document = document;
-                preview.ShowDialog();
+                using (Bitmap bitmap = new Bitmap(page.Width, page.Height))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    PrintPageEventArgs args = new PrintPageEventArgs(g, margins, page, null);
+                    raisePrintEvent(document, "OnPrintPage", args);
+                    more = args.HasMorePages;
+                    bitmap.Save(n == 1 ? dialog.FileName : System.IO.Path.ChangeExtension(dialog.FileName, null) + "-" + n + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                }
             }
+            raisePrintEvent(document, "OnEndPrint", new PrintEventArgs());
+        }
+
+        private static void raisePrintEvent(PrintDocument document, string method, EventArgs args)
+        {
+            typeof(PrintDocument).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(document, new object[] { args });
         }
 
         private void PrintAllDiagrams()
@@ -898,7 +920,7 @@ namespace LorbeDex
             }
             catch (InvalidPrinterException)
             {
-                previewPrint(allPrints);
+                printToFile(allPrints);
             }
         }
 

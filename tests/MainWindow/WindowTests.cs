@@ -15,25 +15,29 @@ namespace LorbeDex.Tests.MainWindow
     public class WindowTests : Window
     {
         [Fact]
-        public void PrintAndPrintAllPreviewWithoutAPrinter()
+        public void PrintAndPrintAllToFilesWithoutAPrinter()
         {
             Store("c1", "One", true, "AVServer");
             Call(Form, "loadConfiguration", "c1", "admin");
-            var documents = new List<PrintDocument>();
-            Action<Form> ok = f => f.DialogResult = DialogResult.OK, preview = f =>
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
             {
-                documents.Add(((PrintPreviewDialog)f).Document);
-                f.Close();
-            };
-            Modals.Then(ok).Then(preview);
-            Get<ToolStripMenuItem>(Form, "printToolStripMenuItem").PerformClick();
-            Modals.Then(ok).Then(preview);
-            Get<ToolStripMenuItem>(Form, "_printAll").PerformClick();
-            Assert.Equal(2, documents.Count);
-            Assert.Same(Active.PrintDocument, documents[0]);
-            Assert.IsType<MultiPrintDocument>(documents[1]);
+                Action<Form> ok = f => f.DialogResult = DialogResult.OK;
+                Modals.Then(ok).Then(f => Dialogs.Modals.File(f, System.IO.Path.Combine(folder, "one.png")));
+                Get<ToolStripMenuItem>(Form, "printToolStripMenuItem").PerformClick();
+                Modals.Then(ok).Then(f => Dialogs.Modals.File(f, System.IO.Path.Combine(folder, "all.png")));
+                Get<ToolStripMenuItem>(Form, "_printAll").PerformClick();
+                Assert.Equal(new[] { "all-2.png", "all.png", "one.png" }, System.IO.Directory.GetFiles(folder).Select(System.IO.Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
+                using (var page = new Bitmap(System.IO.Path.Combine(folder, "one.png")))
+                    Assert.Equal(new Size(1169, 827), page.Size);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
         }
-    
+
         [Fact]
         public void LanguageSwitchRedrawsTheLabelsAndSavesTheSetting()
         {
