@@ -305,7 +305,7 @@ namespace LorbeDex
                                 // id.
                                 i = _portTypeList[addIO.IOType].PossibleOutputs.Count;
                             }
-                        ioShape.ModulePorts[0].Name = addIO.Name;
+                        ioShape.ModulePorts[0].Name = addIO.IOName;
                         for (int i = 0; i < _currentClientRoom.Room.inputs.Length; i++)
                             if (_currentClientRoom.Room.inputs[i].id.Equals(ioID))
                             {
@@ -343,7 +343,7 @@ namespace LorbeDex
                                 _portTypeList[addIO.IOType].PossibleInputs[i].Name = addIO.IOName;
                                 i = _portTypeList[addIO.IOType].PossibleInputs.Count;
                             }
-                        ioShape.ModulePorts[0].Name = addIO.Name;
+                        ioShape.ModulePorts[0].Name = addIO.IOName;
                         for (int i = 0; i < _currentClientRoom.Room.outputs.Length; i++)
                             if (_currentClientRoom.Room.outputs[i].id.Equals(ioID))
                             {

@@ -113,7 +113,6 @@ namespace LorbeDex
             try
             {
                 SaveCultureInfo();
-                _externalAppManager.KillExternalApps();
                 if (!ExitLorbeDex())
                     e.Cancel = true;
                 else
@@ -140,7 +139,6 @@ namespace LorbeDex
         /// <param name="e"></param>
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            _externalAppManager.KillExternalApps();
             this.ExitLorbeDex();
         }
 
@@ -151,7 +149,6 @@ namespace LorbeDex
         /// <param name="e"></param>
         private void _exitToolStripButton_Click(object sender, EventArgs e)
         {
-            _externalAppManager.KillExternalApps();
             this.ExitLorbeDex();
         }
 
@@ -233,6 +230,7 @@ namespace LorbeDex
                         return false;
                     }
                 }
+                _externalAppManager.KillExternalApps();
                 killKeepAlive();
                 if (_server.ServerStatus.LoginStatus.Equals(LabMUStudio_Common.Utils.Status.LOGGEDIN))
                     _server.Logout();

@@ -103,6 +103,23 @@ namespace LorbeDex.Tests.MainWindow
         }
 
         [Fact]
+        public void RenamingAModuleAndAnInputFollowsInTheLayout()
+        {
+            ClientRoom room = Build();
+            Modals.Then(Accept("_nameTextBox", "deck"));
+            Call(Form, "renameModule", Named<ModuleShape>("player"));
+            Assert.Equal(new[] { "deck" }, room.roomClientModules.Keys);
+            Assert.Equal("deck", room.Room.modules.Single().name);
+            Assert.StartsWith("deck.", room.Room.layout.Single().target);
+
+            IOShape input = Named<IOShape>("camera");
+            Modals.Then(f => Fill("_okButton", "_nameTextBox", "cam")(f));
+            Call(Form, "renameIOShape", input);
+            Assert.Equal(new[] { "cam", "cam", "cam" }, new[] { input.Name, input.ModulePorts[0].Name, room.Room.inputs.Single().name });
+            Assert.Equal(room.Room.inputs[0].id, room.Room.layout.Single().source);
+        }
+
+        [Fact]
         public void ApplySaveAsOpenActiveAndSaveParameters()
         {
             Store("c1", "One", true, "AVServer");

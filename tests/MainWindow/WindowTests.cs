@@ -141,11 +141,17 @@ namespace LorbeDex.Tests.MainWindow
                 new global::LorbeDex.Services.Parameter { id = "solvolix.monitorAudioInput" } }, out global::LorbeDex.Services.Parameter[] values);
             Assert.Equal(new[] { "avserver." + ports.Last(), "avserver." + ports[0] }, values.Select(v => v.value));
 
-            // Exit with unsaved work asks first; Cancel keeps the program running.
-            Set(Form, "_modified", true);
-            Modals.Box = DialogResult.Cancel;
-            Assert.False((bool)Call(Form, "ExitLorbeDex"));
-            Assert.Equal(Message("SaveBeforeExit"), Modals.Boxes.Last());
+            // Exit with unsaved work asks first; Cancel keeps the program and the programs it started running.
+            using (var started = System.Diagnostics.Process.Start("sleep", "30"))
+            {
+                Form.AppManager.ProcessList.Add(started.Id, started);
+                Set(Form, "_modified", true);
+                Modals.Box = DialogResult.Cancel;
+                Get<ToolStripMenuItem>(Form, "exitToolStripMenuItem").PerformClick();
+                Assert.Equal(Message("SaveBeforeExit"), Modals.Boxes.Last());
+                Assert.False(started.HasExited);
+                started.Kill();
+            }
         }
     }
 }
