@@ -40,13 +40,15 @@ namespace LorbeDex.Tests.Dialogs
                 Assert.Equal(new[] { "admin:Administrator:ADMIN", "ana:Ana:ENGINEER" }, Users());
                 Assert.Equal(2, Get<DataGridView>(dialog, "_userGridView").Rows.Count);
 
+                string shown = null;
                 Modals.Then(f =>
                 {
-                    Assert.Equal(Label("Engineer"), Get<ComboBox>(f, "_profileComboBox").Text);
+                    shown = Get<ComboBox>(f, "_profileComboBox").Text;
                     Get<ComboBox>(f, "_profileComboBox").SelectedIndex = 3;
                     Fill("_applyButton", "_userNameTextBox", "Ana B")(f);
                 });
                 Call(dialog, "EditUser", "ana", "Ana", Label("Engineer"));
+                Assert.Equal(Label("Engineer"), shown);
                 Assert.Equal("ana:Ana B:ADMIN", Users()[1]);
 
                 Call(dialog, "DeleteUser", "ana");
