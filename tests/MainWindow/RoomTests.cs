@@ -133,5 +133,25 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Equal(new[] { link.source, link.target }, new[] { Config.Config.layout.Single().source, Config.Config.layout.Single().target });
             Assert.Single(Config.Diagram.Elements.OfType<global::Aurora.Diagramming.Elements.Link>());
         }
+    
+        [Fact]
+        public void LinkAsksForThePortWhenSeveralFit()
+        {
+            NewConfiguration("Studio");
+            ClientRoom room = DropRoom("Room1", new Point(300, 200)).ClientRoom;
+            DropOnRoom(Form.getListViewShapes["VideoMixer"], new Point(400, 150), Accept("_nameTextBox", "mixer"));
+            DropOnRoom(PaletteItem(EngineNode.Input), new Point(120, 300), f => Fill("_okButton", "_nameTextBox", "camera")(f));
+            string[] offered = null;
+            Modals.Then(f =>
+            {
+                ListBox ports = ((global::LorbeDex.UI.PortConnection)f).PortsListBox;
+                offered = ports.Items.Cast<ModulePort>().Select(p => p.Id).ToArray();
+                ports.SelectedIndex = 1;
+                ((IButtonControl)f.AcceptButton).PerformClick();
+            });
+            Link(Named<IOShape>("camera").GetAllConnectablePoints()[0], Named<ModuleShape>("mixer").GetAllConnectablePoints()[0]);
+            Assert.Equal(new[] { "vin1", "vin2" }, offered);
+            Assert.Equal("mixer.vin2", room.Room.layout.Single().target);
+        }
     }
 }
