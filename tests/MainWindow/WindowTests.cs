@@ -81,12 +81,21 @@ namespace LorbeDex.Tests.MainWindow
 
             ToolStripMenuItem profiler = Get<MenuStrip>(Form, "mainMenuStrip").Items.OfType<ToolStripMenuItem>()
                 .Single(i => i.ShortcutKeys == (Keys.Control | Keys.Alt | Keys.F12));
+            // The profiler shows the values the server pushes over TCP under the id "profiler".
+            Store("c1", "One", true, "AVServer");
+            Assert.Equal(global::LorbeDex.Services.ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c1"));
             profiler.PerformClick();
-            Pump(200);
+            Pump(500);
             Assert.True(Form.Profiler.Visible);
+            Lms.subscribeObjectChanges(Admin.SessionID, 0);
+            using (var other = Login("admin", "admin"))
+                other.LabMUStudioService.alterObjectParameters(other.SessionID, 0, new[] { new global::LorbeDex.Services.Parameter { id = "profiler", value = "cpu 12%" } });
+            RichTextBox shown = Get<RichTextBox>(Form.Profiler, "_richTextBox");
+            for (int i = 0; i < 50 && shown.Text == ""; i++)
+                Pump(100);
+            Assert.Equal("cpu 12%", shown.Text);
             Form.Profiler.Close();
 
-            Store("c1", "One", true, "AVServer");
             Call(Form, "loadConfiguration", "c1", "admin");
             ToolStripMenuItem names = Get<ToolStripMenuItem>(Form, "showAllPortNamesToolStripMenuItem");
             names.PerformClick();
