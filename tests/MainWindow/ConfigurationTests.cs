@@ -120,10 +120,20 @@ namespace LorbeDex.Tests.MainWindow
         }
 
         [Fact]
-        public void ApplySaveAsOpenActiveAndSaveParameters()
+        public void OpenApplySaveAsOpenActiveAndSaveParameters()
         {
             Store("c1", "One", true, "AVServer");
-            Call(Form, "loadConfiguration", "c1", "admin");
+            // Opened from the configuration management dialog.
+            Modals.Then(f =>
+            {
+                DataGridView grid = Get<DataGridView>(f, "_configsGridView");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "c1");
+                grid.CurrentCell = row.Cells[1];
+                Set(f, "_configTableSelectedIndex", row.Index);
+                Call(f, "openSelectedConfig");
+            });
+            Get<ToolStripButton>(Form, "_configManagementToolStripButton").PerformClick();
+            Assert.Equal("c1", Form.ConfigID);
             Modals.Box = DialogResult.OK;
             Get<ToolStripButton>(Form, "_activateToolStripButton").PerformClick();
             Assert.Equal(Message("ConfigApplied"), Modals.Boxes.Last());
