@@ -560,12 +560,15 @@ namespace LorbeDex
                         _shapesPortsIndexesToShow.Add(client_shape, d);
                     }
 
+                    // Shown below the pointer: under Mono a tooltip under the pointer takes the press that
+                    // starts a move or a link.
+                    Point tip = this.PointToClient((sender as Diagram).PointToScreen(e.MouseArgs.Location)) + new Size(0, SystemInformation.CursorSize.Height);
                     if (e.Element is RoomShape)
-                        client_shape.Tooltip.Show(((RoomShape)client_shape).ClientRoom.Room.header.description, this, this.PointToClient((sender as Diagram).PointToScreen(e.MouseArgs.Location)), 2000);
+                        client_shape.Tooltip.Show(((RoomShape)client_shape).ClientRoom.Room.header.description, this, tip, 2000);
                     else if (e.Element is ModuleShape)
-                        client_shape.Tooltip.Show(((ModuleShape)client_shape).ClientModule.Module.header.description, this, this.PointToClient((sender as Diagram).PointToScreen(e.MouseArgs.Location)), 2000);
+                        client_shape.Tooltip.Show(((ModuleShape)client_shape).ClientModule.Module.header.description, this, tip, 2000);
                     else if (e.Element is IOShape)
-                        client_shape.Tooltip.Show(((IOShape)client_shape).TooltipText, this, this.PointToClient((sender as Diagram).PointToScreen(e.MouseArgs.Location)), 2000);
+                        client_shape.Tooltip.Show(((IOShape)client_shape).TooltipText, this, tip, 2000);
                 }
                 else if (e.Element is Aurora.Diagramming.Elements.Link)
                 {

@@ -60,13 +60,13 @@ namespace LorbeDex.Tests.MainWindow
             }
         }
 
-        /// <summary>Presses the left button at a in from, moves to b in to and releases it there.</summary>
+        /// <summary>Rests the pointer at a in from, presses the left button, moves to b in to and releases it there.</summary>
         protected static void Drag(Control from, Point a, Control to, Point b)
         {
             Point s = from.PointToScreen(a), d = to.PointToScreen(b);
             Mouse(string.Format(
-                "mousemove {0} {1} mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mousemove {4} {5} sleep 0.2 mousemove {6} {7} sleep 0.3 mouseup 1",
-                s.X, s.Y, s.X + 12, s.Y + 12, (s.X + d.X) / 2, (s.Y + d.Y) / 2, d.X, d.Y));
+                "mousemove {8} {1} sleep 0.3 mousemove {0} {1} sleep 0.5 mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mousemove {4} {5} sleep 0.2 mousemove {6} {7} sleep 0.3 mouseup 1",
+                s.X, s.Y, s.X + 12, s.Y + 12, (s.X + d.X) / 2, (s.Y + d.Y) / 2, d.X, d.Y, s.X - 2));
         }
 
         /// <summary>Runs xdotool's commands on the test's display while the messages are pumped.</summary>
