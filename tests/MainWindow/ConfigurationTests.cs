@@ -76,7 +76,7 @@ namespace LorbeDex.Tests.MainWindow
         }
     
         [Fact]
-        public void DeletingALinkAModuleAndARoomUpdatesTheLayoutAndPalette()
+        public void DeletingALinkAnInputAModuleAndARoomUpdatesTheLayoutAndPalette()
         {
             ClientRoom room = Build();
             Active.DeselectAll();
@@ -84,6 +84,11 @@ namespace LorbeDex.Tests.MainWindow
             Call(Form, "deleteSelectedItems");
             Assert.Empty(room.Room.layout);
             Assert.Empty(Active.Elements.OfType<Link>());
+
+            Active.Select(Named<IOShape>("camera"));
+            Call(Form, "deleteSelectedItems");
+            Assert.Empty(room.Room.inputs);
+            Assert.Empty(Config.roomShapes["Room1"].ModulePorts);
 
             Active.Select(Named<ModuleShape>("player"));
             Call(Form, "deleteSelectedItems");

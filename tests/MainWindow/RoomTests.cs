@@ -67,10 +67,15 @@ namespace LorbeDex.Tests.MainWindow
         }
 
         [Fact]
-        public void RoomOpensOnDoubleClickAndIsRenamedDuplicatedAndImported()
+        public void ConfigurationRenamedRoomOpensOnDoubleClickAndIsRenamedDuplicatedAndImported()
         {
             Store("other", "Other", true, "Clock");
-            NewConfiguration("Studio");
+            NewConfiguration("Old");
+            string id = Config.Config.header.id;
+            Modals.Then(Fill("_okButton", "nameTxtBox", "Studio"));
+            Call(Form, "renameConfig");
+            Assert.Equal(new[] { "Studio", id }, new[] { Config.Config.header.name, Form.ConfigID });
+            Assert.Equal("Studio (Configuration)", Config.dockContent.Text);
             RoomShape room = DropRoom("Room1", new Point(300, 200));
             DropOnRoom(PaletteItem(EngineNode.Output), new Point(300, 300), f => Fill("_okButton", "_nameTextBox", "screen")(f));
             ShowConfiguration();
