@@ -76,7 +76,7 @@ namespace LorbeDex.Tests.MainWindow
         }
     
         [Fact]
-        public void DeletingALinkAnInputAModuleAndARoomUpdatesTheLayoutAndPalette()
+        public void DeletingALinkAnInputAndARoomWithItsModuleUpdatesTheLayoutAndPalette()
         {
             ClientRoom room = Build();
             Active.DeselectAll();
@@ -90,12 +90,7 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Empty(room.Room.inputs);
             Assert.Empty(Config.roomShapes["Room1"].ModulePorts);
 
-            Active.Select(Named<ModuleShape>("player"));
-            Call(Form, "deleteSelectedItems");
-            Assert.Empty(room.Room.modules);
-            Assert.Equal(1, Form.AvailableLVShapes["AVServer"]);
-            Assert.Contains(Form.getListViewShapes["AVServer"], Form.RoomPalette.Items.Cast<ListViewItem>());
-
+            // The room goes with the module still in it, which goes back to the palette.
             Config.dockContent.Activate();
             Pump(200);
             Assert.Same(Config.Diagram, Active);
@@ -105,6 +100,9 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Empty(Config.Rooms);
             Assert.Single(Form.MainDockPanel.Documents);
             Assert.True(Form.Modified);
+            Assert.Empty(room.Room.modules);
+            Assert.Equal(1, Form.AvailableLVShapes["AVServer"]);
+            Assert.Contains(Form.getListViewShapes["AVServer"], Form.RoomPalette.Items.Cast<ListViewItem>());
         }
 
         [Fact]
