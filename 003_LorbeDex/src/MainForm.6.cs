@@ -309,6 +309,12 @@ namespace LorbeDex
             helpToolStripButton.ToolTipText = Labels.About;
             _exitToolStripButton.ToolTipText = Labels.Exit;
             _leftMenuPaletteContainer.Text = Labels.Palette;
+            _configPalette.Items[0].Text = Labels.Room;
+            foreach (ListViewItem item in _roomPalette.Items)
+            {
+                if (!(item is ListViewShape))
+                    item.Text = (EngineNode)item.Tag == EngineNode.Input ? Labels.Input : Labels.Output;
+            }
             _roomPalette.Groups[0].Header = Labels.IOTitle;
             _roomPalette.Groups[1].Header = Labels.PaletteIO;
             _roomPalette.Groups[2].Header = Labels.PaletteProcessing;

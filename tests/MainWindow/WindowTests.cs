@@ -51,6 +51,7 @@ namespace LorbeDex.Tests.MainWindow
                 Assert.Equal(new System.Resources.ResourceManager("LorbeDex.Properties.Labels", typeof(MainForm).Assembly)
                     .GetString("File", new System.Globalization.CultureInfo("es")), file.Text);
                 Assert.NotEqual(english, file.Text);
+                Assert.Equal("Sala", Get<ListView>(Form, "_configPalette").Items[0].Text);
                 Assert.Equal("es", saved());
             }
             finally
