@@ -29,21 +29,7 @@ namespace LorbeDex.Tests.Dialogs
 
         protected Studio()
         {
-            for (int tries = 0; ; tries++)
-            {
-                int port = SoapHost.FreePort();
-                StandIn = new LmsServer(port);
-                try
-                {
-                    StandIn.Start();
-                    Url = "http://127.0.0.1:" + port + "/";
-                    break;
-                }
-                catch (Exception) when (tries < 5)
-                {
-                    StandIn.Dispose();
-                }
-            }
+            StandIn = LmsStandIn.Start(out Url);
             Admin = Login("admin", "admin");
         }
 

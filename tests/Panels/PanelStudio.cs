@@ -46,21 +46,7 @@ namespace LorbeDex.Tests.Panels
 
         public PanelStudio()
         {
-            string url = null;
-            for (int tries = 0; url == null; tries++)
-            {
-                int port = SoapHost.FreePort();
-                standIn = new LmsServer(port);
-                try
-                {
-                    standIn.Start();
-                    url = "http://127.0.0.1:" + port + "/";
-                }
-                catch (Exception) when (tries < 5)
-                {
-                    standIn.Dispose();
-                }
-            }
+            standIn = LmsStandIn.Start(out string url);
             closer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())

@@ -24,21 +24,7 @@ namespace LorbeDex.Tests.Services
 
         public ServerTests()
         {
-            for (int tries = 0; ; tries++)
-            {
-                int port = SoapHost.FreePort();
-                standIn = new LmsServer(port);
-                try
-                {
-                    standIn.Start();
-                    url = "http://127.0.0.1:" + port + "/";
-                    break;
-                }
-                catch (Exception) when (tries < 5)
-                {
-                    standIn.Dispose();
-                }
-            }
+            standIn = LmsStandIn.Start(out url);
             admin = Login("admin", "admin");
         }
 

@@ -27,21 +27,7 @@ namespace LorbeDex.Tests.Start
 
         public StartTests()
         {
-            for (int tries = 0; ; tries++)
-            {
-                int port = SoapHost.FreePort();
-                standIn = new LmsServer(port);
-                try
-                {
-                    standIn.Start();
-                    url = "http://127.0.0.1:" + port + "/";
-                    break;
-                }
-                catch (Exception) when (tries < 5)
-                {
-                    standIn.Dispose();
-                }
-            }
+            standIn = LmsStandIn.Start(out url);
         }
 
         public void Dispose()
