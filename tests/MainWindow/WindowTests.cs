@@ -88,7 +88,6 @@ namespace LorbeDex.Tests.MainWindow
             profiler.PerformClick();
             Pump(500);
             Assert.True(Form.Profiler.Visible);
-            Lms.subscribeObjectChanges(Admin.SessionID, 0);
             using (var other = Login("admin", "admin"))
                 other.LabMUStudioService.alterObjectParameters(other.SessionID, 0, new[] { new global::LorbeDex.Services.Parameter { id = "profiler", value = "cpu 12%" } });
             RichTextBox shown = Get<RichTextBox>(Form.Profiler, "_richTextBox");

@@ -95,6 +95,14 @@ namespace LorbeDex.Tests.Panels
                     Assert.Null(studio.Open("AVEditor"));
                     Assert.Equal("\n", WaitForText(output));
                     Assert.Empty(studio.Messages);
+
+                    // No user path: with no Windows Installer to ask, the module's server_path is started.
+                    path.SetValue(settings, "");
+                    File.Delete(output);
+                    studio.Set("AVEditor", "server_path", editor);
+                    Assert.Null(studio.Open("AVEditor"));
+                    Assert.Equal("\n", WaitForText(output));
+                    Assert.Empty(studio.Messages);
                 }
                 finally
                 {

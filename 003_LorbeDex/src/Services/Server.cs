@@ -146,12 +146,14 @@ namespace LorbeDex.Services
         public void subscribeProfiler()
         {
             Notifications.subscribeProfiler();
+            _lms.subscribeObjectChanges(SessionID, 0);
         }
 
         public void unsubscribeProfiler()
         {
             if (_tcp != null)
                 _tcp.unsubscribeProfiler();
+            _lms.unSubscribeObjectChanges(SessionID, 0);
         }
 
         /// <summary>

@@ -80,7 +80,8 @@ namespace LorbeDex.UI.Modules
                 {
                     int size = 1024;
                     StringBuilder sb = new StringBuilder(size);
-                    MsiGetComponentPath(productCode, componentCode, sb, ref size);
+                    // Without Windows Installer (no MSI.DLL) no component path is found.
+                    try { MsiGetComponentPath(productCode, componentCode, sb, ref size); } catch (DllNotFoundException) { }
                     // The installer's component path, when found, is started.
                     if (sb.Length > 0)
                     {
