@@ -10,16 +10,16 @@ namespace WPFControls
     public partial class Matrix4 : UserControl
     {
         /// <summary>
-        /// The sixteen crosspoints set no GroupName, so WPF groups them by their shared Grid:
-        /// checking one unchecks the other fifteen.
+        /// Each output's four crosspoints share the GroupName Output{n}: checking one input of an
+        /// output unchecks that output's other inputs.
         /// </summary>
         public Matrix4()
         {
             InitializeComponent();
         }
         /// <summary>
-        /// Row is the input (XAML grid rows 2 to 5) and column the output (grid columns 2 to 5),
-        /// both counted from 1. Anything outside 1 to 4, zero or negative included, yields null.
+        /// Row is the output (XAML grid columns 2 to 5) and column the input (grid rows 2 to 5),
+        /// both counted from 1, as AVMatrix reads a Tag (row*10+col). Anything outside 1 to 4, zero or negative included, yields null.
         /// </summary>
         public RadioButton getMatrix(int row, int column)
         {

@@ -11,8 +11,8 @@ namespace WPFControls
     public partial class Matrix8 : UserControl
     {
         /// <summary>
-        /// Key is row * 10 + column, with both from 1 to 8. For example, row 3, column 5 gives 35,
-        /// which is _matrix35.
+        /// Key is row * 10 + column, with both from 1 to 8. For example, row (output) 3, column
+        /// (input) 5 gives 35, which is _matrix35.
         /// </summary>
         private Dictionary<int, RadioButton> _radioButtonsDictionary;
 
@@ -27,11 +27,11 @@ namespace WPFControls
         }
 
         /// <summary>
-        /// Row and column must each be 1 to 8. Column 0 is the label column and returns null. Any
+        /// Row and column must each be 1 to 8. Column (input) 0 is no input and returns null. Any
         /// other pair outside that range, including row 0, has no key and throws
-        /// KeyNotFoundException. In the XAML, every button in grid column n has group name Outputn.
-        /// So each output column can have at most one checked input, while one input row can be
-        /// checked under several outputs.
+        /// KeyNotFoundException. In the XAML, _matrixRC sits in grid row C (input) and column R
+        /// (output) with group name OutputR. So each output column can have at most one checked
+        /// input, while one input row can be checked under several outputs.
         /// </summary>
         public RadioButton getMatrix(int row, int column)
         {

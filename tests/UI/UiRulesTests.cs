@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 using LabMUStudio_Common.Utils;
 using LorbeDex.Services;
@@ -46,6 +47,27 @@ namespace LorbeDex.Tests.UI
             box.MaxValue = 720;
             box.MaxValue = 1920;
             Assert.Equal(2, raised);
+        }
+
+        [Fact]
+        public void MatrixCrosspointsSitInTheirInputRowAndOutputColumnGroupedByOutput()
+        {
+            // AVMatrix reads a crosspoint's Tag "RC" as output R, input C, and checks _matrixRC for a pushed route.
+            foreach (string control in new[] { "Matrix4", "Matrix8" })
+            {
+                XElement[] all = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_WPFControls/src", control + ".xaml")).Descendants().ToArray();
+                Func<string, string, string> labelAt = (tag, grid) => (string)all.Single(e => (string)e.Attribute("Tag") == tag).Attribute(grid);
+                XElement[] buttons = all.Where(e => e.Name.LocalName == "RadioButton").ToArray();
+                Assert.Equal(control == "Matrix4" ? 16 : 64, buttons.Length);
+                foreach (XElement b in buttons)
+                {
+                    string tag = (string)b.Attribute("Tag"), output = tag.Substring(0, 1), input = tag.Substring(1);
+                    Assert.Equal("_matrix" + tag, (string)b.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml")));
+                    Assert.Equal("Output" + output, (string)b.Attribute("GroupName"));
+                    Assert.Equal(labelAt("input" + input + "label", "Grid.Row"), (string)b.Attribute("Grid.Row"));
+                    Assert.Equal(labelAt("output" + output + "label", "Grid.Column"), (string)b.Attribute("Grid.Column"));
+                }
+            }
         }
 
         [Fact]

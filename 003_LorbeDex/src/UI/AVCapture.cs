@@ -774,10 +774,11 @@ namespace LorbeDex.UI
                             break;
                     }
                     this._frameRate = LabMUStudio_Common.Utils.CommonFunctions.getFrameRateFromMode(_mode);
-                    // Only the current-frame control is told the new rate here. The mode group
-                    // comes before the max-duration and frame groups, so a batch that carries mode
-                    // and counts together is converted at the new rate.
+                    // Both controls are told the new rate here. The mode group comes before the
+                    // max-duration and frame groups, so a batch that carries mode and counts
+                    // together is converted at the new rate.
                     this._currentDateTimeFrame.setFrameRate(this._frameRate);
+                    this._maxDateTimeFrame.setFrameRate(this._frameRate);
                 }
 
                 if (parametersRefreshed.ContainsKey(PARAM_STATUS))
