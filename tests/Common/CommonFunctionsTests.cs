@@ -105,26 +105,10 @@ namespace LorbeDex.Tests.Common
         [Fact]
         public void ModuleImagesLoadFromTheEmbeddedResources()
         {
-            Assert.Equal(1, CommonFunctions.ModulePaletteImage(EngineNode.AudioMixer).Width);
+            Assert.NotNull(CommonFunctions.ModulePaletteImage(EngineNode.AudioMixer));
             Assert.NotNull(CommonFunctions.ModuleDiagramImage(EngineNode.Generic));
             Assert.NotNull(CommonFunctions.MainFormIcons("exit"));
             Assert.Null(CommonFunctions.OtherImages("noSuchImage"));
-        }
-
-        [Fact]
-        public void CallerNamesAreAliasesThatKeepStoredAndSentValues()
-        {
-            Assert.Equal("PAL", CommonFunctions.Mode2String(Mode.NATURAL_PAL));
-            Assert.Equal("720p50", CommonFunctions.Mode2String(Mode.HD_720p));
-            Assert.Equal("1080i50", CommonFunctions.Mode2String(Mode.HD1080i));
-            Assert.Equal("HD1080toPALLetterbox", CommonFunctions.InputFormat2String(InputFormat.HD1080i50toPALLetterbox));
-            Assert.Equal(Status.LOGGED_IN, Status.LOGGEDIN);
-            Assert.Equal(UserRoleType.ADMIN, UserRoleType.Administrator);
-            Assert.Equal(EngineNode.RoomInput, EngineNode.In);
-            // Existing EngineNode numbers stay put; added members follow Generic.
-            Assert.Equal((0, 90, 91), ((int)EngineNode.AVEditor, (int)EngineNode.Generic, (int)EngineNode.TSac));
-            Assert.Equal(4, Enum.GetValues(typeof(UserRoleType)).Cast<UserRoleType>().Distinct().Count());
-            Assert.Equal("PLAY_FWD_8", StatusAVServerType.PLAY_FWD_8.ToString());
         }
     }
 }

@@ -21,16 +21,11 @@ namespace LorbeDex.Tests.Dialogs
             return dialog;
         }
 
-        /// <summary>Selects the row of the configuration, as a click on it does.</summary>
+        /// <summary>Makes a cell of the configuration's row the grid's current one, as a click on it does.</summary>
         static void Select(ConfigManagement dialog, string id)
         {
             DataGridView grid = Get<DataGridView>(dialog, "_configsGridView");
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == id);
-            grid.CurrentCell = row.Cells[1];
-            Set(dialog, "_configTableSelectedIndex", row.Index);
-            Set(dialog, "_currentRow", row);
-            Set(dialog, "_selectedId", id);
-            Call(dialog, "changeOptionsDinamically");
+            grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == id).Cells[1];
         }
 
         static object[] Row(ConfigManagement dialog, string id) =>

@@ -130,9 +130,7 @@ namespace LorbeDex.Tests.MainWindow
             Modals.Then(f =>
             {
                 DataGridView grid = Get<DataGridView>(f, "_configsGridView");
-                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "c1");
-                grid.CurrentCell = row.Cells[1];
-                Set(f, "_configTableSelectedIndex", row.Index);
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "c1").Cells[1];
                 Call(f, "openSelectedConfig");
             });
             Get<ToolStripButton>(Form, "_configManagementToolStripButton").PerformClick();

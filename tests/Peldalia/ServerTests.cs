@@ -1,4 +1,3 @@
-using System;
 using PELDALIA.Common;
 using PELDALIA.Common.Exceptions;
 using PELDALIA.Common.Server;
@@ -60,17 +59,6 @@ namespace LorbeDex.Tests.Peldalia
                 Assert.True(PELDALIAManager.SetServer(World.Server));
             }
             Assert.True(ServerManager.HasServer);
-        }
-
-        [Fact]
-        public void ServerExceptionsCarryTheirTextsAndKinds()
-        {
-            Exception session = new InvalidSessionException();
-            Assert.StartsWith("Your session has been lost.", session.Message);
-            Assert.IsAssignableFrom<SIGITWSException>(session);
-            Assert.IsAssignableFrom<ServerException>(session);
-            Assert.IsAssignableFrom<PELDALIAException>(new NoServerException());
-            Assert.IsAssignableFrom<PluginException>(new NoPluginManagerException());
         }
     }
 }

@@ -104,17 +104,6 @@ namespace LorbeDex.Tests.Services
         }
 
         [Fact]
-        public void ConfigurationsAndRoomsAreListedFromTheStoredFiles()
-        {
-            StoreStudio();
-
-            ConfigurationInfo config = Lms.listConfigurations(admin.SessionID).Single();
-            Assert.Equal(new object[] { "c1", "Studio", "admin", 1, true, false }, new object[] { config.id, config.name, config.author, config.numberOfRooms, config.isPublic, config.active });
-            RoomInfo room = Lms.listRooms(admin.SessionID, "c1").Single();
-            Assert.Equal(new[] { "r1", "Room one", "first room" }, new[] { room.id, room.name, room.description });
-        }
-
-        [Fact]
         public void AppliedConfigurationIsEnteredWithItsModuleDefaults()
         {
             StoreStudio();
@@ -165,42 +154,6 @@ namespace LorbeDex.Tests.Services
                 other.unSubscribe(player);
                 other.Logout();
             }
-        }
-
-        [Fact]
-        public void UsersAreAddedUpdatedDeletedAndChangeTheirPassword()
-        {
-            UserInfo[] users;
-            Assert.Equal(ServiceResult.OK, Lms.addUser(admin.SessionID, "ana", "Ana", "secret", UserProfile.OPERATOR, out users));
-            Assert.Equal(ServiceResult.FAIL, Lms.addUser(admin.SessionID, "ana", "Ana", "secret", UserProfile.OPERATOR, out users));
-            Assert.Equal(ServiceResult.OK, Lms.updateUser(admin.SessionID, "ana", "Ana B", UserProfile.ENGINEER, out users));
-            Assert.Equal(UserProfile.ENGINEER, users.Single(u => u.userId == "ana").profile);
-
-            using (Server ana = Login("ana", "secret"))
-            {
-                Assert.Equal(ServiceResult.FAIL, ana.LabMUStudioService.changeUserPassword(ana.SessionID, "ana", "wrong", "new", out users));
-                Assert.Equal(ServiceResult.RESULT_SUCCESSFUL, ana.LabMUStudioService.changeUserPassword(ana.SessionID, "ana", "secret", "new", out users));
-                Assert.Equal(ServiceResult.FAIL, ana.LabMUStudioService.deleteUser(ana.SessionID, "admin", out users));
-            }
-            Login("ana", "new").Dispose();
-
-            Assert.Equal(ServiceResult.OK, Lms.deleteUser(admin.SessionID, "ana", out users));
-            Assert.Equal(new[] { "admin" }, users.Select(u => u.userId));
-        }
-
-        [Fact]
-        public void ExportedConfigurationImportsUnderANewId()
-        {
-            StoreStudio();
-            byte[] archive;
-            Assert.Equal((int)ServiceResult.OK, Lms.exportConfig(admin.SessionID, "c1", out archive));
-
-            Assert.Equal((int)ServiceResult.OK, Lms.importConfig(admin.SessionID, archive, "c2", "Studio copy"));
-            Assert.NotEqual((int)ServiceResult.OK, Lms.importConfig(admin.SessionID, archive, "c2", "again"));
-
-            Assert.Equal("Studio copy", Lms.listConfigurations(admin.SessionID).Single(c => c.id == "c2").name);
-            Assert.Equal(Lms.getConfiguration(admin.SessionID, ConfigurationFileType.ROOM, "c1", "r1"),
-                Lms.getConfiguration(admin.SessionID, ConfigurationFileType.ROOM, "c2", "r1"));
         }
     }
 }

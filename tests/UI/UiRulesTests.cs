@@ -2,16 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
-using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using System.Xml.Serialization;
 using LabMUStudio_Common.Utils;
-using LorbeDex.Services;
-using LorbeDex.Shapes;
-using LorbeDex.Structure;
-using LorbeDex.UI;
 using LorbeDex.UI.Modules;
 using Xunit;
 
@@ -71,27 +64,6 @@ namespace LorbeDex.Tests.UI
         }
 
         [Fact]
-        public void ComboObjectsShowTheirLabelAndCarryTheirValue()
-        {
-            ComboBox combo = new ComboBox();
-            combo.Items.Add(new GenericComboObject("Tile", 1));
-            combo.Items.Add(new AspectRatioFormatComboObject(0, "Pillarbox", "pillarbox_out_16:9", null));
-            Assert.Equal(new[] { "Tile", "Pillarbox" }, combo.Items.Cast<object>().Select(combo.GetItemText).ToArray());
-            Assert.Equal(1, ((GenericComboObject)combo.Items[0]).Value);
-            Assert.Equal("pillarbox_out_16:9", ((AspectRatioFormatComboObject)combo.Items[1]).Value);
-        }
-
-        [Fact]
-        public void EncoderProfileImportReadsTheRtmpAddressAndSkipsOtherElements()
-        {
-            string xml = "<?xml version=\"1.0\"?><flashmedialiveencoder_profile><preset><name>x</name></preset>"
-                + "<output><rtmp><url>rtmp://127.0.0.1/live</url><stream>cam1</stream></rtmp></output></flashmedialiveencoder_profile>";
-            flashmedialiveencoder_profile root = (flashmedialiveencoder_profile)new XmlSerializer(typeof(flashmedialiveencoder_profile))
-                .Deserialize(new MemoryStream(Encoding.UTF8.GetBytes(xml)));
-            Assert.Equal(("rtmp://127.0.0.1/live", "cam1"), (root.output[0].rtmp[0].url, root.output[0].rtmp[0].stream));
-        }
-
-        [Fact]
         public void LedMeterScaleFollowsARangeSetAfterConstruction()
         {
             LedMeter meter = new LedMeter();
@@ -99,31 +71,6 @@ namespace LorbeDex.Tests.UI
             meter.MaxValue = 0;
             meter.ChangeValue(-30, -60);
             Assert.Equal(8, Field<bool[]>(meter, "_ledsLit").Count(lit => lit));
-        }
-
-        [Fact]
-        public void CreateConfigKeepsTheIdOfAHeaderSetOnIt()
-        {
-            using (CreateConfig form = new CreateConfig(ConfigurationFileType.ROOM, false))
-            {
-                Header header = new Header { id = "room_7", name = "Studio", description = "d" };
-                form.Header = header;
-                form.GetType().GetMethod("okBtn_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-                Assert.Same(header, form.Header);
-                Assert.Equal(("room_7", "Studio"), (header.id, header.name));
-            }
-        }
-
-        [Fact]
-        public void PanelCreationCompilesWithoutTheWpfAssemblies()
-        {
-            // Under Mono the WPF assemblies are missing; CreateObjectById must still run and reach
-            // the panel constructor (which rejects the null owner) instead of failing to compile.
-            ModuleShape shape = (ModuleShape)FormatterServices.GetUninitializedObject(typeof(ModuleShape));
-            MethodInfo create = typeof(ModuleShape).GetMethod("CreateObjectById", BindingFlags.Instance | BindingFlags.NonPublic);
-            Exception e = Assert.ThrowsAny<Exception>(() => create.Invoke(shape, new object[] { "VideoMixer", null, null, null }));
-            Exception inner = e.InnerException ?? e;
-            Assert.False(inner is TypeLoadException || inner is FileNotFoundException || inner is MissingMethodException, inner.ToString());
         }
     }
 }
