@@ -38,8 +38,7 @@ namespace LorbeDex.Tests.Peldalia
             World.Server.Calls.Clear();
             World.Play(macro);
             string id = " " + m.Id;
-            // Each action is posted to the message loop; Mono does not always keep their order.
-            Assert.Equal(new[] { "lock" + id + " READ", "lock" + id + " RW", "on" + id, "perform" + id + " 5" }, World.Server.Calls.OrderBy(c => c));
+            Assert.Equal(new[] { "lock" + id + " READ", "perform" + id + " 5", "lock" + id + " RW", "on" + id }, World.Server.Calls);
         }
 
         [Fact]

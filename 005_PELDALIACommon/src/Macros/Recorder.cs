@@ -46,6 +46,9 @@ namespace PELDALIA.Common.Macros
 		[NonSerialized]
 		private BackgroundWorker _player;
 
+		[NonSerialized]
+		private SynchronizationContext _context;
+
 		private bool _continuous; public event EventHandler StepCompleted; protected void onStepCompleted() { if (StepCompleted != null) { StepCompleted(this, null); } }
 
 		#endregion
@@ -655,6 +658,7 @@ namespace PELDALIA.Common.Macros
 			{
 				_playing_index = 0;
 				_waiting = false;
+				_context = AsyncOperationManager.SynchronizationContext;
 				_player.RunWorkerAsync();
 				if (Started != null)
 				{
@@ -781,8 +785,8 @@ namespace PELDALIA.Common.Macros
 
 				if (item is MacroAction)
 				{
-					// Provoke UI events to make macros affect the real UI:
-					_player.ReportProgress(-1, item);
+					// Perform it on the context that started the player and wait for it, to keep the recorded order:
+					_context.Send(delegate { ((MacroAction)item).Perform(); }, null);
 				}
 
 				// Span control:
