@@ -102,6 +102,25 @@ namespace LorbeDex.Tests.Dialogs
         }
 
         [Fact]
+        public void StoppingKeepsTheStoppedConfigurationSelected()
+        {
+            Store("c1", "Studio", true, "AVServer");
+            Store("c2", "Second", true, "Clock");
+            Assert.Equal(ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c2"));
+            using (ConfigManagement dialog = Open())
+            {
+                DataGridView grid = Get<DataGridView>(dialog, "_configsGridView");
+                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "c2").Cells[1];
+                Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+                Get<ToolStripButton>(dialog, "_activateStopToolStripButton").PerformClick();
+                Get<ToolStripButton>(dialog, "_clearParamsToolStripButton").PerformClick();
+                Assert.False(Info("c2").hasSavedParams);
+                Assert.Equal(new[] { "c2" }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(new[] { "ConfigStopped", "ClearParametersSuccess" }.Select(Message), Modals.Boxes);
+            }
+        }
+
+        [Fact]
         public void CopiesExportsAndImportsUnderANewName()
         {
             Store("c1", "Studio", true, "AVServer");

@@ -162,6 +162,28 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Equal("Two", Config.Config.header.name);
         }
 
+        [Fact]
+        public void AfterTheStopQuestionTheWindowTakesCommands()
+        {
+            Store("c1", "One", true, "AVServer");
+            Store("c2", "Two", true, "Clock");
+            Assert.Equal(ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c1"));
+            Call(Form, "loadConfiguration", "c2", "admin");
+            Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+            Get<ToolStripMenuItem>(Form, "applyConfigurationToolStripMenuItem").PerformClick();
+            Assert.Equal("c2", Running());
+
+            // File > New with the pointer: a window left disabled takes no click.
+            ToolStripMenuItem item = Get<ToolStripMenuItem>(Form, "createNewConfigurationToolStripMenuItem");
+            Modals.Then(Fill("_okButton", "nameTxtBox", "Three"));
+            foreach (ToolStripItem i in new[] { item.OwnerItem, item })
+            {
+                Point p = i.Owner.PointToScreen(Center(i.Bounds));
+                Mouse(string.Format("mousemove {0} {1} sleep 0.2 mousemove {2} {1} sleep 0.2 click 1", p.X - 2, p.Y, p.X));
+            }
+            Assert.Equal("Three", Config.Config.header.name);
+        }
+
         string Running()
         {
             Lms.getActiveConfigurationInfo(Admin.SessionID, out string id, out string owner, out bool isPublic);

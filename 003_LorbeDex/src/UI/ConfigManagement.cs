@@ -151,6 +151,9 @@ namespace LorbeDex.UI
 
                 _configsDataTable = createDataTableFromConfigs(configs);
 
+                // Binding and sorting raise RowEnter, which overwrites _selectedId, so the id is kept
+                // here and put back before the selection is restored below.
+                string selectedId = _selectedId;
                 _configsGridView.DataSource = _configsDataTable;
 
                 ListSortDirection dir;
@@ -189,9 +192,10 @@ namespace LorbeDex.UI
                 _configsGridView.Columns[7].FillWeight = 75;
                 _configsGridView.Columns[8].FillWeight = 250;
 
-                // This runs before the selected index is resolved from _selectedId below, so it
-                // works with the index held from before the reload.
+                // This runs with the index of the row binding and sorting entered. Moving the current
+                // cell below runs it again through RowEnter for the restored row.
                 this.changeOptionsDinamically();
+                _selectedId = selectedId;
 
                 // The selection is restored only when the previously held index still fits the new
                 // row count.
@@ -213,7 +217,7 @@ namespace LorbeDex.UI
                     }
                     else
                         _configTableSelectedIndex = 0;
-                    _configsGridView.Rows[_configTableSelectedIndex].Selected = true;
+                    _configsGridView.CurrentCell = _configsGridView.Rows[_configTableSelectedIndex].Cells[1];
                     _currentRow = _configsGridView.Rows[_configTableSelectedIndex];
                 }
             }

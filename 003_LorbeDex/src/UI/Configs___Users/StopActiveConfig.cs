@@ -209,16 +209,15 @@ namespace LorbeDex.UI.Configs___Users
         /// </summary>
         private void _yesButton_Click(object _sender, EventArgs _e)
         {
-            // The checkbox is read before Dispose, while the control still exists.
+            // The checkbox is read before the form closes.
             if (_saveActiveConfigParameters.Enabled) {
                 _saveStatus = _saveActiveConfigParameters.Checked;
             } else {
                 _saveStatus = false;
             }
-            // DialogResult is never set on this form. Callers read Result, which stays readable
-            // from the field after Dispose.
+            // Setting DialogResult ends the dialog; callers then read Result and SaveStatus.
             _result = DialogResult.Yes;
-            this.Dispose();
+            this.DialogResult = _result;
         }
 
         /// <summary>
@@ -232,7 +231,7 @@ namespace LorbeDex.UI.Configs___Users
                 _saveStatus = false;
             }
             _result = DialogResult.No;
-            this.Dispose();
+            this.DialogResult = _result;
         }
 
         /// <summary>
