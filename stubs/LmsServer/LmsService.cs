@@ -2,7 +2,8 @@
 // client (003 Services/lms.cs) with real state in memory. Users (one seeded user admin/admin), sessions, configurations
 // kept as the XML files the client writes, one running instance built from a configuration (rooms and modules as
 // objects with ids, parameters with the defaults of the module files), subscriptions, and the TCP push of parameter
-// changes to the other subscribed sessions. The module library (configuration id "") is the modules/*.xml files.
+// changes to the other subscribed sessions. The module library (configuration id "") is the modules/*.xml files;
+// modules/library.txt says how many copies of each it offers and their exclusion groups.
 // hasHDLicense is a licence check and always answers false.
 using System;
 using System.Collections.Generic;
@@ -55,6 +56,7 @@ namespace Stubs.Lms
         readonly Dictionary<long, Session> sessions = new Dictionary<long, Session>();
         readonly Dictionary<string, Configuration> configs = new Dictionary<string, Configuration>();
         readonly Dictionary<long, LiveObject> objects = new Dictionary<long, LiveObject>();
+        readonly string[][] offered;
         long lastSession, lastObject, instance;
         string activeConfig;
 
@@ -69,6 +71,9 @@ namespace Stubs.Lms
                     library.Files[Key(ConfigurationFileType.MODULE, Header(Parse(xml), "id"))] = xml;
                 }
             configs[""] = library;
+            using (var reader = new StreamReader(assembly.GetManifestResourceStream("Stubs.Lms.modules.library.txt")))
+                offered = reader.ReadToEnd().Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                    .Where(l => !l.StartsWith("#")).Select(l => l.Split(' ')).ToArray();
             objects[0] = new LiveObject { Name = "server" };
         }
 
@@ -482,11 +487,11 @@ namespace Stubs.Lms
                 .Select(o => o.Key).FirstOrDefault();
         }
 
-        /// <summary>The modules the library offers, by name; no module excludes another.</summary>
+        /// <summary>The modules the library offers, by name once per copy, with their exclusion groups.</summary>
         public long[] listObjectsInfo(long session, out string[] nameList, out long[] exclusionGroupList)
         {
-            nameList = configs[""].Files.Keys.Select(k => k.Substring(k.IndexOf('/') + 1)).ToArray();
-            exclusionGroupList = new long[nameList.Length];
+            nameList = offered.Select(o => o[0]).ToArray();
+            exclusionGroupList = offered.Select(o => long.Parse(o[1])).ToArray();
             return Enumerable.Range(1, nameList.Length).Select(i => (long)i).ToArray();
         }
 

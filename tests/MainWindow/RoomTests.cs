@@ -34,14 +34,12 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Single(Config.Diagram.Elements.OfType<RoomShape>());
             Assert.Equal(new[] { Message("AlreadyUsed"), Message("AlreadyUsed") }, Modals.Boxes);
 
-            // Two copies of Clock, which excludes Equalizer: a numbered name while more than one copy is left, one copy
-            // less each time, the excluded module gone with the first.
+            // The stand-in's library offers two copies of Clock, which excludes Equalizer: a numbered name while more
+            // than one copy is left, one copy less each time, the excluded module gone with the first.
             ClientRoom room = Config.Rooms.Values.Single();
             room.DockContent.Activate();
             Pump(200);
-            Form.AvailableLVShapes["Clock"] = 2;
-            Form.ModuleGroupDictionary["Clock"] = 7;
-            Form.ModuleGroupDictionary["Equalizer"] = 7;
+            Assert.Equal(2, Form.AvailableLVShapes["Clock"]);
             string suggested = null;
             Action<Form> accept = f =>
             {

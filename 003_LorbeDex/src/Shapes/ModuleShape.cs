@@ -320,6 +320,8 @@ namespace LorbeDex.Shapes
         /// </summary>
         private bool modulesNotPopping(String moduleID)
         {
+            // Which of a member's and its aliases' names ToString() gives is the runtime's choice.
+            moduleID = CommonFunctions.ModuleLabelName(moduleID).ToString();
             if (moduleID.Equals(EngineNode.MPEG2TS_EHTMENET_AV.ToString())
                 || moduleID.Equals(EngineNode.MPEG2TS_EHTMENET_A.ToString())
                 || moduleID.Equals(EngineNode.UNICABLE2_COMMON_1400_314.ToString())
@@ -369,11 +371,19 @@ namespace LorbeDex.Shapes
         /// <summary>
         /// Creates a panel that hosts WPF controls. Mono cannot load such a panel's type, and a
         /// method that names one fails whole there; each is named only inside its own lambda, so
-        /// CreateObjectById still opens the other panels under Mono.
+        /// CreateObjectById still opens the other panels under Mono. Where WPF can't load, there is
+        /// no panel (null).
         /// </summary>
         private static ShapePanel CreateWpfPanel(Func<ShapePanel> create)
         {
-            return create();
+            try
+            {
+                return create();
+            }
+            catch (TypeLoadException)
+            {
+                return null;
+            }
         }
 
         internal ShapePanel CreateObjectById(string id, ModuleShape modShape, DockPanel dockPanel, DockPane dockPane)
