@@ -386,6 +386,8 @@ namespace LorbeDex
             // through to the smaller menu further down.
             if (e.MouseArgs.Button == MouseButtons.Right && _user.UserType != UserRoleType.ReadOnly)
             {
+                if (!_activeDiagram.SelectedElements.Contains(e.Element))
+                    _activeDiagram.DeselectAll();
                 _activeDiagram.Select(e.Element);
 
                 ContextMenuStrip menu = new ContextMenuStrip();
@@ -437,7 +439,14 @@ namespace LorbeDex
 
                 menu.Items.Add(Labels.Delete, CommonFunctions.OtherImages("delete"), (s, a) =>
                     {
-                        deleteSelectedItems();
+                        // A FixedLink can't be selected, so the one clicked is deleted by itself.
+                        if (e.Element is FixedLink)
+                        {
+                            deleteLink((FixedLink)e.Element);
+                            _modified = true;
+                        }
+                        else
+                            deleteSelectedItems();
                     });
 
                 if (_currentClientRoom != null && e.Element is ModuleShape)
@@ -457,6 +466,8 @@ namespace LorbeDex
             {
                 ModuleShape m = (ModuleShape)e.Element;
 
+                if (!_activeDiagram.SelectedElements.Contains(e.Element))
+                    _activeDiagram.DeselectAll();
                 _activeDiagram.Select(e.Element);
                 ContextMenuStrip aux = new ContextMenuStrip();
 
@@ -563,7 +574,8 @@ namespace LorbeDex
                     // Shown below the pointer: under Mono a tooltip under the pointer takes the press that
                     // starts a move or a link.
                     Point tip = this.PointToClient((sender as Diagram).PointToScreen(e.MouseArgs.Location)) + new Size(0, SystemInformation.CursorSize.Height);
-                    if (e.Element is RoomShape)
+                    // A room shape still being named has no room yet, so it gets no tooltip.
+                    if (e.Element is RoomShape && ((RoomShape)client_shape).ClientRoom != null)
                         client_shape.Tooltip.Show(((RoomShape)client_shape).ClientRoom.Room.header.description, this, tip, 2000);
                     else if (e.Element is ModuleShape)
                         client_shape.Tooltip.Show(((ModuleShape)client_shape).ClientModule.Module.header.description, this, tip, 2000);

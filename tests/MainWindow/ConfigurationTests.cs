@@ -106,6 +106,21 @@ namespace LorbeDex.Tests.MainWindow
         }
 
         [Fact]
+        public void ALinkOfASavedRoomIsDeletedFromItsContextMenu()
+        {
+            Build();
+            Call(Form, "loadConfiguration", Config.Config.header.id, "admin");
+            ClientRoom room = Config.Rooms.Values.Single();
+            room.DockContent.Activate();
+            Pump(200);
+            // On the link's first stretch, right of the input's port; Delete is the menu's second item.
+            RightClick(Active, Named<IOShape>("camera").GetAllConnectablePoints()[0] + new Size(20, 0), 1);
+            Assert.Empty(Active.Elements.OfType<Link>());
+            Assert.Empty(room.Room.layout);
+            Assert.True(Form.Modified);
+        }
+
+        [Fact]
         public void RenamingAModuleAndAnInputFollowsInTheLayout()
         {
             ClientRoom room = Build();

@@ -145,16 +145,50 @@ namespace LorbeDex.Tests.MainWindow
             DropOnRoom(Form.getListViewShapes["VideoMixer"], new Point(400, 150), Accept("_nameTextBox", "mixer"));
             DropOnRoom(PaletteItem(EngineNode.Input), new Point(120, 300), f => Fill("_okButton", "_nameTextBox", "camera")(f));
             string[] offered = null;
+            bool shown = false;
             Modals.Then(f =>
             {
                 ListBox ports = ((global::LorbeDex.UI.PortConnection)f).PortsListBox;
                 offered = ports.Items.Cast<ModulePort>().Select(p => p.Id).ToArray();
+                shown = f.ClientRectangle.Contains(ports.Bounds) && f.ClientRectangle.Contains(((Control)f.AcceptButton).Bounds);
                 ports.SelectedIndex = 1;
                 ((IButtonControl)f.AcceptButton).PerformClick();
             });
             Link(Named<IOShape>("camera").GetAllConnectablePoints()[0], Named<ModuleShape>("mixer").GetAllConnectablePoints()[0]);
             Assert.Equal(new[] { "vin1", "vin2" }, offered);
             Assert.Equal("mixer.vin2", room.Room.layout.Single().target);
+            Assert.True(shown);
+        }
+
+        [Fact]
+        public void RoomsDroppedWithTabSwitchesBetweenAreAllSaved()
+        {
+            NewConfiguration("Studio");
+            string[] names = { "A", "B", "C", "D" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                // The pointer leaves the new room and comes back at once: it enters the room before the room is named.
+                Point p = new Point(80 + 200 * i, 80 + 60 * i), away = Config.Diagram.PointToScreen(p - new Size(20, 0));
+                DropRoom(names[i], p, string.Format("mousemove {0} {1} sleep 0.02 mousemove {2} {3}", away.X, away.Y, away.X + 60, away.Y + 30));
+                ShowConfiguration();
+            }
+            Assert.True((bool)Call(Form, "saveConfiguration", false));
+            Call(Form, "loadConfiguration", Form.ConfigID, "admin");
+            Assert.Equal(names, Config.Config.rooms.Select(r => r.name).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void RightClickDeleteDeletesOnlyTheShapeClicked()
+        {
+            NewConfiguration("Studio");
+            DropRoom("A", new Point(100, 100));
+            ShowConfiguration();
+            DropRoom("B", new Point(400, 300));
+            ShowConfiguration();
+            // A right-click on A and its menu's Connect, then one on B and its Delete.
+            RightClick(Config.Diagram, new Point(150, 150), 0);
+            RightClick(Config.Diagram, new Point(450, 350), 3);
+            Assert.Equal(new[] { "A" }, Config.roomShapes.Keys);
         }
     }
 }

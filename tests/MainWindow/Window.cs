@@ -60,13 +60,27 @@ namespace LorbeDex.Tests.MainWindow
             }
         }
 
-        /// <summary>Rests the pointer at a in from, presses the left button, moves to b in to and releases it there.</summary>
-        protected static void Drag(Control from, Point a, Control to, Point b)
+        /// <summary>
+        /// Rests the pointer at a in from, presses the left button, moves to b in to and releases it there, then runs
+        /// then's xdotool commands at once.
+        /// </summary>
+        protected static void Drag(Control from, Point a, Control to, Point b, string then = "")
         {
             Point s = from.PointToScreen(a), d = to.PointToScreen(b);
             Mouse(string.Format(
-                "mousemove {8} {1} sleep 0.3 mousemove {0} {1} sleep 0.5 mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mousemove {4} {5} sleep 0.2 mousemove {6} {7} sleep 0.3 mouseup 1",
-                s.X, s.Y, s.X + 12, s.Y + 12, (s.X + d.X) / 2, (s.Y + d.Y) / 2, d.X, d.Y, s.X - 2));
+                "mousemove {8} {1} sleep 0.3 mousemove {0} {1} sleep 0.5 mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mousemove {4} {5} sleep 0.2 mousemove {6} {7} sleep 0.3 mouseup 1 {9}",
+                s.X, s.Y, s.X + 12, s.Y + 12, (s.X + d.X) / 2, (s.Y + d.Y) / 2, d.X, d.Y, s.X - 2, then));
+        }
+
+        /// <summary>
+        /// Right-clicks p in c and clicks the item-th item (from 0) of the context menu that opens there: keys pressed
+        /// in the tests do not reach Mono's menus.
+        /// </summary>
+        protected static void RightClick(Control c, Point p, int item)
+        {
+            Point s = c.PointToScreen(p);
+            Mouse(string.Format("mousemove {0} {1} sleep 0.2 mousemove {2} {3} sleep 0.2 click 3 sleep 0.5 mousemove {4} {5} sleep 0.2 click 1",
+                s.X - 2, s.Y, s.X, s.Y, s.X + 40, s.Y + 12 + 22 * item));
         }
 
         /// <summary>Runs xdotool's commands on the test's display while the messages are pumped.</summary>
@@ -111,11 +125,11 @@ namespace LorbeDex.Tests.MainWindow
         }
 
         /// <summary>Drags the palette's room onto the configuration diagram at p, naming it.</summary>
-        protected RoomShape DropRoom(string name, Point p)
+        protected RoomShape DropRoom(string name, Point p, string then = "")
         {
             ListView palette = Get<ListView>(Form, "_configPalette");
             Modals.Then(Fill("_okButton", "nameTxtBox", name));
-            Drag(palette, Center(palette.Items[0].Bounds), Config.Diagram, p);
+            Drag(palette, Center(palette.Items[0].Bounds), Config.Diagram, p, then);
             return Config.roomShapes.TryGetValue(name, out RoomShape room) ? room : null;
         }
 

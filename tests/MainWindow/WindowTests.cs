@@ -138,9 +138,11 @@ namespace LorbeDex.Tests.MainWindow
 
             ModuleShape player = Active.Elements.OfType<ModuleShape>().Single();
             string[] ports = player.InputPorts.Keys.ToArray();
+            bool shown = false;
             Modals.Then(f =>
             {
                 Get<ListBox>(f, "_portsListBox").SelectedIndex = ports.Length - 1;
+                shown = f.ClientRectangle.Contains(Get<ListBox>(f, "_portsListBox").Bounds) && f.ClientRectangle.Contains(((Control)f.AcceptButton).Bounds);
                 ((IButtonControl)f.AcceptButton).PerformClick();
             });
             Modals.Then(f => ((IButtonControl)f.AcceptButton).PerformClick());
@@ -149,6 +151,7 @@ namespace LorbeDex.Tests.MainWindow
             Lms.queryObjectParameters(Admin.SessionID, 0, new[] { new global::LorbeDex.Services.Parameter { id = "solvolix.monitorVideoInput" },
                 new global::LorbeDex.Services.Parameter { id = "solvolix.monitorAudioInput" } }, out global::LorbeDex.Services.Parameter[] values);
             Assert.Equal(new[] { "avserver." + ports.Last(), "avserver." + ports[0] }, values.Select(v => v.value));
+            Assert.True(shown);
 
             // Exit with unsaved work asks first; Cancel keeps the program and the programs it started running.
             using (var started = System.Diagnostics.Process.Start("sleep", "30"))
