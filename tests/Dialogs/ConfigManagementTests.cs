@@ -109,13 +109,12 @@ namespace LorbeDex.Tests.Dialogs
             Assert.Equal(ServiceResult.OK, Lms.applyConfiguration(Admin.SessionID, "c2"));
             using (ConfigManagement dialog = Open())
             {
-                DataGridView grid = Get<DataGridView>(dialog, "_configsGridView");
-                grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "c2").Cells[1];
+                Select(dialog, "c2");
                 Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
                 Get<ToolStripButton>(dialog, "_activateStopToolStripButton").PerformClick();
                 Get<ToolStripButton>(dialog, "_clearParamsToolStripButton").PerformClick();
                 Assert.False(Info("c2").hasSavedParams);
-                Assert.Equal(new[] { "c2" }, grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Assert.Equal(new[] { "c2" }, Get<DataGridView>(dialog, "_configsGridView").SelectedRows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
                 Assert.Equal(new[] { "ConfigStopped", "ClearParametersSuccess" }.Select(Message), Modals.Boxes);
             }
         }
