@@ -822,20 +822,9 @@ namespace PELDALIA.Common.Macros
 
 		private void _player_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
-			if (e.ProgressPercentage == -1) // -1 is used as the provoke UI events value.
+			if (ProgressChanged != null)
 			{
-				MacroAction mitem = e.UserState as MacroAction;
-				if (mitem != null)
-				{
-					mitem.Perform();
-				}
-			}
-			else
-			{
-				if (ProgressChanged != null)
-				{
-					ProgressChanged(this, e);
-				}
+				ProgressChanged(this, e);
 			}
 		}
 
