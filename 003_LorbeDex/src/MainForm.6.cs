@@ -500,6 +500,7 @@ namespace LorbeDex
             if (form.ShowDialog() != DialogResult.OK)
                 return;
             closeConfiguration();
+            resetPalette();
             Config config = new Config();
             config.header = form.Header;
             config.rooms = new Alias[0];

@@ -62,6 +62,11 @@ namespace LorbeDex.Tests.MainWindow
             Assert.Equal(new[] { "Clock", "Clock_0" }, room.roomClientModules.Keys.OrderBy(k => k));
             Assert.Equal(1, Form.AvailableLVShapes["AVServer"]);
             Assert.Equal(3, Modals.Boxes.Count);
+
+            // A new configuration offers every copy again.
+            Modals.Box = DialogResult.No;
+            NewConfiguration("Next");
+            Assert.Equal(2, Form.AvailableLVShapes["Clock"]);
         }
 
         [Fact]

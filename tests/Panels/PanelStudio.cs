@@ -26,7 +26,7 @@ namespace LorbeDex.Tests.Panels
         public static readonly string[] Modules =
         {
             "AVServer", "AspectRatioConverter", "VIDEO_SYNC", "THREE_ONE", "HDMIIn0", "Stream", "VideoQualityAnalyzer", "VideoMixer",
-            "Playout", "Clock", "Equalizer", "AudioSpectrumAnalyzer", "Embedder", "AVEditor", "MPEG2TSVideoOut",
+            "Playout", "Clock", "Equalizer", "AudioSpectrumAnalyzer", "Embedder", "AVEditor", "MPEG2TSVideoOut", "IP_DELAY",
         };
 
         readonly LmsServer standIn;

@@ -282,6 +282,13 @@ namespace LorbeDex.Tests.Panels
                 studio.Push("THREE_ONE", "mode", "720p50", () => resolution2.Text == "720p50");
                 Assert.Equal("720p50", resolution2.Text);
                 AssertClosesAndUnsubscribes(studio, panel, "THREE_ONE");
+
+                // The SDI & HDMI card shows and sends its one output type.
+                panel = studio.Open("IP_DELAY");
+                Assert.Equal("SDI & HDMI", Get<ComboBox>(panel, "_inOutComboBox").SelectedItem);
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                Assert.Equal("SDI_HDMI", studio.Value("IP_DELAY", "output_type"));
+                AssertClosesAndUnsubscribes(studio, panel, "IP_DELAY");
             }
         }
 

@@ -263,6 +263,7 @@ namespace LorbeDex.UI.Modules
             _intensityParameterTranslator.Add(Properties.Labels.HDMICompositeSVideo, "HDMI_Composite_S-Video");
             _intensityParameterTranslator.Add(Properties.Labels.HDMIComponentVAnalogA, "HDMI_Component");
             _intensityParameterTranslator.Add("SDI", "SDI");
+            _intensityParameterTranslator.Add("SDI & HDMI", "SDI_HDMI");
 
             //Diccionario para traducir a las Labels
             _intensityParameterTranslator2.Add("HDMI", Properties.Labels.HDMIVHDMIA);
@@ -273,6 +274,7 @@ namespace LorbeDex.UI.Modules
             _intensityParameterTranslator2.Add("HDMI_Component", Properties.Labels.HDMIComponentVAnalogA);
             _intensityParameterTranslator2.Add("HDMI_Composite_S-Video", Properties.Labels.HDMICompositeSVideo);
             _intensityParameterTranslator2.Add("SDI", "SDI");
+            _intensityParameterTranslator2.Add("SDI_HDMI", "SDI & HDMI");
 
             // Lista items de resolución de entrada
             GenericComboObject pal = new GenericComboObject(Properties.Labels.ModePAL, Mode.PAL);
