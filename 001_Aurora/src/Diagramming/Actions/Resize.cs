@@ -97,6 +97,7 @@ namespace Aurora.Diagramming.Actions
             Size new_size = _optimized ? _resize_area.Size : _element.Size;
             // The old preview area is included so the stale outline gets repainted after the move.
             Region invalidate_region = new Region();
+            invalidate_region.MakeEmpty();
 
             if (_optimized)
                 invalidate_region.Union(_resize_area.DrawingRectangle);
