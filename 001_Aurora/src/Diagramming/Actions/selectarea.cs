@@ -145,7 +145,7 @@ namespace Aurora.Diagramming.Actions
 
             // The invalidated region collects the old and new selection bounds and every element
             // whose state changes, so only those areas are redrawn.
-            Region selection_clips_region = new Region();
+            Region selection_clips_region = new Region(Rectangle.Empty);
             // redraw only affected elements
 
             // unselect elements that previoulsy was selected, but now aren't
@@ -168,7 +168,7 @@ namespace Aurora.Diagramming.Actions
 
             // A fresh region is built for the newly selected elements and raised as a second
             // invalidation.
-            selection_clips_region = new Region();
+            selection_clips_region = new Region(Rectangle.Empty);
 
             // select elements that previously wasn't selected, but now are
             selection_clips_region.Union(new_selection_drawing_rectangle);
