@@ -82,7 +82,7 @@ namespace Aurora.Diagramming
 		
 		private void ParentForm_Resize(object sender, EventArgs e)
 		{
-			if (_maximized)
+			if (_maximized && _diagram != null)
 			{
 				Size size = Size;
 				Size = _diagram.Size;
@@ -112,6 +112,11 @@ namespace Aurora.Diagramming
 
 		private void positionDiagram()
 		{
+			if (_diagram == null)
+			{
+				return;
+			}
+
 			int w = Width - (VScroll ? SystemInformation.VerticalScrollBarWidth : 0);
 			int dw = w - _diagram.Width <= 0 ? (_diagram.Location.X <= 0 ? _diagram.Location.X : 0) : (w - _diagram.Width) / 2;
 
