@@ -342,6 +342,7 @@ namespace Aurora.Diagramming.Elements {
             // both lists. Connecting the same link twice adds it twice.
             if (link.Destination == this) _input_links.Add(link);
             if (link.Origin == this) _output_links.Add(link);
+            onConnected(link);
         }
 
         /// <summary>
@@ -350,6 +351,7 @@ namespace Aurora.Diagramming.Elements {
         public virtual void Disconnect(Link link) {
             if (link.Destination == this) _input_links.Remove(link);
             if (link.Origin == this) _output_links.Remove(link);
+            onDisconnected(link);
         }
 
         /// <summary>
@@ -424,8 +426,13 @@ namespace Aurora.Diagramming.Elements {
         private void resetThumbnail(Size size) {
             // GetThumbnailImage rescales the image to the exact size, so it is drawn unscaled in
             // draw. A zero width or height gives no thumbnail.
-            _thumbnail = _image == null || size.Width == 0 || size.Height == 0 ? null
-                : new Bitmap(_image.GetThumbnailImage(size.Width, size.Height, null, IntPtr.Zero));
+            Bitmap old = _thumbnail;
+            if (_image == null || size.Width == 0 || size.Height == 0)
+                _thumbnail = null;
+            else
+                using (System.Drawing.Image thumb = _image.GetThumbnailImage(size.Width, size.Height, null, IntPtr.Zero))
+                    _thumbnail = new Bitmap(thumb);
+            if (old != null) old.Dispose();
         }
 
         /// <summary>
@@ -439,8 +446,9 @@ namespace Aurora.Diagramming.Elements {
         /// Set the name size.
         /// </summary>
         private void setNameSize() {
-            // Creates a Graphics object from the diagram on every call and never disposes it.
-            _name_size = _diagram.CreateGraphics().MeasureString(Name, _font);
+            // Creates a Graphics object from the diagram on every call and disposes it after use.
+            using (Graphics g = _diagram.CreateGraphics())
+                _name_size = g.MeasureString(Name, _font);
         }
 
     }
