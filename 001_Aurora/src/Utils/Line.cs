@@ -144,9 +144,9 @@ namespace Aurora.Utils
         public bool Contains(Point point)
         {
             // This is an exact floating-point comparison against y = m*x + b, followed by a
-            // bounding-box check on both endpoints. For a vertical line the cached -1 slope and
-            // intercept are used as they stand.
-            return (point.Y == _m * point.X + _b) &&
+            // bounding-box check on both endpoints. For a vertical line the X coordinate is
+            // compared instead of the equation.
+            return (_is_vertical ? point.X == _origin.X : point.Y == _m * point.X + _b) &&
                     point.X >= Math.Min(_origin.X, _destination.X) &&
                     point.X <= Math.Max(_origin.X, _destination.X) &&
                     point.Y >= Math.Min(_origin.Y, _destination.Y) &&
@@ -168,7 +168,22 @@ namespace Aurora.Utils
         {
             // Lines with equal slopes, parallel or collinear, are never reported as intersecting
             // here. Overlap is left to Contains in IntersectsWith.
-            if (_m != line._m)
+            if (_is_vertical != line._is_vertical)
+            {
+                Line v = _is_vertical ? this : line;
+                Line o = _is_vertical ? line : this;
+                float vx = v._origin.X;
+                float vy = (float) (o._m * vx + o._b);
+
+                if (vx > Math.Min(o._origin.X, o._destination.X) && vx < Math.Max(o._origin.X, o._destination.X) &&
+                    vy > Math.Min(v._origin.Y, v._destination.Y) && vy < Math.Max(v._origin.Y, v._destination.Y))
+                {
+                    intersection = new PointF(vx, vy);
+
+                    return true;
+                }
+            }
+            else if (_m != line._m)
             {
                 // The intersection X is where both line equations give the same Y. Example: y = x
                 // and y = -x + 4 meet at x = (0 - 4) / (-1 - 1) = 2.
@@ -220,11 +235,13 @@ namespace Aurora.Utils
         public bool IntersectsWith(Rectangle rectangle)
         {
             // A segment with either endpoint inside the rectangle counts as intersecting.
-            // Otherwise only the top edge and the left edge are tested for crossings.
+            // Otherwise all four edges are tested for crossings.
             return  rectangle.Contains(_origin) ||
                     rectangle.Contains(_destination) ||
                     IntersectsWith(new Line(rectangle.Location, new Point(rectangle.Right, rectangle.Top))) ||
-                    IntersectsWith(new Line(rectangle.Location, new Point(rectangle.Left, rectangle.Bottom)));
+                    IntersectsWith(new Line(rectangle.Location, new Point(rectangle.Left, rectangle.Bottom))) ||
+                    IntersectsWith(new Line(new Point(rectangle.Right, rectangle.Top), new Point(rectangle.Right, rectangle.Bottom))) ||
+                    IntersectsWith(new Line(new Point(rectangle.Left, rectangle.Bottom), new Point(rectangle.Right, rectangle.Bottom)));
         }
 
         /// <summary>
