@@ -32,13 +32,11 @@ namespace Aurora.Utils
                 // never overlap.
                 uint radius = (uint)Math.Min(arc_radius, Math.Min(Distances.EuclidianDistance(points[i - 2], points[i - 1]) / 2.0, Distances.EuclidianDistance(points[i - 1], points[i]) / 2.0));
                 // A zero radius means a degenerate corner, such as duplicate points. The corner
-                // point and the next one are dropped, and the same index is checked again.
+                // point is dropped, and the same index is checked again.
                 if (radius == 0)
                 {
                     List<Point> new_pts = new List<Point>(points);
                     new_pts.RemoveAt(i - 1);
-                    if (i < new_pts.Count)
-                        new_pts.RemoveAt(i - 1);
                     points = new_pts.ToArray();
 
                     i--;
@@ -102,6 +100,11 @@ namespace Aurora.Utils
 
                 // Find out radius
                 double d = Math.Sqrt((middle.X - A.X) * (middle.X - A.X) + (middle.Y - A.Y) * (middle.Y - A.Y));
+                if (d == 0)
+                {
+                    new_points.RemoveRange(new_points.Count - 2, 2);
+                    continue;
+                }
 
                 // top-left
                 RectangleF r = new RectangleF((float)(middle.X - d), (float)(middle.Y - d), (float)(2 * d), (float)(2 * d));
