@@ -8,7 +8,7 @@ namespace Aurora.Utils {
         static extern IntPtr LoadCursorFromFile(string fileName);
 
         [DllImport("user32.dll")]
-        public static extern int SetCursor(IntPtr hcur, int id);
+        public static extern IntPtr SetCursor(IntPtr hcur);
 
         public const int OCR_NORMAL = 32512;
 
@@ -26,9 +26,9 @@ namespace Aurora.Utils {
         public static Cursor GetAnimatedCursor(string filename) {
             Cursor c = GetCursor(filename);
             if (c != null) {
-                // Replaces the system normal arrow cursor with this one, which affects the whole
-                // system and not just this application.
-                SetCursor(c.Handle, OCR_NORMAL);       // automatically animate
+                // Makes this the current cursor of this application; user32's SetCursor takes the
+                // handle alone.
+                SetCursor(c.Handle);       // automatically animate
             }
             return c;
         }
