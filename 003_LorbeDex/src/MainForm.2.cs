@@ -645,6 +645,10 @@ namespace LorbeDex
                 allLinksInRoom = _currentClientConfig.Config.layout;
                 activeDiagram = ((ClientConfig)_diagramsList[_currentClientConfig.dockContent.Text]).Diagram;
             }
+            if (allLinksInRoom == null)
+            {
+                return;
+            }
             Structure.Link[] changeLayoutLinks = new Structure.Link[allLinksInRoom.Length];
             int keptLinks = 0;
             for (int k = 0; k < allLinksInRoom.Length; k++)
