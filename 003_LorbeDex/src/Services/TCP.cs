@@ -292,7 +292,10 @@ namespace LorbeDex.Services
                     return;
                 // Any fatal read error disconnects the socket, keeping it reusable, and warns the
                 // user. The thread then ends.
-                _socket.Disconnect(true);
+                if (_socket.Connected)
+                {
+                    _socket.Disconnect(true);
+                }
                 MessageBox.Show(Messages.ClosedPort, Labels.LabMUStudio, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
