@@ -228,9 +228,8 @@ namespace LorbeDex.Shapes
                         }
                         if (!mod_found)
                         {
-                            // This is thrown inside the try below and so is caught by the empty
-                            // catch. OperateModule therefore never lets an exception reach its
-                            // caller.
+                            // This is thrown inside the try and is caught below, where its message
+                            // is shown to the user.
                             throw new Exception("Error finding module in access list");
                         }
 
@@ -308,8 +307,13 @@ namespace LorbeDex.Shapes
                     CurrentPanel.Focus();
                 }
             }
-            catch
+            catch (LabMUStudioException)
             {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 
