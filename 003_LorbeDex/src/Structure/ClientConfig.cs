@@ -375,8 +375,12 @@ namespace LorbeDex.Structure
                 foreach (KeyValuePair<string, ClientRoom> clientRoom in _myRooms)
                 {
                     string xml = Room.setXML(clientRoom.Value.Room);
-                    this.MainForm.Server.LorbeDexService.setConfiguration(this.MainForm.Server.SessionID, ConfigurationFileType.ROOM,
+                    ServiceResult sResult = this.MainForm.Server.LorbeDexService.setConfiguration(this.MainForm.Server.SessionID, ConfigurationFileType.ROOM,
                         this.MainForm.ConfigID, clientRoom.Value.Room.header.id, xml);
+                    if (sResult != ServiceResult.OK)
+                    {
+                        throw new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
+                    }
                     clientRoom.Value.SaveDiagramInformation();
                 }
 
