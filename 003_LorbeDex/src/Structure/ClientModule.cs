@@ -79,14 +79,15 @@ namespace LorbeDex.Structure
             LorbeDex.Services.lms lms = MainForm.Server.LabMUStudioService;
            
             // One slot for each declared param. A module with no params element leaves @params
-            // null, and this line then throws.
-            _parameterList = new Parameter[_module.@params.Length];
+            // null, and is treated as declaring none.
+            Param[] declaredParams = _module.@params ?? new Param[0];
+            _parameterList = new Parameter[declaredParams.Length];
            
             int counter = 0;
             Parameter param;
             // Only the id and type are copied from the XML definition; the values come from the
             // server.
-            foreach (Param item in _module.@params)
+            foreach (Param item in declaredParams)
             {
                 param = new Parameter();
                 param.id = item.id;
