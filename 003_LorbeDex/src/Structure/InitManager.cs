@@ -219,10 +219,10 @@ namespace LorbeDex.Structure
                                 // Verificar si el usuario puede acceder a dicha sala y añadir permiso
                                 if (!engineer)
                                 {
-                                    // Unlike the configuration's list, a room's accessList is not
-                                    // checked for null, so a room without one throws here.
+                                    // A room without an accessList is treated as an empty list,
+                                    // so access to that room is denied.
                                     Access[] roomAccesList = a.accessList;
-                                    int roomAccessListSz = roomAccesList.Length;
+                                    int roomAccessListSz = roomAccesList != null ? roomAccesList.Length : 0;
                                     bool exitCondition = false;
 
                                     for (int i = 0; i < roomAccessListSz && !exitCondition; i++)
