@@ -319,6 +319,7 @@ namespace LorbeDex.UI
                 InitializeLanguageLabels();
                 // initializeMode reads _server, so _server has to be set first.
                 initializeMode();
+                this._mode = CommonFunctions.String2Mode(this._parameterIdValue[PARAM_MODE]);
              
                 //FRAME RATE
                 this._frameRate = LabMUStudio_Common.Utils.CommonFunctions.getFrameRateFromMode(_mode);
