@@ -114,6 +114,7 @@ namespace LorbeDex.UI
             _clientRoom = clientRoom;
             _moduleShape = moduleShape;
             _mainForm = mainForm;
+            _accessType = -1;
 
             InitializeComponent();
             initializeLanguageLabels();
@@ -150,12 +151,22 @@ namespace LorbeDex.UI
                 else if (_clientRoom != null && _moduleShape == null)
                 {
                     //AccessList must be loaded for the room.
-                    readConfigPermissions();
-                    // Room level also needs the configuration entries, because its rows and
-                    // operate locks come from them.
-                    readRoomPermissions();
-                    loadConfigUsers();
-                    _accessType = ROOM_PERMISSIONS;
+                    try
+                    {
+                        readConfigPermissions();
+                        // Room level also needs the configuration entries, because its rows and
+                        // operate locks come from them.
+                        readRoomPermissions();
+                        loadConfigUsers();
+                        _accessType = ROOM_PERMISSIONS;
+                    }
+                    catch (LabMUStudioException exception)
+                    {
+                        foreach (System.Collections.DictionaryEntry pair in exception.Data)
+                        {
+                            MessageBox.Show((string)pair.Value);
+                        }
+                    }
                 }
                 else if (_moduleShape != null)
                 {
@@ -478,7 +489,7 @@ namespace LorbeDex.UI
 
             if (!exit)
             {
-                throw new Exception(Messages.FindRoomError);
+                throw new LabMUStudioException(LabMUStudioException.FIND_ROOM_ERROR);
             }
 
             Access[] accessList = _moduleAlias.accessList;
@@ -687,6 +698,11 @@ namespace LorbeDex.UI
                     // A room with no list yet receives its own clone of the full configuration
                     // list from ObjectCopier.
                     roomAlias.accessList = ObjectCopier.Clone<Access[]>(newAccessList);
+                    _roomPermissionsByUser = new Dictionary<string, Access>();
+                    foreach (Access roomAccess in roomAlias.accessList)
+                    {
+                        _roomPermissionsByUser.Add(roomAccess.username, roomAccess);
+                    }
                 }
                 else
                 {
@@ -797,7 +813,7 @@ namespace LorbeDex.UI
                         // Skips users already kept, so no user appears twice.
                         if (!_modulePermissionsByUser.ContainsKey(currentAccess.username))
                         {
-                            tempAccessList[j] = currentAccess;
+                            tempAccessList[j] = ObjectCopier.Clone<Access>(currentAccess);
                             j++;
                         }
                     }
