@@ -7,6 +7,7 @@ using LorbeDex.Services;
 using LorbeDex.Shapes;
 using LabMUStudio_Common.Utils;
 using System.Drawing.Text;
+using System.Runtime.InteropServices;
 
 namespace LorbeDex.UI
 {
@@ -178,12 +179,15 @@ namespace LorbeDex.UI
             this._pfc = new PrivateFontCollection();
             try
             {
-                fixed (Byte* fontPointer = Properties.Resources.Digit)
+                // The font memory must stay valid for as long as the collection uses it.
+                byte[] fontData = Properties.Resources.Digit;
+                IntPtr fontPointer = Marshal.AllocCoTaskMem(fontData.Length);
+                Marshal.Copy(fontData, 0, fontPointer, fontData.Length);
                 {
                     // pcFonts receives the number of fonts installed; the result is not used.
                     uint dummy = 0;
-                    this._pfc.AddMemoryFont((IntPtr)fontPointer, LorbeDex.Properties.Resources.Digit.Length);
-                    AddFontMemResourceEx((IntPtr)fontPointer, (uint)Properties.Resources.Digit.Length, IntPtr.Zero, ref dummy);
+                    this._pfc.AddMemoryFont(fontPointer, LorbeDex.Properties.Resources.Digit.Length);
+                    AddFontMemResourceEx(fontPointer, (uint)Properties.Resources.Digit.Length, IntPtr.Zero, ref dummy);
                 }
             }
             catch
