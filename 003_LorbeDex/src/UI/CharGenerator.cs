@@ -452,7 +452,7 @@ namespace LorbeDex.UI
         /// </summary>
         private void _widthTextBox_MaxValueChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (Convert.ToInt16(_widthTextBox.Text) > _maxWidth)
+            if (CommonFunctions.convertToInt16(_widthTextBox.Text) > _maxWidth)
             {
                 _widthTextBox.Text = _maxWidth.ToString();
                 _textToShow.RightMargin = CommonFunctions.convertToInt16(_widthTextBox.Text);

@@ -525,7 +525,7 @@ namespace LorbeDex.UI
         {
             // When the resolution changes, a width wider than the new frame is cut back to the
             // frame width and the font is applied again.
-            if (Convert.ToInt16(_widthTextBox.Text) > _maxWidth)
+            if (CommonFunctions.convertToInt16(_widthTextBox.Text) > _maxWidth)
             {
                 _widthTextBox.Text = _maxWidth.ToString();
                 applyFontChange();
