@@ -99,6 +99,8 @@ namespace LorbeDex.UI
                 (int)maxValue.Seconds);
 
             _framesOffset = framesOffset;
+            _framesUpDown.Minimum = _minFrames;
+            _framesUpDown.Maximum = _maxFrames;
             // NumericUpDown throws ArgumentOutOfRangeException if frames lies outside its current
             // Minimum..Maximum.
             _framesUpDown.Value = frames;
@@ -132,9 +134,11 @@ namespace LorbeDex.UI
                 (int)maxValue.Seconds);
 
             // maxOffset is the highest frame allowed at MaxDate and minOffset the lowest at
-            // MinDate. The up-down limits are left as they were.
+            // MinDate. The up-down limits are reset to the full frame range.
             _framesOffset = maxOffset;
             _minValueFramesOffset = minOffset;
+            _framesUpDown.Minimum = _minFrames;
+            _framesUpDown.Maximum = _maxFrames;
             _framesUpDown.Value = frames;
         }
 
