@@ -115,6 +115,8 @@ namespace LorbeDex.UI
             _dateTimePicker.MaxDate = maxValue;
             _framesOffset = framesOffset;
             // This throws unless frames lies between the up-down's Minimum and Maximum.
+            _framesUpDown.Minimum = _minFrames;
+            _framesUpDown.Maximum = _maxFrames;
             _framesUpDown.Value = frames;
 
             if (readOnly)
@@ -149,9 +151,9 @@ namespace LorbeDex.UI
         {
             DateTime time = _dateTimePicker.Value;
 
-            // Frames are counted at 25 per second here. For example, 01:02:03 plus 4 frames gives
+            // Frames are counted at _frameRate per second here. For example, at 25 fps 01:02:03 plus 4 frames gives
             // 90000 + 3000 + 75 + 4 = 93079.
-            return ((time.Hour * 3600 * 25) + (time.Minute * 60 * 25) + (time.Second * 25) + Convert.ToInt16(_framesUpDown.Value));
+            return ((time.Hour * 3600 * _frameRate) + (time.Minute * 60 * _frameRate) + (time.Second * _frameRate) + Convert.ToInt16(_framesUpDown.Value));
         }
 
         private void _valueChanged(object sender, EventArgs e)
