@@ -725,6 +725,8 @@ namespace LorbeDex.UI
                 }
 
                 _maxWidth = CommonFunctions.getWidthFromResolution(_mode);
+                _widthTextBox.MaxValue = _maxWidth;
+                _heightNumericTextBox.MaxValue = CommonFunctions.getHeightFromResolution(_mode);
                 _posXTextBox.MaxValue = CommonFunctions.getWidthFromResolution(_mode);
                 _posYTextBox.MaxValue = CommonFunctions.getHeightFromResolution(_mode);
             }
