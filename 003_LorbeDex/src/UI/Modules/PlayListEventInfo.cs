@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using LabMUStudio_Common.Utils;
 
 namespace LorbeDex.UI.Modules
@@ -23,8 +24,8 @@ namespace LorbeDex.UI.Modules
             this._endingDateTime = new DateTime();
             // Parsing is strict: a string that does not match the format exactly throws a
             // FormatException.
-            this._initDateTime = DateTime.ParseExact(initDateTime, DateTimeFormat, null);
-            this._endingDateTime = DateTime.ParseExact(endingDateTime, DateTimeFormat, null);
+            this._initDateTime = DateTime.ParseExact(initDateTime, DateTimeFormat, CultureInfo.InvariantCulture);
+            this._endingDateTime = DateTime.ParseExact(endingDateTime, DateTimeFormat, CultureInfo.InvariantCulture);
             // The two-digit fraction after the seconds becomes the frame number. For example,
             // "12:00:05.24" parses to 240 ms, which gives frame 24.
             this._initFrame = _initDateTime.Millisecond / 10;
