@@ -191,6 +191,7 @@ namespace LorbeDex.UI.Modules
                 // repeated clicks do not send it twice.
                 if (_parameterIdValue[PARAM_ACTION] != DEFAULT_ACTION_START)
                 {
+                    String previousAction = _parameterIdValue[PARAM_ACTION];
                     parameterList[0] = createParameter(PARAM_URL, _urlTxtBox.Text);
                     parameterList[1] = createParameter(PARAM_ACTION, DEFAULT_ACTION_START);
                     parameterList[2] = createParameter(PARAM_PRESET, ((PresetStream)_presetsCombo.SelectedItem).Value);
@@ -198,9 +199,20 @@ namespace LorbeDex.UI.Modules
                     // request can be sent before it returns.
                     _stopBtn.Enabled = false;
                     _startBtn.Enabled = false;
-                    _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
-                    _stopBtn.Enabled = true;
-                    _startBtn.Enabled = true;
+                    try
+                    {
+                        _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
+                    }
+                    catch
+                    {
+                        _parameterIdValue[PARAM_ACTION] = previousAction;
+                        throw;
+                    }
+                    finally
+                    {
+                        _stopBtn.Enabled = true;
+                        _startBtn.Enabled = true;
+                    }
                 }
             }
             else
@@ -217,12 +229,24 @@ namespace LorbeDex.UI.Modules
             // A STOP is only sent while the last known action is not already STOP.
             if (_parameterIdValue[PARAM_ACTION] != DEFAULT_ACTION_STOP)
             {
+                String previousAction = _parameterIdValue[PARAM_ACTION];
                 _stopBtn.Enabled = false;
                 _startBtn.Enabled = false;
                 parameterList[0] = createParameter(PARAM_ACTION, DEFAULT_ACTION_STOP);
-                _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
-                _stopBtn.Enabled = true;
-                _startBtn.Enabled = true;
+                try
+                {
+                    _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
+                }
+                catch
+                {
+                    _parameterIdValue[PARAM_ACTION] = previousAction;
+                    throw;
+                }
+                finally
+                {
+                    _stopBtn.Enabled = true;
+                    _startBtn.Enabled = true;
+                }
             }
         }
 
