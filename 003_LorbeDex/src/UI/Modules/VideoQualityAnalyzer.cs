@@ -463,7 +463,8 @@ namespace LorbeDex.UI.Modules
 
         private void _fieldCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            _field = (int)((GenericComboObject)_fieldCombo.SelectedItem).Value;
+            if (radioButton2.Checked)
+                _field = (int)((GenericComboObject)_fieldCombo.SelectedItem).Value;
         }
 
         #endregion
