@@ -310,7 +310,7 @@ namespace LorbeDex.UI
                     input = new Input();                    
                     // The id is the Type cell's string form followed by the Position cell's, Type
                     // first.
-                    input.id = row.Cells[1].ToString() + row.Cells[0].ToString();                    
+                    input.id = Convert.ToString(row.Cells[1].Value) + Convert.ToString(row.Cells[0].Value);                    
                 }
             }
         }
