@@ -524,9 +524,15 @@ namespace PELDALIA.Common.Modules
                 {
                     if (ServerManager.TurnOn(_id))
                     {
-                        // Sets the status directly without raising events. UNKNOWN lets CanPerform
-                        // become true until the next SetStatus.
+                        // Sets the status directly and raises the matching events. UNKNOWN lets
+                        // CanPerform become true until the next SetStatus.
+                        bool prev_can_perform = CanPerform;
+                        bool status_changed = _status != ModuleStatus.UNKNOWN;
                         _status = ModuleStatus.UNKNOWN;
+                        if (status_changed)
+                            onStatusChanged();
+                        if (CanPerform != prev_can_perform)
+                            onCanPerformChanged();
 
                         return true;
                     }
@@ -544,9 +550,15 @@ namespace PELDALIA.Common.Modules
                 {
                     if (ServerManager.TurnOff(_id))
                     {
-                        // Also sets OFF directly, with no StatusChanged or CanPerformChanged
-                        // events.
+                        // Also sets OFF directly, raising StatusChanged and CanPerformChanged
+                        // when they apply.
+                        bool prev_can_perform = CanPerform;
+                        bool status_changed = _status != ModuleStatus.OFF;
                         _status = ModuleStatus.OFF;
+                        if (status_changed)
+                            onStatusChanged();
+                        if (CanPerform != prev_can_perform)
+                            onCanPerformChanged();
 
                         return true;
                     }
