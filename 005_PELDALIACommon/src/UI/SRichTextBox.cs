@@ -178,15 +178,15 @@ namespace PELDALIA.Common.UI
 			{
 				_search_panel.Visible = false;
 			}
-			else if (e.KeyData == NextShortcut)
+			else if (e.KeyData == NextShortcut && _search_next.CanSelect)
 			{
 				_search_next.PerformClick();
 			}
-			else if (e.KeyData == PreviousShortcut)
+			else if (e.KeyData == PreviousShortcut && _search_previous.CanSelect)
 			{
 				_search_previous.PerformClick();
 			}
-			else if (sender == _search && e.KeyData == Keys.Enter && EnterSearches)
+			else if (sender == _search && e.KeyData == Keys.Enter && EnterSearches && _search_next.CanSelect)
 			{
 				_search_next.PerformClick();
 			}
