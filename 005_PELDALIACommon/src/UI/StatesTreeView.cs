@@ -87,9 +87,11 @@ namespace PELDALIA.Common.UI {
                     case BoxTypes.MIXED_CHECKBOXES:
                     case BoxTypes.RADIOBUTTONS:
                     case BoxTypes.CUSTOM:
-                        // Every type but NONE uses the same images, so CustomImages must be set
-                        // before Boxes; a null array makes AddRange throw.
-                        StateImageList.Images.AddRange(_custom_images);
+                        // Every type but NONE uses the same images; they are added once CustomImages
+                        // is set.
+                        if(_custom_images != null) {
+                            StateImageList.Images.AddRange(_custom_images);
+                        }
                         break;
                 }
 
@@ -106,9 +108,9 @@ namespace PELDALIA.Common.UI {
                 return _custom_images;
             }
             set {
-                // Only stored; the state image list picks up the new images the next time Boxes is
-                // assigned.
+                // The state image list is rebuilt with the new images for the current box type.
                 _custom_images = value;
+                Boxes = _boxes;
             }
         }
 
@@ -141,10 +143,13 @@ namespace PELDALIA.Common.UI {
                 g.Clip = new Region(rect);
 
                 // draw the CheckBox
-                r.DrawBackground(g, rect);
+                Bitmap bmp = new Bitmap(rect.Width, rect.Height);
+                using(Graphics bg = Graphics.FromImage(bmp)) {
+                    r.DrawBackground(bg, rect);
+                }
 
                 // Image from bitmap
-                img = Image.FromHbitmap(g.GetHdc());
+                img = bmp;
             }
             return img;
         }
