@@ -204,6 +204,7 @@ namespace PELDALIA.Common.Utils
         /// <param name="context">StreamingContext object</param>
         public static void GetObjectData(object target, Type base_type, SerializationInfo info, StreamingContext context)
         {
+            List<string> used_names = new List<string>();
             foreach (MemberInfo m_info in GetMembersToGet(target.GetType(), base_type))
             {
                 if (m_info.MemberType == MemberTypes.Field)
@@ -211,7 +212,7 @@ namespace PELDALIA.Common.Utils
                     FieldInfo field = m_info as FieldInfo;
                     if (!field.FieldType.IsSubclassOf(typeof(Delegate)))
                     {
-                        info.AddValue(field.Name, field.GetValue(target));
+                        info.AddValue(GetFieldKey(field, used_names), field.GetValue(target));
                     }
                 }
             }
@@ -262,14 +263,16 @@ namespace PELDALIA.Common.Utils
         /// <param name="handler">deserialization fiedl error handler</param>
         public static void SetObjectData(object target, Type base_type, SerializationInfo info, StreamingContext context, DeserializeFieldErrorHandler handler)
         {
+            List<string> used_names = new List<string>();
             foreach (MemberInfo m_info in GetMembersToGet(target.GetType(), base_type))
             {
                 if (m_info.MemberType == MemberTypes.Field)
                 {
+                    string key = GetFieldKey(m_info as FieldInfo, used_names);
                     try
                     {
                         FieldInfo field = m_info as FieldInfo;
-                        Object field_value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, info.GetValue(field.Name, typeof(string)) as string) : info.GetValue(field.Name, field.FieldType);
+                        Object field_value = field.FieldType.IsEnum ? Enum.Parse(field.FieldType, info.GetValue(key, typeof(string)) as string) : info.GetValue(key, field.FieldType);
                         field.SetValue(target, field_value);
                     }
                     catch (Exception ex)
@@ -278,6 +281,16 @@ namespace PELDALIA.Common.Utils
                     }
                 }
             }
+        }
+
+        private static string GetFieldKey(FieldInfo field, List<string> used_names)
+        {
+            if (field.FieldType.IsSubclassOf(typeof(Delegate)) || !used_names.Contains(field.Name))
+            {
+                if (!field.FieldType.IsSubclassOf(typeof(Delegate))) used_names.Add(field.Name);
+                return field.Name;
+            }
+            return field.DeclaringType.FullName + "." + field.Name;
         }
 
         #region Callbacks
