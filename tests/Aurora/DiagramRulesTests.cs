@@ -6,6 +6,7 @@ using Aurora.Diagramming;
 using Aurora.Diagramming.Actions;
 using Aurora.Diagramming.Elements;
 using Aurora.Diagramming.Routing;
+using Aurora.Utils;
 using Xunit;
 
 namespace LorbeDex.Tests.Aurora
@@ -114,6 +115,28 @@ namespace LorbeDex.Tests.Aurora
             link.DestinationPointIndex = 0; // top (162,110)
             // Out of the right side, then down into the top, not along b's top edge.
             Assert.Equal(new[] { new Point(84, 52), new Point(162, 52), new Point(162, 110) }, link.Points);
+        }
+
+        [Fact]
+        public void LinesMeetVerticalSegmentsAndEveryRectangleEdge()
+        {
+            var vertical = new Line(new Point(50, 0), new Point(50, 100));
+            Assert.True(vertical.Contains(new Point(50, 40)));
+            Assert.True(vertical.IntersectsWith(new Line(new Point(0, 40), new Point(100, 40))));
+            // In through the right edge and out through the bottom one.
+            Assert.True(new Line(new Point(120, 30), new Point(30, 120)).IntersectsWith(new Rectangle(0, 0, 100, 100)));
+        }
+
+        [Fact]
+        public void RoundedRoutesKeepEveryCorner()
+        {
+            // A repeated point ahead of a corner, then a straight run through a middle point.
+            Routes.GetRoundedRoute(new[] { new Point(0, 0), new Point(0, 0), new Point(100, 0), new Point(100, 100) }, 10,
+                out Point[] points, out var arcs);
+            Assert.Equal(new[] { new Point(0, 0), new Point(90, 0), new Point(100, 10), new Point(100, 100) }, points);
+            Assert.Single(arcs);
+            Routes.GetRoundedRoute(new[] { new Point(0, 0), new Point(50, 0), new Point(100, 0) }, 10, out points, out arcs);
+            Assert.Empty(arcs);
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using LabMUStudio_Common.Utils;
@@ -89,6 +90,45 @@ namespace LorbeDex.Tests.Dialogs
             Grant(new AccessList(Admin, config, null, null, Main), ("ana", true, true), ("bo", true, false));
             Assert.Equal("ana+ bo", Users(config.Config.rooms[0].accessList));
             Assert.Equal("ana+ bo", Users(room.Room.modules[0].accessList));
+        }
+
+        [Fact]
+        public void ModulesOfARoomWithoutAListTakeTheConfigurationUsersAsTheirOwn()
+        {
+            ClientConfig config = OpenStudio();
+            ClientRoom room = config.Rooms["c1r"];
+            room.Room.modules[0].accessList = new[] { new Access { username = "zed" } };
+            Grant(new AccessList(Admin, config, null, null, Main), ("ana", true, true), ("bo", true, false));
+            Assert.Equal("ana+ bo", Users(room.Room.modules[0].accessList));
+            Grant(new AccessList(Admin, config, room, null, Main), ("ana", true, false), ("bo", true, false));
+            Assert.Equal("ana bo", Users(room.Room.modules[0].accessList));
+            Assert.Equal("ana+ bo", Users(config.Config.accessList));
+        }
+
+        [Fact]
+        public void AnAccessListWhoseUsersFailedToLoadSavesNothing()
+        {
+            ClientConfig config = OpenStudio();
+            config.Config.accessList = new[] { new Access { username = "ana", operation = true } };
+            using (var expired = new Server { ServerURL = Url, SessionID = -1 })
+                Call(new AccessList(expired, config, null, null, Main), "_applyButton_Click", null, EventArgs.Empty);
+            Assert.Equal("ana+", Users(config.Config.accessList));
+        }
+
+        [Fact]
+        public void AnOperatorIsDeniedARoomWithoutAnAccessList()
+        {
+            ClientConfig config = OpenStudio();
+            Grant(new AccessList(Admin, config, null, null, Main), ("ana", true, true), ("bo", false, false));
+            config.Config.rooms[0].accessList = null;
+            Assert.True((bool)Call(Main, "saveConfiguration", false));
+            using (Server ana = Login("ana", "pw"))
+            using (var form = new MainForm(CultureInfo.CurrentUICulture, ana, new User(UserRoleType.OPERATOR, "ana", UserProfile.OPERATOR, "pw"),
+                new InitManager(ana.LabMUStudioService, ana.SessionID, null)))
+            {
+                Call(form, "loadConfiguration", "c1", "admin");
+                Assert.False(Get<InitManager>(form, "_initManager").RoomPermissions["c1r"]);
+            }
         }
     }
 }

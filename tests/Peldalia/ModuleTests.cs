@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -101,11 +102,15 @@ namespace LorbeDex.Tests.Peldalia
         public void TurnOffAndOnTakeAWriteLockAndSetTheStatus()
         {
             OperationModuleShape m = World.Module("T");
+            var events = new List<string>();
+            m.StatusChanged += (s, e) => events.Add("status " + m.Status);
+            m.CanPerformChanged += (s, e) => events.Add("can perform " + m.CanPerform);
             Assert.True(m.TurnOff());
             Assert.Equal(ModuleStatus.OFF, m.Status);
             Assert.False(m.CanPerform);
             Assert.True(m.TurnOn());
             Assert.Equal(ModuleStatus.UNKNOWN, m.Status);
+            Assert.Equal(new[] { "status OFF", "can perform False", "status UNKNOWN", "can perform True" }, events);
             string id = " " + m.Id;
             Assert.Equal(new[] { "lock" + id + " RW", "off" + id, "lock" + id + " RW", "on" + id }, World.Server.Calls);
         }
