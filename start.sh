@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 port="${LMS_PORT:-8080}"
-dotnet build 003_LorbeDex/LorbeDex.csproj -c Release -nologo -v q
+dotnet build LorbeDex/LorbeDex.csproj -c Release -nologo -v q
 dotnet build stubs/LmsServer/LmsServer.csproj -c Release -nologo -v q
 export MONO_IOMAP=all
 mono stubs/LmsServer/bin/Release/net48/LmsServer.exe "$port" &
@@ -17,4 +17,4 @@ for _ in $(seq 50); do
 done
 x=()
 [ -n "${DISPLAY:-}" ] || x=(xvfb-run -a -s "-screen 0 1280x1024x24")
-"${x[@]}" mono 003_LorbeDex/bin/Release/net48/LorbeDex.exe --server "http://127.0.0.1:$port/" "$@"
+"${x[@]}" mono LorbeDex/bin/Release/net48/LorbeDex.exe --server "http://127.0.0.1:$port/" "$@"

@@ -48,7 +48,7 @@ namespace LorbeDex.Tests.UI
             // AVMatrix reads a crosspoint's Tag "RC" as output R, input C, and checks _matrixRC for a pushed route.
             foreach (string control in new[] { "Matrix4", "Matrix8" })
             {
-                XElement[] all = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../006_WPFControls/src", control + ".xaml")).Descendants().ToArray();
+                XElement[] all = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../WPFControls/src", control + ".xaml")).Descendants().ToArray();
                 Func<string, string, string> labelAt = (tag, grid) => (string)all.Single(e => (string)e.Attribute("Tag") == tag).Attribute(grid);
                 XElement[] buttons = all.Where(e => e.Name.LocalName == "RadioButton").ToArray();
                 Assert.Equal(control == "Matrix4" ? 16 : 64, buttons.Length);
