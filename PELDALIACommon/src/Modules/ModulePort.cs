@@ -10,7 +10,7 @@ namespace PELDALIA.Common.Modules
     public class ModulePort
     {
         #region Event handlers
-        private CancellableConnectionPortEventHandler nrpepe_Connecting;
+        private CancellableConnectionPortEventHandler _connecting;
         /// <summary>
         /// Raises when this module port is about to be connected with other
         /// </summary>
@@ -19,21 +19,21 @@ namespace PELDALIA.Common.Modules
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                nrpepe_Connecting += value;
+                _connecting += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                nrpepe_Connecting -= value;
+                _connecting -= value;
             }
         }
         protected virtual Boolean onConnecting(ModulePort port, ConnectionType this_endpoint)
         {
             Boolean f_cancel = false;
-            if (nrpepe_Connecting != null) nrpepe_Connecting(this, port, this_endpoint, ref f_cancel);
+            if (_connecting != null) _connecting(this, port, this_endpoint, ref f_cancel);
             return !f_cancel;
         }
-        private CancellableConnectionPortEventHandler nrpepe_Disconnecting;
+        private CancellableConnectionPortEventHandler _disconnecting;
         /// <summary>
         /// Raises when this module port is about to be disconnected from other
         /// </summary>
@@ -42,22 +42,22 @@ namespace PELDALIA.Common.Modules
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                nrpepe_Disconnecting += value;
+                _disconnecting += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                nrpepe_Disconnecting -= value;
+                _disconnecting -= value;
             }
         }
         protected virtual Boolean onDisconnecting(ModulePort port, ConnectionType this_endpoint)
         {
             Boolean f_cancel = false;
-            if (nrpepe_Disconnecting != null) nrpepe_Disconnecting(this, port, this_endpoint, ref f_cancel);
+            if (_disconnecting != null) _disconnecting(this, port, this_endpoint, ref f_cancel);
             return !f_cancel;
         }
         
-        private ConnectionPortEventHandler nrpepe_Connected;
+        private ConnectionPortEventHandler _connected;
         /// <summary>
         /// Raises after this module port has been connected with other
         /// </summary>
@@ -66,19 +66,19 @@ namespace PELDALIA.Common.Modules
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                nrpepe_Connected += value;
+                _connected += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                nrpepe_Connected -= value;
+                _connected -= value;
             }
         }
         protected virtual void onConnected(ModulePort port, ConnectionType this_endpoint)
         {
-            if (nrpepe_Connected != null) nrpepe_Connected(this, port, this_endpoint);
+            if (_connected != null) _connected(this, port, this_endpoint);
         }
-        private ConnectionPortEventHandler nrpepe_Disconnected;
+        private ConnectionPortEventHandler _disconnected;
         /// <summary>
         /// Raises after this module port has been disconnected from other
         /// </summary>
@@ -87,17 +87,17 @@ namespace PELDALIA.Common.Modules
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                nrpepe_Disconnected += value;
+                _disconnected += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                nrpepe_Disconnected -= value;
+                _disconnected -= value;
             }
         }
         protected virtual void onDisconnected(ModulePort port, ConnectionType this_endpoint)
         {
-            if (nrpepe_Disconnected != null) nrpepe_Disconnected(this, port, this_endpoint);
+            if (_disconnected != null) _disconnected(this, port, this_endpoint);
         }
         #endregion
 
