@@ -323,7 +323,7 @@ namespace PELDALIA.Common.Utils
 
         private delegate void FuncionCallback(Form parent, ThreadStart function);
         private delegate void SetColorCallback(Form parent, Control control, System.Drawing.Color color);
-        private delegate void SetEnabledCallback(Form parent, Control control, bool visible);
+        private delegate void SetEnabledCallback(Form parent, Control control, bool enabled);
         private delegate void SetProgressBarStyleCallback(Form parent, ProgressBar bar, ProgressBarStyle style);
         private delegate void SetTextAndColorCallback(Form parent, Control control, string text, System.Drawing.Color color);
         private delegate void SetTextCallback(Form parent, Control control, string text);
