@@ -123,7 +123,7 @@ namespace PELDALIA.Common.Utils
             // Every factor is expressed in bits, so byte units carry the extra multiplier of 8.
             switch (type)
             {
-                case SizeUnit.BIT: return (ulong)1;
+                case SizeUnit.BIT: return 1;
                 case SizeUnit.BYTE: return BITS_IN_BYTE;
                 // Math.Pow returns a double that is cast to ulong; the largest factor, 8 * 1024^5
                 // (about 9.0e15), still fits without overflow.
