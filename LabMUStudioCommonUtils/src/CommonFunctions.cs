@@ -78,7 +78,7 @@ namespace LabMUStudio_Common.Utils
             long i = 1;
             foreach (byte b in Guid.NewGuid().ToByteArray())
             {
-                i *= ((int)b + 1);
+                i *= (b + 1);
             }
             // "x" writes the long as lowercase hex with no padding. A negative difference comes
             // out in two's complement, always 16 digits starting with "f".

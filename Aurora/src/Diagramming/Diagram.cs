@@ -1147,7 +1147,7 @@ namespace Aurora.Diagramming
         {
             e.Graphics.PageUnit = GraphicsUnit.Pixel;
             Point scroll = this.AutoScrollPosition;
-            e.Graphics.TranslateTransform((float)scroll.X, (float)scroll.Y);
+            e.Graphics.TranslateTransform(scroll.X, scroll.Y);
             this.paint(e);
             base.OnPaint(e);
         }
@@ -2040,11 +2040,11 @@ namespace Aurora.Diagramming
             // loop would not end.
             for (uint x = _grid_step; x < this.Width / _zoom; x += _grid_step)
             {
-                e.Graphics.DrawLine(_grid_pen, (float)x, 0, (float)x, this.Height / _zoom);
+                e.Graphics.DrawLine(_grid_pen, x, 0, x, this.Height / _zoom);
             }
             for (uint y = _grid_step; y < this.Height / _zoom; y += _grid_step)
             {
-                e.Graphics.DrawLine(_grid_pen, 0, (float)y, this.Width / _zoom, (float)y);
+                e.Graphics.DrawLine(_grid_pen, 0, y, this.Width / _zoom, y);
             }
         }
 

@@ -35,7 +35,7 @@ namespace Aurora.Utils
         public static double EuclidianDistance(Point p1, Point p2)
         {
             // Example: (0,0) to (3,4) gives the square root of 25, which is 5.0.
-            return Math.Sqrt((double)SquareEuclidianDistance(p1, p2));
+            return Math.Sqrt(SquareEuclidianDistance(p1, p2));
         }
 
         /// <summary>

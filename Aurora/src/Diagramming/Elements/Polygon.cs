@@ -133,7 +133,7 @@ namespace Aurora.Diagramming.Elements
                 // angles move upward on screen.
                 _points[i] = new Point((int)(start_x - (a * Math.Cos(angle))), (int)(start_y - (b * Math.Sin(angle))));
                 // The step is 2π divided by the count; for example four lines give steps of π/2.
-                angle += ((360.0 * Math.PI) / 180) / ((double)(lines));
+                angle += ((360.0 * Math.PI) / 180) / lines;
             }
 
             onInvalidated();

@@ -43,7 +43,7 @@ namespace Aurora.Diagramming.Routing {
             _diagram = diagram;
             _closed_list = new SortedAStarStack();
             _step = _diagram.Settings.AStarStep;
-            _penalty = (float)_diagram.Settings.AStarElementPenaltyFactor;
+            _penalty = _diagram.Settings.AStarElementPenaltyFactor;
 
             // Fallback used when no A* route is found; the AlternateRouter setter rejects routers
             // that cannot guarantee a path.
