@@ -59,10 +59,9 @@ namespace LabMUStudio_Common.Utils
 
         public static DateTime UNIXtoDateTime(long seconds)
         {
-            double newSeconds = Convert.ToDouble(seconds);
             // The epoch is built without a DateTimeKind. TimeZone.ToLocalTime treats it as UTC,
             // then applies the machine's offset and daylight rules.
-            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(newSeconds);
+            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0).AddSeconds(Convert.ToDouble(seconds));
             return TimeZone.CurrentTimeZone.ToLocalTime(dateTime);
         }
 
@@ -1616,8 +1615,7 @@ namespace LabMUStudio_Common.Utils
 
         public static Int32 convertDoubleToInt32(double value)
         {
-            Double newValue = convertToDouble(value);
-            return convertToInt32(newValue);
+            return convertToInt32(convertToDouble(value));
         }
 
         public static Int32 convertDoubleToInt32(String value)
@@ -1626,8 +1624,7 @@ namespace LabMUStudio_Common.Utils
             if (value.Equals(String.Empty))
                 return 0;
 
-            Double newValue = convertToDouble(value);
-            return convertToInt32(newValue);
+            return convertToInt32(convertToDouble(value));
         }
 
         /// <summary>
@@ -1639,14 +1636,12 @@ namespace LabMUStudio_Common.Utils
             if (value.Equals(String.Empty))
                 return 0;
 
-            Double newValue = convertToDouble(value);
-            return convertToInt16(newValue);
+            return convertToInt16(convertToDouble(value));
         }
 
         public static Int32 convertDoubleToInt16(double value) 
         {
-            Double newValue = convertToDouble(value);
-            return convertToInt16(newValue);
+            return convertToInt16(convertToDouble(value));
         }
 
         public static Int32 convertToInt16(String value)

@@ -39,8 +39,7 @@ namespace WPFControls
             else
             {
                 // Row 8, column 1 gives 81. This works only because both values are single digits.
-                int sumrc = (row * 10) + column;
-                return this._radioButtonsDictionary[sumrc];
+                return this._radioButtonsDictionary[(row * 10) + column];
             }
         }
 

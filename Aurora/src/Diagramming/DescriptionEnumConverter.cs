@@ -60,8 +60,7 @@ namespace Aurora.Diagramming
         /// </summary>
         public static object GetEnumValue(Type enum_type, string description)
         {
-            FieldInfo[] fieldInfos = enum_type.GetFields();
-            foreach (FieldInfo fieldInfo in fieldInfos)
+            foreach (FieldInfo fieldInfo in enum_type.GetFields())
             {
                 DescriptionAttribute[] attributes = (DescriptionAttribute[])fieldInfo.GetCustomAttributes(typeof(DescriptionAttribute), true);
                 if (attributes.Length > 0)

@@ -1502,8 +1502,7 @@ namespace Aurora.Diagramming
         protected override void OnDragEnter(DragEventArgs drgevent)
         {
             bool data_used = false;
-            string[] formats = drgevent.Data.GetFormats();
-            foreach (string format in formats)
+            foreach (string format in drgevent.Data.GetFormats())
             {
                 object obj = drgevent.Data.GetData(format);
                 if (obj != null && obj is AElement)

@@ -17,8 +17,7 @@ namespace Aurora.Utils {
             try {
                 // No handle check is made; a load that fails inside the Cursor constructor falls
                 // into the catch and yields null.
-                Cursor c = new Cursor(LoadCursorFromFile(filename));
-                return c;
+                return new Cursor(LoadCursorFromFile(filename));
             } catch { }
             return null;
         }

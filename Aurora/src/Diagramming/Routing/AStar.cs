@@ -231,8 +231,7 @@ namespace Aurora.Diagramming.Routing {
                     if (!_closed_list.ExistValue(p)) {
                         // In this mode any crossing of an element forbids the step, so the search
                         // can fail and return an empty route.
-                        int number = elementsBetween(kvp.Value.Point, p, origin, destination);
-                        if (number == 0) {
+                        if (elementsBetween(kvp.Value.Point, p, origin, destination) == 0) {
                             uint new_cost = kvp.Value.Cost + Distances.ManhattanDistance(kvp.Value.Point, p);
                             bool in_open_list = false;
 
