@@ -1269,9 +1269,9 @@ namespace Aurora.Diagramming
                                 this.Select(element_at);
                             }
 
-                            // 0 means the point is not on a resize handle, so the drag moves the
+                            // NONE means the point is not on a resize handle, so the drag moves the
                             // element. Any other value starts a resize in that direction.
-                            if (element_at.GetResizeDirection(e.Location) == 0)
+                            if (element_at.GetResizeDirection(e.Location) == Direction.NONE)
                             {
                                 if (this.UseMoveAction && element_at.CanMove)
                                 {
