@@ -68,7 +68,7 @@ namespace LorbeDex
             _externalAppManager = new ExternalAppManager();
 
             InitializeComponent();
-            ee();
+            addHiddenMenuItems();
             createPalettes();
             InitializeLanguageLabels();
             keepAliveTimer.Start();

@@ -531,7 +531,7 @@ namespace LorbeDex
         /// <summary>
         /// Adds the hidden menu items that toggle the DEMO options and open the profiler.
         /// </summary>
-        private void ee()
+        private void addHiddenMenuItems()
         {
             ToolStripMenuItem iconItem = new ToolStripMenuItem();
             iconItem.ShortcutKeys = Keys.F9 | Keys.Control | Keys.Alt;
