@@ -68,10 +68,10 @@ namespace LorbeDex.Shapes
                     if (endpoint != null && endpoint is ClientShape &&
                     base.ChoosePortToConnect(link, endpoint, this_endpoint_type))
                     {
-                        // Despite the names, liste_in holds candidate ports on the other shape and
-                        // liste_out holds matching ports on this shape.
-                        List<ModulePort> liste_out = new List<ModulePort>();
-                        List<ModulePort> liste_in = new List<ModulePort>();
+                        // candidatePorts holds candidate ports on the other shape and matchingPorts
+                        // holds matching ports on this shape.
+                        List<ModulePort> matchingPorts = new List<ModulePort>();
+                        List<ModulePort> candidatePorts = new List<ModulePort>();
 
                         switch (this_endpoint_type)
                         {
@@ -101,7 +101,7 @@ namespace LorbeDex.Shapes
 
                                         if (!port.IsConnected)
                                         {
-                                            liste_in.Add((ModulePort)link.DestinationTag);
+                                            candidatePorts.Add((ModulePort)link.DestinationTag);
                                         }
                                     }
                                     else
@@ -112,7 +112,7 @@ namespace LorbeDex.Shapes
                                         {
                                             if (mp.IsInPort && !mp.IsConnected)
                                             {
-                                                liste_in.Add(mp);
+                                                candidatePorts.Add(mp);
                                             }
                                         }
                                     }
@@ -121,12 +121,12 @@ namespace LorbeDex.Shapes
                                     // both directions: this port as output and the other as input.
                                     foreach (ModulePort mp_this in _ports)
                                     {
-                                        foreach (ModulePort mp_other in liste_in)
+                                        foreach (ModulePort mp_other in candidatePorts)
                                         {
                                             if (mp_this.CanConnectWith(mp_other, ModulePort.ConnectionType.OUTPUT) &&
                                                 mp_other.CanConnectWith(mp_this, ModulePort.ConnectionType.INPUT) && !mp_this.IsConnected)
                                             {
-                                                liste_out.Add(mp_this);
+                                                matchingPorts.Add(mp_this);
                                                 break;
                                             }
                                         }
@@ -134,11 +134,11 @@ namespace LorbeDex.Shapes
 
                                     // A single match is taken without asking and marked connected
                                     // straight away.
-                                    if (liste_out.Count == 1)
+                                    if (matchingPorts.Count == 1)
                                     {
                                         for (int i = 0; i < _ports.Length; i++)
                                         {
-                                            if (_ports[i].Id == liste_out[0].Id)
+                                            if (_ports[i].Id == matchingPorts[0].Id)
                                             {
                                                 link.OriginPointIndex = i;
                                                 link.OriginTag = _ports[i];
@@ -172,7 +172,7 @@ namespace LorbeDex.Shapes
                                     // already connected.
                                     if (link.OriginTag != null && link.OriginTag is ModulePort)
                                     {
-                                        liste_in.Add((ModulePort)link.OriginTag);
+                                        candidatePorts.Add((ModulePort)link.OriginTag);
                                     }
                                     else
                                     {
@@ -180,29 +180,29 @@ namespace LorbeDex.Shapes
                                         {
                                             if (mp.IsOutPort)
                                             {
-                                                liste_in.Add(mp);
+                                                candidatePorts.Add(mp);
                                             }
                                         }
                                     }
 
                                     foreach (ModulePort mp_this in _ports)
                                     {
-                                        foreach (ModulePort mp_other in liste_in)
+                                        foreach (ModulePort mp_other in candidatePorts)
                                         {
                                             if (mp_this.CanConnectWith(mp_other, ModulePort.ConnectionType.INPUT) &&
                                                 mp_other.CanConnectWith(mp_this, ModulePort.ConnectionType.OUTPUT) && !mp_this.IsConnected)
                                             {
-                                                liste_out.Add(mp_this);
+                                                matchingPorts.Add(mp_this);
                                                 break;
                                             }
                                         }
                                     }
 
-                                    if (liste_out.Count == 1)
+                                    if (matchingPorts.Count == 1)
                                     {
                                         for (int i = 0; i < _ports.Length; i++)
                                         {
-                                            if (_ports[i].Id == liste_out[0].Id)
+                                            if (_ports[i].Id == matchingPorts[0].Id)
                                             {
                                                 link.DestinationPointIndex = i;
                                                 link.DestinationTag = _ports[i];
@@ -216,7 +216,7 @@ namespace LorbeDex.Shapes
                         }
 
                         // Reached only when more than one port of this shape matches.
-                        if (liste_out.Count > 1)
+                        if (matchingPorts.Count > 1)
                         {
                             ClientShape destination = (ClientShape)endpoint;
 
@@ -227,7 +227,7 @@ namespace LorbeDex.Shapes
                             using (LorbeDex.UI.PortConnection dialog = new LorbeDex.UI.PortConnection(name))
                             {
                                 int added_items = 0;
-                                foreach (ModulePort mp in liste_out)
+                                foreach (ModulePort mp in matchingPorts)
                                 {
                                     // Ports are checked again for their connected flag before
                                     // being listed.
@@ -258,13 +258,13 @@ namespace LorbeDex.Shapes
                                     {
                                         // Stays -1 if the selected port is not found in _ports,
                                         // and that value is then written to the link.
-                                        int index_i_don_t_know_why = -1;
+                                        int selectedPortIndex = -1;
 
                                         for (int i = 0; i < _ports.Length; i++)
                                         {
                                             if (_ports[i].Id == ((ModulePort)dialog.PortsListBox.SelectedItem).Id)
                                             {
-                                                index_i_don_t_know_why = i;
+                                                selectedPortIndex = i;
                                             }
                                         }
 
@@ -273,7 +273,7 @@ namespace LorbeDex.Shapes
                                             case LinkEndpointType.Origin:
 
                                                 link.OriginTag = dialog.PortsListBox.SelectedItem;
-                                                link.OriginPointIndex = index_i_don_t_know_why;
+                                                link.OriginPointIndex = selectedPortIndex;
 
                                                 ModulePort mp = (ModulePort)dialog.PortsListBox.SelectedItem;
                                                 mp.IsConnected = true;
@@ -282,7 +282,7 @@ namespace LorbeDex.Shapes
                                             case LinkEndpointType.End:
 
                                                 link.DestinationTag = dialog.PortsListBox.SelectedItem;
-                                                link.DestinationPointIndex = index_i_don_t_know_why;
+                                                link.DestinationPointIndex = selectedPortIndex;
 
                                                 ModulePort mp1 = (ModulePort)dialog.PortsListBox.SelectedItem;
                                                 mp1.IsConnected = true;
