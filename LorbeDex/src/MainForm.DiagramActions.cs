@@ -546,8 +546,8 @@ namespace LorbeDex
                 // The port IDs are read from the link tags. For module ports, the stored endpoint
                 // is written as "shapeName.portId". For an IOShape, the endpoint is the port ID on
                 // its own.
-                string moduleConnectType_org = ((ModulePort)((Link)e.Element).OriginTag).Id;
-                string moduleConnectType_ori = ((ModulePort)((Link)e.Element).DestinationTag).Id;
+                string originPortId = ((ModulePort)((Link)e.Element).OriginTag).Id;
+                string destinationPortId = ((ModulePort)((Link)e.Element).DestinationTag).Id;
 
                 // The owning shape is found by hit-testing the centre of the origin shape. If
                 // another element lies on top at that point, the cast or the name may be wrong.
@@ -558,11 +558,11 @@ namespace LorbeDex
 
                 if (clientsource is IOShape)
                 {
-                    newLink.source = moduleConnectType_org;
+                    newLink.source = originPortId;
                 }
                 else
                 {
-                    newLink.source = clientsource.Name + "." + moduleConnectType_org;
+                    newLink.source = clientsource.Name + "." + originPortId;
                 }
 
                 Point destination = ((Link)e.Element).Destination.Location;
@@ -572,11 +572,11 @@ namespace LorbeDex
 
                 if (clienttarget is IOShape)
                 {
-                    newLink.target = moduleConnectType_ori;
+                    newLink.target = destinationPortId;
                 }
                 else
                 {
-                    newLink.target = clienttarget.Name + "." + moduleConnectType_ori;
+                    newLink.target = clienttarget.Name + "." + destinationPortId;
                 }
 
                 // A non-null room means the link goes into the room layout. Otherwise it goes into
