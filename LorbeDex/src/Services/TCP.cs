@@ -125,7 +125,7 @@ namespace LorbeDex.Services
                 arrayByte = long2ByteArray(_sessionId, arrayByte);
                 _socket.Send(arrayByte, sizeof(long), SocketFlags.None);
 
-                bool endXML = false;
+                bool keepParameter = false;
                 bool profilerValue = false;
 
                 NetworkStream networkStream = new NetworkStream(_socket);
@@ -170,14 +170,14 @@ namespace LorbeDex.Services
                                     Convert.ToInt32(reader.Value);
                                     // The session is compared with the text value. The parameter
                                     // is kept only when the session differs from this client's,
-                                    // which sets endXML.
+                                    // which sets keepParameter.
                                     if (reader.Value == _sessionId.ToString())
                                     {
-                                        endXML = false;
+                                        keepParameter = false;
                                     }
                                     else
                                     {
-                                        endXML = true;
+                                        keepParameter = true;
                                     }
 
                                 }
@@ -213,7 +213,7 @@ namespace LorbeDex.Services
                                 }
                                 else if (reader.NodeType == XmlNodeType.EndElement && reader.Name == "p")
                                 {
-                                    if (endXML)
+                                    if (keepParameter)
                                     {
                                         int length = _parameterList.Length;
                                         // The list grows by one for each accepted parameter, so a
@@ -221,7 +221,7 @@ namespace LorbeDex.Services
                                         Array.Resize(ref _parameterList, length + 1);
                                         _parameterList[_parameterList.Length - 1] = parameter;
 
-                                        endXML = false;
+                                        keepParameter = false;
 
                                     }
 
