@@ -275,9 +275,9 @@ namespace LorbeDex.Shapes
         /// Ports match by id and name, not by reference, so an equal copy from another list counts
         /// as present. Throws when a port's id or name is null.
         /// </summary>
-        public bool ContainsPort(List<ModulePort> _p_i, ModulePort port)
+        public bool ContainsPort(List<ModulePort> ports, ModulePort port)
         {
-            foreach (ModulePort p in _p_i)
+            foreach (ModulePort p in ports)
             {
                 if (p._id.Equals(port._id) && p._name.Equals(port._name))
                 {
