@@ -667,7 +667,7 @@ namespace LorbeDex
                     if (stop.Result != DialogResult.Yes)
                         return;
                     if (_server.LabMUStudioService.stopServerInstance(_server.SessionID, stop.SaveStatus) != ServiceResult.OK)
-                        throw new LabMUStudioException(14);
+                        throw new LabMUStudioException(LabMUStudioException.STOP_CONFIG_ERROR);
                 }
                 ServiceResult check = _server.LabMUStudioService.checkConfigWithModuleList(_server.SessionID, _configID);
                 if (check == ServiceResult.MODULESEXCEEDED)
@@ -676,7 +676,7 @@ namespace LorbeDex
                     return;
                 }
                 if (check != ServiceResult.OK || _server.LabMUStudioService.applyConfiguration(_server.SessionID, _configID) != ServiceResult.OK)
-                    throw new LabMUStudioException(15);
+                    throw new LabMUStudioException(LabMUStudioException.APPLY_CONFIG_ERROR);
                 MessageBox.Show(Messages.ConfigApplied, Labels.LorbeDex, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (LabMUStudioException ex)

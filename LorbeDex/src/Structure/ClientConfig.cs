@@ -166,7 +166,7 @@ namespace LorbeDex.Structure
             } catch (System.Net.WebException )
             {
                 // Web failures in this class are all turned into code 2.
-                LabMUStudioException ex = new LabMUStudioException(2);
+                LabMUStudioException ex = new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
                 throw ex;
             }
         }
@@ -387,7 +387,7 @@ namespace LorbeDex.Structure
             }
             catch (System.Net.WebException)
             {
-                LabMUStudioException ex = new LabMUStudioException(2);
+                LabMUStudioException ex = new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
                 throw ex;
             }
 
@@ -460,7 +460,7 @@ namespace LorbeDex.Structure
                 }
             
             } catch (System.Net.WebException){
-                throw new LabMUStudioException(2);
+                throw new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
             } catch (Exception){
                 //exception en la carga de datos de la configuracion.
             }

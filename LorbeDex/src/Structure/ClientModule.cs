@@ -111,7 +111,7 @@ namespace LorbeDex.Structure
                 {
                     // A network failure is turned into error code 2, which the constructor catches
                     // and shows.
-                    throw new LabMUStudioException(2);
+                    throw new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
                 }
             }
         }

@@ -319,7 +319,7 @@ namespace LorbeDex.Structure
             }
             catch (System.Net.WebException)
             {
-                LabMUStudioException e = new LabMUStudioException(2);
+                LabMUStudioException e = new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
                 throw e;
             }
         }
