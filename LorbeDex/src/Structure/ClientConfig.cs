@@ -49,7 +49,7 @@ namespace LorbeDex.Structure
             if (_diagram == null)
                 _diagram = new Diagram();
             _diagram.WheelZoomKey = Keys.None;
-            _diagram.Size = new System.Drawing.Size(1920, 1200);
+            _diagram.Size = new System.Drawing.Size(MainForm.DIAGRAM_WIDTH, MainForm.DIAGRAM_HEIGHT);
             _diagram.PrintTitle = String.Format(Properties.Resources.DockContentTextFormat, _config.header.name, _config.header.type);
             _diagram.Action = Aurora.Diagramming.Actions.ActionType.Select;
 

@@ -60,7 +60,7 @@ namespace LorbeDex.Structure
             }
 
             _diagram.WheelZoomKey = Keys.None;
-            _diagram.Size = new Size(1920, 1200);
+            _diagram.Size = new Size(MainForm.DIAGRAM_WIDTH, MainForm.DIAGRAM_HEIGHT);
             _diagram.Action = ActionType.None;
             _diagram.PrintTitle = String.Format(Resources.DockContentTextFormat, _room.header.name, _room.header.type);
             
