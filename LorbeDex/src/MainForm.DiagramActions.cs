@@ -452,7 +452,7 @@ namespace LorbeDex
                 _currentClientRoom.roomClientModules.Remove(moduleName);
                 //Common operation
                 
-                bool deleted = _currentClientRoom.Diagram.RemoveElement(((AElement)module));
+                bool deleted = _currentClientRoom.Diagram.RemoveElement(module);
                 if (!deleted)
                 {
                     throw new Exception(Messages.DeleteElementError);

@@ -636,7 +636,7 @@ namespace LorbeDex
                     _shapesPortsRectangles.Remove(shape);
                 }
 
-                Graphics g = ((Control)_activeDiagram).CreateGraphics();
+                Graphics g = _activeDiagram.CreateGraphics();
                 List<Point> punts = shape.GetAllConnectablePoints();
                 Rectangle[] rectangles = new Rectangle[punts.Count];
 
@@ -822,7 +822,7 @@ namespace LorbeDex
                         Dictionary<String, LorbeDex.Structure.DiagramInfo> newRoomDiag = populateNewRoom(newRoom, roomShape2dup);
 
                         _currentClientRoom = new ClientRoom(0, newRoom, this, _roomOrConfigDockContent, true, true, newRoomDiag, false, "", "");
-                        _diagramsList.Add(_roomOrConfigDockContent.Text, (LorbeDex.Structure.AObjectStructure)_currentClientRoom);
+                        _diagramsList.Add(_roomOrConfigDockContent.Text, _currentClientRoom);
                         newRoomShape.ClientRoom = _currentClientRoom;
 
                         _messageStatusLabel.Text = string.Format(LorbeDex.Properties.Messages.CreateNewConfig, LorbeDex.Properties.Labels.Room, "\"" + newRoom.header.name + "\"");

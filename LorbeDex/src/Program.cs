@@ -99,7 +99,7 @@ namespace LorbeDex
                                 if (role.SelectedRole == UserRoleType.Admin)
                                 {
                                     long config_id = server.activeConfigKey();
-                                    server.SelectedInstance = Convert.ToInt64(config_id);
+                                    server.SelectedInstance = config_id;
                                     // A return of -1 means the administrator's active
                                     // configuration could not be entered; the user is logged out
                                     // and the loop retries.

@@ -669,7 +669,7 @@ namespace LorbeDex.Shapes
             {
                 // Output connection points sit on the right edge of the shape at its current
                 // location.
-                points.Add(new Point((int)(this.Location.X + this.Size.Width), (int)(this.Location.Y + separationHeight * i)));
+                points.Add(new Point(this.Location.X + this.Size.Width, (int)(this.Location.Y + separationHeight * i)));
                 i++;
             }
             return points;

@@ -223,7 +223,7 @@ namespace LorbeDex.Structure
                         // module keeps -1.
                         if (this.MainForm.user.UserType.Equals(LabMUStudio_Common.Utils.UserRoleType.Administrator))
                         {
-                            moduleId = getServices.getObjectID(this.MainForm.Server.SessionID, Convert.ToInt64(_roomId), Services.ObjectType.MODULETYPE, myAlias.name);
+                            moduleId = getServices.getObjectID(this.MainForm.Server.SessionID, _roomId, Services.ObjectType.MODULETYPE, myAlias.name);
                         }
 
                         // This throws if the alias id is missing from ModuleList, or if two
@@ -247,10 +247,10 @@ namespace LorbeDex.Structure
                                 this.MainForm.RoomPalette.Items.Remove(this.MainForm.getListViewShapes[myAlias.id]);
                                 if (this.MainForm.ModuleGroupDictionary.ContainsKey(myAlias.id))
                                 {
-                                    int myGroupID = (int)this.MainForm.ModuleGroupDictionary[myAlias.id];
+                                    int myGroupID = this.MainForm.ModuleGroupDictionary[myAlias.id];
                                     foreach (KeyValuePair<string, int> pair in MainForm.ModuleGroupDictionary)
                                     {
-                                        if (pair.Value == myGroupID && ((string)pair.Key) != myAlias.id)
+                                        if (pair.Value == myGroupID && pair.Key != myAlias.id)
                                         {
                                             if (this.MainForm.AvailableLVShapes[pair.Key] > 0)
                                             {
