@@ -514,20 +514,17 @@ namespace LorbeDex {
         private bool checkIOPortName(string ioName) {
             // Returns true if the name matches any input or output of the current room; null
             // arrays count as empty. _currentClientRoom must not be null.
-            bool result;
             if (_currentClientRoom.Room.inputs != null) {
                 foreach (Input currentInput in _currentClientRoom.Room.inputs) {
                     if (currentInput.name == ioName) {
-                        result = true;
-                        return result;
+                        return true;
                     }
                 }
             }
             if (_currentClientRoom.Room.outputs != null) {
                 foreach (Output currentOutput in _currentClientRoom.Room.outputs) {
                     if (currentOutput.name == ioName) {
-                        result = true;
-                        return result;
+                        return true;
                     }
                 }
             }

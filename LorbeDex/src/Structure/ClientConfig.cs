@@ -166,8 +166,7 @@ namespace LorbeDex.Structure
             } catch (System.Net.WebException )
             {
                 // Web failures in this class are all turned into code 2.
-                LabMUStudioException ex = new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
-                throw ex;
+                throw new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
             }
         }
         #endregion
@@ -387,8 +386,7 @@ namespace LorbeDex.Structure
             }
             catch (System.Net.WebException)
             {
-                LabMUStudioException ex = new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
-                throw ex;
+                throw new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
             }
 
         }

@@ -505,8 +505,7 @@ namespace LorbeDex.Structure
                     remainingLinks.Add(link);
                 }
 
-                Link[] remainingLinksToReturn = (Link[])remainingLinks.ToArray(typeof(Link));
-                _room.layout = remainingLinksToReturn;
+                _room.layout = (Link[])remainingLinks.ToArray(typeof(Link));
             }
 
             // The diagram is added to the dock content even when the room has no links.

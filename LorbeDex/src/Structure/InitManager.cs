@@ -319,8 +319,7 @@ namespace LorbeDex.Structure
             }
             catch (System.Net.WebException)
             {
-                LabMUStudioException e = new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
-                throw e;
+                throw new LabMUStudioException(LabMUStudioException.SERVER_ERROR);
             }
         }
 
