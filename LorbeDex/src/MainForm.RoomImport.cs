@@ -398,7 +398,7 @@ namespace LorbeDex {
 							_messageStatusLabel.Text = String.Format(Messages.CreateNewConfig, Labels.Room, "\"" + populatedNewRoom.header.name + "\"");
 							_roomOrConfigDockContent.Show(_mainDockPanel);
 
-							//#110 Utilizado a lista de módulos populada para criar a sala com os blocos adicionados previamente.
+							//Utilizado a lista de módulos populada para criar a sala com os blocos adicionados previamente.
 							#region Popular sala somente com os blocos de módulos
 							if (populatedNewRoom.inputs != null) {
 								// Each input becomes an input port on the room shape in
