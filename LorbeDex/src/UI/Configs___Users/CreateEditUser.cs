@@ -49,15 +49,15 @@ namespace LorbeDex.UI.Configs___Users
         }
 
         /// <summary>
-        /// comboIndex holds a role label, not an index. It is matched against the localized labels,
+        /// roleLabel is matched against the localized labels,
         /// and any unmatched text selects OPERATOR.
         /// </summary>
-        public CreateEditUser(string userId, string userName, String comboIndex)
+        public CreateEditUser(string userId, string userName, String roleLabel)
         {
             _createMode = false;
             InitializeComponent();
             InitializeLanguageLabels();
-            InitializeElements(comboIndex);
+            InitializeElements(roleLabel);
             _userIdTextBox.Text = userId;
             _userNameTextBox.Text = userName;
         }

@@ -117,7 +117,7 @@ namespace LorbeDex.UI.Configs___Users
                 int sortColumnIndex = 3;
                 if (oldSortColumn != null) sortColumnIndex = oldSortColumn.Index;
                 ListSortDirection sortMode;
-                SortOrder sortColumn = this._configsGridView.SortOrder;
+                SortOrder sortOrder = this._configsGridView.SortOrder;
 
                 // Reload _configsGridView
                 this._configsGridView.DataSource = null;
@@ -138,7 +138,7 @@ namespace LorbeDex.UI.Configs___Users
                 {
                     // SortOrder.None also falls through to Descending. Sort is only reached when a
                     // sorted column existed.
-                    if (sortColumn == SortOrder.Ascending)
+                    if (sortOrder == SortOrder.Ascending)
                         sortMode = ListSortDirection.Ascending;
                     else
                         sortMode = ListSortDirection.Descending;
@@ -233,7 +233,7 @@ namespace LorbeDex.UI.Configs___Users
                 int sortColumnIndex = 0;
                 if (oldSortColumn != null) sortColumnIndex = oldSortColumn.Index;
                 ListSortDirection sortMode;
-                SortOrder sortColumn = this._roomsGridView.SortOrder;
+                SortOrder sortOrder = this._roomsGridView.SortOrder;
 
                 // Reload _roomsGridView
                 this._roomsGridView.DataSource = null;
@@ -253,7 +253,7 @@ namespace LorbeDex.UI.Configs___Users
                 // Reorganize it
                 if (oldSortColumn != null)
                 {
-                    if (sortColumn == SortOrder.Ascending)
+                    if (sortOrder == SortOrder.Ascending)
                         sortMode = ListSortDirection.Ascending;
                     else
                         sortMode = ListSortDirection.Descending;

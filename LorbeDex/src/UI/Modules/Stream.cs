@@ -86,11 +86,11 @@ namespace LorbeDex.UI.Modules
             _serviceXmlLabel.Text = Labels.ServiceXMLFile;
             _statusLbl.Text = Labels.Status;
 
-            ToolTip apply = new ToolTip();
-            apply.SetToolTip(_presetBrowser, Labels.PresetsBrowser);
+            ToolTip presetsToolTip = new ToolTip();
+            presetsToolTip.SetToolTip(_presetBrowser, Labels.PresetsBrowser);
 
-            ToolTip cancel = new ToolTip();
-            cancel.SetToolTip(_loadXmlDialog, Labels.XMLBrowser);
+            ToolTip xmlToolTip = new ToolTip();
+            xmlToolTip.SetToolTip(_loadXmlDialog, Labels.XMLBrowser);
         }
 
         private void InitializePresetsComboBox()

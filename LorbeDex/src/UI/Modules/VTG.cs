@@ -220,14 +220,14 @@ namespace LorbeDex.UI.Modules
             int y0 = 0;
             int u0 = 0;
             int v0 = 0;
-            int newr = 0;
+            int green = 0;
             if ((_color0Picker.ShowDialog()) == DialogResult.OK)
             {
                 // The picked RGB is converted using the current _hd flag, so the Y/Cb/Cr written
                 // to the boxes depends on the selected output mode.
                 y0 = CommonFunctions.RGBToYUV(_color0Picker.Color.R, _color0Picker.Color.G, _color0Picker.Color.B, _hd, out u0, out v0);
-                int Sbits = 0;
-                CommonFunctions.YUVToRGB(y0, u0, v0, _hd, out newr, out Sbits);
+                int blue = 0;
+                CommonFunctions.YUVToRGB(y0, u0, v0, _hd, out green, out blue);
                 Parameter[] list = new Parameter[3];
                 // Writing the boxes raises their TextChanged handlers, which clamp and redraw the
                 // swatch before the panel is set from the picker below.
