@@ -320,14 +320,14 @@ namespace LorbeDex.Tests.Panels
 
                 TextBox url = Get<TextBox>(panel, "_urlTxtBox");
                 url.Text = "http://127.0.0.1/live";
-                Call(panel, "_applyBtn_Click", null, EventArgs.Empty);
+                Call(panel, "_startBtn_Click", null, EventArgs.Empty);
                 Assert.Equal("STOP", studio.Value("Stream", "action"));
                 Assert.Equal(new[] { Text("Messages", "IncorrectRTMP") }, studio.Messages);
 
                 url.Text = "rtmp://127.0.0.1/live";
-                Call(panel, "_applyBtn_Click", null, EventArgs.Empty);
+                Call(panel, "_startBtn_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "rtmp://127.0.0.1/live", "START", "MED_4_3" }, new[] { "url", "action", "preset" }.Select(p => studio.Value("Stream", p)));
-                Call(panel, "_cancelBtn_Click", null, EventArgs.Empty);
+                Call(panel, "_stopBtn_Click", null, EventArgs.Empty);
                 Assert.Equal("STOP", studio.Value("Stream", "action"));
 
                 RadioButton start = Get<RadioButton>(panel, "_startBtn");

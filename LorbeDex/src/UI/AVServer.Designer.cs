@@ -281,7 +281,7 @@ namespace LorbeDex.UI
             this.MinimumSize = new System.Drawing.Size(412, 164);
             this.Name = "AVServer";
             this.Text = "AVServer";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.AVPlayer_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.AVServer_FormClosed);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.AVServer_KeyDown);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();

@@ -405,7 +405,7 @@ namespace LorbeDex.UI
 			}
 		}
 
-		private void AVPlayer_FormClosed(object sender, FormClosedEventArgs e)
+		private void AVServer_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			// Hands focus back to the main window when the panel closes.
 			this.ModuleShape.ClientModule.MainForm.Focus();

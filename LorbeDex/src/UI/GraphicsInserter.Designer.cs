@@ -400,8 +400,8 @@ namespace LorbeDex.UI
             this.Controls.Add(this._newSettingsGroupBox);
             this.Name = "GraphicsInserter";
             this.Text = "Graphics Inserter";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.CharGenerator_FormClosed);
-            this.SizeChanged += new System.EventHandler(this.CharGenerator_SizeChanged);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.GraphicsInserter_FormClosed);
+            this.SizeChanged += new System.EventHandler(this.GraphicsInserter_SizeChanged);
             this.MaximumSize = new System.Drawing.Size(440, 331);
             this.MinimumSize = new System.Drawing.Size(440, 331);
             this._fontPropertiesToolStrip.ResumeLayout(false);

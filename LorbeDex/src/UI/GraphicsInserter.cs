@@ -510,7 +510,7 @@ namespace LorbeDex.UI
             } // otherwise don't do anything, as the user cancelled the dialog
         }
 
-        private void CharGenerator_FormClosed(object sender, FormClosedEventArgs e)
+        private void GraphicsInserter_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Restores focus to main form or editor
             ModuleShape.ClientModule.MainForm.Focus();
@@ -540,7 +540,7 @@ namespace LorbeDex.UI
             applyFontChange();
         }
 
-        private void CharGenerator_SizeChanged(object sender, EventArgs e)
+        private void GraphicsInserter_SizeChanged(object sender, EventArgs e)
         {
             // This keeps the panel at least 440x290 so the bottom row of controls stays visible.
             if (this.Height < 290)

@@ -53,7 +53,7 @@ namespace LorbeDex.UI.Modules
             this.Close();
         }
 
-        private void Intensity_FormClosed(object sender, FormClosedEventArgs e)
+        private void HDMIIn_FormClosed(object sender, FormClosedEventArgs e)
         {
             ModuleShape.ClientModule.MainForm.Focus();
         }
@@ -149,7 +149,7 @@ namespace LorbeDex.UI.Modules
             this.MinimumSize = new System.Drawing.Size(292, 145);
             this.Name = "HDMIIn";
             this.Text = "HDMI In";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Intensity_FormClosed);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.HDMIIn_FormClosed);
             this._groupBox.ResumeLayout(false);
             this._groupBox.PerformLayout();
             this.ResumeLayout(false);

@@ -180,7 +180,7 @@ namespace LorbeDex.UI.Modules
             return false;
         }
 
-        private void _applyBtn_Click(object sender, EventArgs e)
+        private void _startBtn_Click(object sender, EventArgs e)
         {
             if (checkRTMPUrl(_urlTxtBox.Text))
             {
@@ -223,7 +223,7 @@ namespace LorbeDex.UI.Modules
             }
         }
 
-        private void _cancelBtn_Click(object sender, EventArgs e)
+        private void _stopBtn_Click(object sender, EventArgs e)
         {
             Parameter[] parameterList = new Parameter[1];
             // A STOP is only sent while the last known action is not already STOP.
@@ -381,24 +381,24 @@ namespace LorbeDex.UI.Modules
             // The click handlers are detached while Checked is set, so showing a state reported by
             // the server does not fire a START or STOP request back to it; they are reattached at
             // the end.
-            _startBtn.Click -= _applyBtn_Click;
-            _stopBtn.Click -= _cancelBtn_Click;
+            _startBtn.Click -= _startBtn_Click;
+            _stopBtn.Click -= _stopBtn_Click;
             _startBtn.Checked = true;
             _stopBtn.Checked = false;
-            _startBtn.Click += _applyBtn_Click;
-            _stopBtn.Click += _cancelBtn_Click;
+            _startBtn.Click += _startBtn_Click;
+            _stopBtn.Click += _stopBtn_Click;
         }
 
         private void applyStop()
         {
             // Same as applyStart: handlers are detached so that reflecting the server state does
             // not send a new STOP or START.
-            _startBtn.Click -= _applyBtn_Click;
-            _stopBtn.Click -= _cancelBtn_Click;
+            _startBtn.Click -= _startBtn_Click;
+            _stopBtn.Click -= _stopBtn_Click;
             _stopBtn.Checked = true;
             _startBtn.Checked = false;
-            _startBtn.Click += _applyBtn_Click;
-            _stopBtn.Click += _cancelBtn_Click;
+            _startBtn.Click += _startBtn_Click;
+            _stopBtn.Click += _stopBtn_Click;
         }
 
         protected override void Dispose(bool disposing)
@@ -538,7 +538,7 @@ namespace LorbeDex.UI.Modules
             this._stopBtn.Text = "STOP";
             this._stopBtn.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this._stopBtn.UseVisualStyleBackColor = true;
-            this._stopBtn.Click += new System.EventHandler(this._cancelBtn_Click);
+            this._stopBtn.Click += new System.EventHandler(this._stopBtn_Click);
             // 
             // _startBtn
             // 
@@ -551,7 +551,7 @@ namespace LorbeDex.UI.Modules
             this._startBtn.Text = "START";
             this._startBtn.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this._startBtn.UseVisualStyleBackColor = true;
-            this._startBtn.Click += new System.EventHandler(this._applyBtn_Click);
+            this._startBtn.Click += new System.EventHandler(this._startBtn_Click);
             // 
             // _openFileDialog
             // 

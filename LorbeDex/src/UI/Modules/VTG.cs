@@ -205,7 +205,7 @@ namespace LorbeDex.UI.Modules
             this.Close();
         }
 
-        private void Intensity_FormClosed(object sender, FormClosedEventArgs e)
+        private void VTG_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.ModuleShape.ClientModule.MainForm.Focus();
         }

@@ -243,7 +243,7 @@ namespace LorbeDex.UI.Modules
             this._cancelButton.TabIndex = 1;
             this._cancelButton.Text = "Cancel";
             this._cancelButton.UseVisualStyleBackColor = true;
-            this._cancelButton.Click += new System.EventHandler(this._closeButton_Click);
+            this._cancelButton.Click += new System.EventHandler(this._cancelButton_Click);
             // 
             // _applyButton
             // 
@@ -403,7 +403,7 @@ namespace LorbeDex.UI.Modules
             }
         }
 
-        private void _closeButton_Click(Object sender, EventArgs e)
+        private void _cancelButton_Click(Object sender, EventArgs e)
         {
             this.Close();
         }
