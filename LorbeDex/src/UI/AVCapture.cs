@@ -558,7 +558,7 @@ namespace LorbeDex.UI
                 parameterMaxDuration.id = PARAM_MAX_DURATION;
                 DateTime dateValue = this._maxDateTimeFrame._dateTimePicker.Value;
                 int offset = System.Convert.ToInt16(this._maxDateTimeFrame._framesUpDown.Value);
-                int maxDurationResult = (int)offset + dateValue.Hour * 3600 * this._frameRate + dateValue.Minute * 60 * this._frameRate + dateValue.Second * this._frameRate;
+                int maxDurationResult = offset + dateValue.Hour * 3600 * this._frameRate + dateValue.Minute * 60 * this._frameRate + dateValue.Second * this._frameRate;
                 parameterMaxDuration.value = maxDurationResult.ToString();
 
                 Parameter[] parameterArray = new Parameter[2];

@@ -188,7 +188,7 @@ namespace LorbeDex.UI
 
             // The service and session used for every parameter change are taken from the owner's
             // main form.
-            _server = (Server)owner.ClientModule.MainForm.Server;
+            _server = owner.ClientModule.MainForm.Server;
             
             // This runs before the grid exists, so the parameter index is ready when handlers
             // first fire.
@@ -242,7 +242,7 @@ namespace LorbeDex.UI
                 
                 // The host's child is the only reference to the WPF grid. Later casts rely on the
                 // child type matching _matrixType.
-                _matrixHost.Child = (Matrix2)new WPFControls.Matrix2();
+                _matrixHost.Child = new WPFControls.Matrix2();
 
                 Matrix2 matrix2 = (Matrix2)_matrixHost.Child;
 
@@ -275,7 +275,7 @@ namespace LorbeDex.UI
             {
                 _matrixType = 4;
 
-                _matrixHost.Child = (Matrix4)new WPFControls.Matrix4();
+                _matrixHost.Child = new WPFControls.Matrix4();
                 Matrix4 matrix4 = (Matrix4)_matrixHost.Child;
 
                 _previousLabels.Add(PARAM_INPUT1LABEL, "");
@@ -311,7 +311,7 @@ namespace LorbeDex.UI
             {
                 _matrixType = 8;
 
-                _matrixHost.Child = (Matrix8)new WPFControls.Matrix8();
+                _matrixHost.Child = new WPFControls.Matrix8();
                 Matrix8 matrix8 = (Matrix8)_matrixHost.Child;
 
                 _previousLabels.Add(PARAM_INPUT1LABEL, "");
@@ -537,8 +537,8 @@ namespace LorbeDex.UI
                 Parameter parameter = new Parameter();
                 // The id and type are copied from the module's parameter list, so the server
                 // receives the type it declared for this label.
-                parameter.id = (ParameterList[_parameterIdIndex[paramId]] as Parameter).id;
-                parameter.type = (ParameterList[_parameterIdIndex[paramId]] as Parameter).type;
+                parameter.id = ParameterList[_parameterIdIndex[paramId]].id;
+                parameter.type = ParameterList[_parameterIdIndex[paramId]].type;
                 parameter.value = t.Text;
                 modifiedParameters[0] = parameter;
                 

@@ -209,11 +209,11 @@ namespace LorbeDex.UI
             // EngineNode.Input (what the callers pass for an input) gets the input images. Every
             // other value gets the output images.
             if (type == EngineNode.Input) {
-                this._videoPictureBox.Image = (Image) CommonFunctions.OtherImages("littleVideoInput");
-                this._audioPictureBox.Image = (Image) CommonFunctions.OtherImages("littleAudioInput");
+                this._videoPictureBox.Image = CommonFunctions.OtherImages("littleVideoInput");
+                this._audioPictureBox.Image = CommonFunctions.OtherImages("littleAudioInput");
             } else {
-                this._videoPictureBox.Image = (Image) CommonFunctions.OtherImages("littleVideoOutput");
-                this._audioPictureBox.Image = (Image) CommonFunctions.OtherImages("littleAudioOutput");
+                this._videoPictureBox.Image = CommonFunctions.OtherImages("littleVideoOutput");
+                this._audioPictureBox.Image = CommonFunctions.OtherImages("littleAudioOutput");
             }
         }
 
@@ -231,11 +231,11 @@ namespace LorbeDex.UI
             this._rename = rename;
             
             if (type == EngineNode.Input) {
-                this._videoPictureBox.Image = (Image) CommonFunctions.OtherImages("littleVideoInput");
-                this._audioPictureBox.Image = (Image) CommonFunctions.OtherImages("littleAudioInput");
+                this._videoPictureBox.Image = CommonFunctions.OtherImages("littleVideoInput");
+                this._audioPictureBox.Image = CommonFunctions.OtherImages("littleAudioInput");
             } else {
-                this._videoPictureBox.Image = (Image) CommonFunctions.OtherImages("littleVideoOutput");
-                this._audioPictureBox.Image = (Image) CommonFunctions.OtherImages("littleAudioOutput");
+                this._videoPictureBox.Image = CommonFunctions.OtherImages("littleVideoOutput");
+                this._audioPictureBox.Image = CommonFunctions.OtherImages("littleAudioOutput");
             }
             
             

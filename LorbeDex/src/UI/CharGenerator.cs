@@ -256,7 +256,7 @@ namespace LorbeDex.UI
 
             while (_textToShow.GetFirstCharIndexFromLine(j) != -1)
             {
-                _temp = (int)_textToShow.GetFirstCharIndexFromLine(j);
+                _temp = _textToShow.GetFirstCharIndexFromLine(j);
 
                 if (_temp != 0 && _textToShow.Text[_temp - 1] != '\n')
                 {

@@ -84,19 +84,19 @@ namespace LorbeDex.UI
             _dateTimePicker.MinDate = DateTimePicker.MinimumDateTime;
             _dateTimePicker.MaxDate = DateTimePicker.MaximumDateTime;
             _dateTimePicker.Value = new DateTime(2011, 10, 24,
-                (int)currentValue.Hours,
-                (int)currentValue.Minutes,
-                (int)currentValue.Seconds);
+                currentValue.Hours,
+                currentValue.Minutes,
+                currentValue.Seconds);
 
             _dateTimePicker.MinDate = new DateTime(2011, 10, 24,
-                (int)minValue.Hours,
-                (int)minValue.Minutes,
-                (int)minValue.Seconds);
+                minValue.Hours,
+                minValue.Minutes,
+                minValue.Seconds);
 
             _dateTimePicker.MaxDate = new DateTime(2011, 10, 24,
-                (int)maxValue.Hours,
-                (int)maxValue.Minutes,
-                (int)maxValue.Seconds);
+                maxValue.Hours,
+                maxValue.Minutes,
+                maxValue.Seconds);
 
             _framesOffset = framesOffset;
             _framesUpDown.Minimum = _minFrames;
@@ -119,19 +119,19 @@ namespace LorbeDex.UI
             _dateTimePicker.MinDate = DateTimePicker.MinimumDateTime;
             _dateTimePicker.MaxDate = DateTimePicker.MaximumDateTime;
             _dateTimePicker.Value = new DateTime(2011, 10, 24,
-                (int)currentValue.Hours,
-                (int)currentValue.Minutes,
-                (int)currentValue.Seconds);
+                currentValue.Hours,
+                currentValue.Minutes,
+                currentValue.Seconds);
 
             _dateTimePicker.MinDate = new DateTime(2011, 10, 24,
-                (int)minValue.Hours,
-                (int)minValue.Minutes,
-                (int)minValue.Seconds);
+                minValue.Hours,
+                minValue.Minutes,
+                minValue.Seconds);
 
             _dateTimePicker.MaxDate = new DateTime(2011, 10, 24,
-                (int)maxValue.Hours,
-                (int)maxValue.Minutes,
-                (int)maxValue.Seconds);
+                maxValue.Hours,
+                maxValue.Minutes,
+                maxValue.Seconds);
 
             // maxOffset is the highest frame allowed at MaxDate and minOffset the lowest at
             // MinDate. The up-down limits are reset to the full frame range.

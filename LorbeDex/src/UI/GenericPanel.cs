@@ -55,7 +55,7 @@ namespace LorbeDex.UI
                 _canvas.Width = this.Width-2;
 
                 _server = owner.ClientModule.MainForm.Server;
-                _genericPanelTimer.Interval = (int)1000;
+                _genericPanelTimer.Interval = 1000;
                 _genericPanelBackgroundWorker.WorkerSupportsCancellation = true;
                 // The worker's DoWork only calls Start on a Windows Forms timer, and the designer
                 // already enabled it, so ticks are driven by the UI message loop rather than this

@@ -47,9 +47,9 @@ namespace LorbeDex.UI
                 InitializeComponent();
                 InitalizeLanguageLabels();
                 this.LoadUsers();
-                this._editToolStripButton.Image = (Image)CommonFunctions.OtherImages("editIcon");
-                this._deleteToolStripButton.Image = (Image)CommonFunctions.OtherImages("delete");
-                this._changePasswordToolStripButton.Image = (Image)CommonFunctions.OtherImages("password");
+                this._editToolStripButton.Image = CommonFunctions.OtherImages("editIcon");
+                this._deleteToolStripButton.Image = CommonFunctions.OtherImages("delete");
+                this._changePasswordToolStripButton.Image = CommonFunctions.OtherImages("password");
 
                 // Non-admins keep the read-only list. Every toolbar action is disabled for them.
                 if (user.UserType != UserRoleType.ADMIN)

@@ -486,7 +486,7 @@ namespace LorbeDex.UI.Modules
             // The mode decides the highest line the spinner allows, so it is processed before the
             // line value.
             if (parametersList.ContainsKey(PARAM_MODE)) {
-                String modeStr = (String)_parameterIdValue[PARAM_MODE];
+                String modeStr = _parameterIdValue[PARAM_MODE];
                 Mode mode = CommonFunctions.String2Mode(modeStr);
                 // An empty mode string is shown as "no input source" rather than being left blank.
                 if (modeStr.Equals(String.Empty))
@@ -499,16 +499,16 @@ namespace LorbeDex.UI.Modules
             if (parametersList.ContainsKey(PARAM_LAYOUT))
             {
                 
-                String _layout = (String)_parameterIdValue[PARAM_LAYOUT];
+                String _layout = _parameterIdValue[PARAM_LAYOUT];
                 int layoutkInt16 = CommonFunctions.convertStringToInt16(_layout);
 
                 // The layout number is used directly as a combo index, which relies on the items
                 // being added in value order.
-                _layoutCombo.SelectedIndex = (int)layoutkInt16;
+                _layoutCombo.SelectedIndex = layoutkInt16;
             }
             if (parametersList.ContainsKey(PARAM_LINE))
             {
-                _line = CommonFunctions.convertStringToInt16((String)_parameterIdValue[PARAM_LINE]);
+                _line = CommonFunctions.convertStringToInt16(_parameterIdValue[PARAM_LINE]);
                 // Only a non-negative line switches to line mode. Setting Value throws if it is
                 // above the current Maximum.
                 if (_line > -1)
@@ -519,7 +519,7 @@ namespace LorbeDex.UI.Modules
             }
             if (parametersList.ContainsKey(PARAM_FIELD))
             {
-                String fieldStr = (String)_parameterIdValue[PARAM_FIELD];
+                String fieldStr = _parameterIdValue[PARAM_FIELD];
                 int fieldkInt16 = CommonFunctions.convertStringToInt16(fieldStr);
 
                 // The field only drives the radio selection when no line is active, so line mode
@@ -529,7 +529,7 @@ namespace LorbeDex.UI.Modules
                     _allFieldsRadioBtn.Checked = false;
                     radioButton1.Checked = false;
                     radioButton2.Checked = true;
-                    _fieldCombo.SelectedIndex = (int)fieldkInt16;
+                    _fieldCombo.SelectedIndex = fieldkInt16;
                 }
                 else if (fieldkInt16 == -1 && (_line == -1))
                 {
@@ -542,7 +542,7 @@ namespace LorbeDex.UI.Modules
             }
             if (parametersList.ContainsKey(PARAM_COLOURED))
             {
-                String _coloured = (String)_parameterIdValue[PARAM_COLOURED];
+                String _coloured = _parameterIdValue[PARAM_COLOURED];
                 // Only "1" means coloured; any other value clears the box.
                 if (_coloured.Equals("1"))
                 {
