@@ -60,8 +60,7 @@ namespace LorbeDex.UI
 		private int _framesOffset;
 
 		/// <summary>
-		/// These are the pixel margins at each end of the slider track. The mouse mapping repeats
-		/// them as literals.
+		/// These are the pixel margins at each end of the slider track, used by the mouse mapping.
 		/// </summary>
 		private const int TRACKBAR_LEFT = 8;
 
@@ -443,14 +442,13 @@ namespace LorbeDex.UI
 		{
 			double value = 0.0;
 			// Clicks within 8 pixels of the left edge map to the start, and clicks within 7 pixels
-			// of the right edge map to the full range. Both constants match TRACKBAR_LEFT and
-			// TRACKBAR_RIGHT.
-			if (e.X <= 8)
+			// of the right edge map to the full range.
+			if (e.X <= TRACKBAR_LEFT)
 			{
 				int start = 0;
 				value = (double)start;
 			}
-			else if (e.X >= this._progressTrackBar.Width - 7)
+			else if (e.X >= this._progressTrackBar.Width - TRACKBAR_RIGHT)
 			{
 				value = (double)(this._progressTrackBar.Maximum - this._progressTrackBar.Minimum);
 			}
@@ -459,7 +457,7 @@ namespace LorbeDex.UI
 				// The click is mapped linearly across the usable width. For example, with a width
 				// of 251, X = 128 gives 120 / 236 ≈ 0.508, which is frame 508 of a 1000-frame
 				// range.
-				double ratio = ((double)e.X - 8.0) / (double)(this._progressTrackBar.Width - 8 - 7);
+				double ratio = ((double)e.X - TRACKBAR_LEFT) / (double)(this._progressTrackBar.Width - TRACKBAR_LEFT - TRACKBAR_RIGHT);
 				value = ratio * (double)(this._progressTrackBar.Maximum - this._progressTrackBar.Minimum);
 			}
 			int framePos = CommonFunctions.convertToInt32(value);

@@ -223,10 +223,10 @@ namespace LorbeDex.UI
             }
             catch (WebException err)
             {
-                // When the server cannot be reached, the window is closed and error 11 is raised.
+                // When the server cannot be reached, the window is closed and CONFIGS_LOAD_ERROR is raised.
                 // The constructor shows the messages it carries.
                 this.Close();
-                throw new LabMUStudioException(11);
+                throw new LabMUStudioException(LabMUStudioException.CONFIGS_LOAD_ERROR);
             }
         }
 
@@ -434,7 +434,7 @@ namespace LorbeDex.UI
                         this.LoadConfigurations();
                     }
                     else
-                        throw new LabMUStudioException(12);
+                        throw new LabMUStudioException(LabMUStudioException.DELETE_CONFIG_ERROR);
                 }
                 catch (LabMUStudioException e)
                 {
@@ -541,7 +541,7 @@ namespace LorbeDex.UI
                             f.Header.name);
 
                         if (newConfig != ServiceResult.OK)
-                            throw new LabMUStudioException(13);
+                            throw new LabMUStudioException(LabMUStudioException.COPY_CONFIG_ERROR);
 
                         // The list is reloaded before the message, so the grid already shows the
                         // copy.
@@ -614,7 +614,7 @@ namespace LorbeDex.UI
                             splash.Dispose();
                             _activeConfig = null;
                             this.LoadConfigurations();
-                            throw new LabMUStudioException(25);
+                            throw new LabMUStudioException(LabMUStudioException.TIMEOUT);
                         }
                         return;
                     }
@@ -631,14 +631,14 @@ namespace LorbeDex.UI
                                 return;
 
                             // The running config is stopped before the selected one is checked and
-                            // applied. If the stop fails, error 14 ends the action before anything
+                            // applied. If the stop fails, STOP_CONFIG_ERROR ends the action before anything
                             // is applied.
                             ServiceResult result = _server.LabMUStudioService.stopServerInstance(
                                             _server.SessionID,
                                             saveStatus);
 
                             if (result != ServiceResult.OK)
-                                throw new LabMUStudioException(14);
+                                throw new LabMUStudioException(LabMUStudioException.STOP_CONFIG_ERROR);
                         }
 
                     // The module check runs before applying, and MODULESEXCEEDED gets its own
@@ -662,7 +662,7 @@ namespace LorbeDex.UI
                                    MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                         else
-                            throw new LabMUStudioException(15);
+                            throw new LabMUStudioException(LabMUStudioException.APPLY_CONFIG_ERROR);
                     }
                     else
                         if (buildResult == ServiceResult.MODULESEXCEEDED)
@@ -698,7 +698,7 @@ namespace LorbeDex.UI
                         _server.SessionID,
                         selectedConfigID);
                     if (applyResult != ServiceResult.OK)
-                        throw new LabMUStudioException(16);
+                        throw new LabMUStudioException(LabMUStudioException.SAVE_PARAMETERS_ERROR);
 
                     this.LoadConfigurations();
 
@@ -735,7 +735,7 @@ namespace LorbeDex.UI
                             _server.SessionID,
                             selectedConfigID);
                         if (applyResult != ServiceResult.OK)
-                            throw new LabMUStudioException(17);
+                            throw new LabMUStudioException(LabMUStudioException.CLEAR_PARAMETERS_ERROR);
                         this.LoadConfigurations();
 
                         MessageBox.Show(Messages.ClearParametersSuccess,
@@ -808,7 +808,7 @@ namespace LorbeDex.UI
                     }
                     catch (WebException webEx)
                     {
-                        throw new LabMUStudioException(18);
+                        throw new LabMUStudioException(LabMUStudioException.EXPORT_ERROR);
                     }
                 }
             }

@@ -33,7 +33,7 @@ namespace LorbeDex.UI
             this._minValueFramesOffset = -1;
             InitializeComponent();
             this._frameRate = 25;
-            this._framesUpDown.Minimum = (0);
+            this._framesUpDown.Minimum = (_minFrames);
             this._framesUpDown.Maximum = (_maxFrames);
             this._frameLabel.ForeColor = _labelsColor;
             _hourLabel.ForeColor = _labelsColor;
@@ -45,7 +45,7 @@ namespace LorbeDex.UI
             this._frameRate = frameRate;
             // Frames run from 0 to frameRate - 1; for example, 30 gives 0–29.
             this._maxFrames = frameRate - 1;
-            this._framesUpDown.Minimum = (0);
+            this._framesUpDown.Minimum = (_minFrames);
             this._framesUpDown.Maximum = (_maxFrames);
         }
 
@@ -53,7 +53,7 @@ namespace LorbeDex.UI
         {
             this._frameRate = frameRate;
             this._maxFrames = frameRate - 1;
-            this._framesUpDown.Minimum = (0);
+            this._framesUpDown.Minimum = (_minFrames);
             this._framesUpDown.Maximum = (_maxFrames);
         }
 

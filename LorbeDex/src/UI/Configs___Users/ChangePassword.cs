@@ -67,9 +67,9 @@ namespace LorbeDex.UI.Configs___Users
                     LorbeDex.Services.ServiceResult result = _server.LabMUStudioService.changeUserPassword(_server.SessionID, _userId, _oldPasswordTextBox.Text, _newPasswordTextBox.Text, out data);
                     if (result != Services.ServiceResult.RESULT_SUCCESSFUL)
                     {
-                        // Any non-success result becomes exception code 20 so it goes through the
+                        // Any non-success result becomes PWD_CHANGE_ERROR so it goes through the
                         // catch below. The dialog then stays open for another try.
-                        throw new LorbeDex.Structure.LabMUStudioException(20);
+                        throw new LorbeDex.Structure.LabMUStudioException(LorbeDex.Structure.LabMUStudioException.PWD_CHANGE_ERROR);
                     }
                     MessageBox.Show(Properties.Messages.PasswordChangeSuccess);
                     Close();

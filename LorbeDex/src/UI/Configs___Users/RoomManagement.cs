@@ -164,9 +164,9 @@ namespace LorbeDex.UI.Configs___Users
             catch (System.Net.WebException)
             {
                 // A network failure closes the dialog and is rethrown as the application's own
-                // exception with code 11, so the caller must handle it.
+                // exception with CONFIGS_LOAD_ERROR, so the caller must handle it.
                 this.Close();
-                throw new LabMUStudioException(11);
+                throw new LabMUStudioException(LabMUStudioException.CONFIGS_LOAD_ERROR);
             }
         }
 
@@ -271,7 +271,7 @@ namespace LorbeDex.UI.Configs___Users
             catch (System.Net.WebException)
             {
                 this.Close();
-                throw new LabMUStudioException(11);
+                throw new LabMUStudioException(LabMUStudioException.CONFIGS_LOAD_ERROR);
             }
         }
 

@@ -283,9 +283,9 @@ namespace LorbeDex.UI.Modules {
         private void _applyBtn_Click(object sender, EventArgs e) {
             // Builds the mask from the boxes; for example Audio 1 and Audio 3 give 1|4 = 5. The
             // two handlers keep digital and embedded exclusive, so the result is 0, 16 or 1 to 15.
-            long tmpRes = Convert.ToInt32(_audioCheckBox4.Checked) * 8 |
-                        Convert.ToInt32(_audioCheckBox3.Checked) * 4 |
-                        Convert.ToInt32(_audioCheckBox2.Checked) * 2 |
+            long tmpRes = Convert.ToInt32(_audioCheckBox4.Checked) * AUDIO4 |
+                        Convert.ToInt32(_audioCheckBox3.Checked) * AUDIO3 |
+                        Convert.ToInt32(_audioCheckBox2.Checked) * AUDIO2 |
                         Convert.ToInt32(_audioCheckBox1.Checked) |
                         Convert.ToInt32(_audioCheckBoxD.Checked) * AUDIOD;
 
