@@ -725,8 +725,7 @@ namespace LorbeDex.UI
                         {
                             bool roomOperation = currentAccess.operation;
                             bool configOperation = _configPermissionsByUser[currentAccess.username].operation;
-                            bool result = configOperation;
-                            currentAccess.operation = result;
+                            currentAccess.operation = configOperation;
 
                             tempAccessList[j] = currentAccess;
                             j++;
@@ -799,8 +798,7 @@ namespace LorbeDex.UI
                         {
                             bool moduleOperation = currentAccess.operation;
                             bool roomOperation = _roomPermissionsByUser[currentAccess.username].operation;
-                            bool result = roomOperation;
-                            currentAccess.operation = result;
+                            currentAccess.operation = roomOperation;
 
                             tempAccessList[j] = currentAccess;
                             j++;

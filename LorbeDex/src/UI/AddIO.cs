@@ -328,8 +328,7 @@ namespace LorbeDex.UI
             try {
                 // Only an exactly empty text is rejected, so a name of spaces passes. On empty,
                 // the message shows and the dialog stays open.
-                bool final = !_nameTextBox.Text.Equals(String.Empty);
-                if (final) {
+                if (!_nameTextBox.Text.Equals(String.Empty)) {
                     // A new id is generated on every accepted OK, including in rename mode.
                     _id = CommonFunctions.GenerateId();
                     _name = _nameTextBox.Text;

@@ -247,8 +247,6 @@ namespace LorbeDex.UI
                 }
                 else
                 {
-                    TextBox tempTextBox;
-                  
                     foreach(Parameter newPair in ParameterList)
                     {
                         // Only values the server changed since the last refresh are written back,
@@ -256,8 +254,7 @@ namespace LorbeDex.UI
                         // that parameter.
                         if (newPair.value != _previousValues[newPair.id])
                         {
-                            tempTextBox = _parameterTextBoxes[newPair.id];
-                            tempTextBox.Text = newPair.value;
+                            _parameterTextBoxes[newPair.id].Text = newPair.value;
                             _previousValues[newPair.id] = newPair.value;
                         }
                     }

@@ -733,8 +733,7 @@ namespace LorbeDex.UI
             if (_changedParameters.ContainsKey(PARAM_WIDTH))
             {
                 _widthTextBox.Text = _parameterIdValue[PARAM_WIDTH];
-                int temp = CommonFunctions.convertToInt16(_widthTextBox.Text);
-                _textToShow.RightMargin = temp;
+                _textToShow.RightMargin = CommonFunctions.convertToInt16(_widthTextBox.Text);
             }
             if (_changedParameters.ContainsKey(PARAM_HEIGHT))
             {

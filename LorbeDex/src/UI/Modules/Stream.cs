@@ -304,8 +304,7 @@ namespace LorbeDex.UI.Modules
 
             if (parameterLocalList.ContainsKey(PARAM_URL))
             {
-                String aux = _parameterIdValue[PARAM_URL];
-                _urlTxtBox.Text = aux;
+                _urlTxtBox.Text = _parameterIdValue[PARAM_URL];
             }
 
             // Preset codes map to combo positions in the order InitializePresetsComboBox adds
