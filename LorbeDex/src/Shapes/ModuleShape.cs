@@ -266,10 +266,10 @@ namespace LorbeDex.Shapes
                             string moduleID = al[i-1].id;
                             DockContent dockContent = null;
                             DockPane dockPane = null;
-                            // Modules listed in modulesNotPopping get no DockContent or DockPane,
+                            // Modules for which getsDockPane is false get no DockContent or DockPane,
                             // so dockPane stays null. CreateObjectById receives that null for
                             // them.
-                            if (modulesNotPopping(moduleID))
+                            if (getsDockPane(moduleID))
                             {
                                 dockContent = new DockContent();
                                 dockContent.Show(_dockPanel);
@@ -322,7 +322,7 @@ namespace LorbeDex.Shapes
         /// created. The list includes every module CreateObjectById answers with a no-settings
         /// message, plus both MPEG2TS outputs.
         /// </summary>
-        private bool modulesNotPopping(String moduleID)
+        private bool getsDockPane(String moduleID)
         {
             // Which of a member's and its aliases' names ToString() gives is the runtime's choice.
             moduleID = CommonFunctions.ModuleLabelName(moduleID).ToString();
