@@ -481,18 +481,7 @@ namespace LorbeDex
                     aux.Items.Add(Labels.ConnectAudioOutput, Resources.Display150x120, (s, a) => connectAudioMon((ModuleShape)e.Element));
                 }
 
-                aux.Items.Add(Labels.Open, null, (s, a) =>
-                {
-                    try
-                    {
-                        ((ModuleShape)e.Element).OperateModule();
-                    }
-                    catch (LabMUStudioException ex)
-                    {
-                        foreach (System.Collections.DictionaryEntry item in ex.Data)
-                            MessageBox.Show((string)item.Value);
-                    }
-                });
+                aux.Items.Add(Labels.Open, null, (s, a) => ((ModuleShape)e.Element).OpenModule());
 
                 aux.Show(this, this.PointToClient((sender as Diagram).PointToScreen(e.MouseArgs.Location)));
             }

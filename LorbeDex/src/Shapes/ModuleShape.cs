@@ -355,20 +355,29 @@ namespace LorbeDex.Shapes
             // A double left click is the only mouse action handled here.
             if (e.Button == System.Windows.Forms.MouseButtons.Left && e.Clicks == 2)
             {
-                try
-                {
-                    OperateModule();
-                }
-                catch (LabMUStudioException ex)
-                {
-                    // Each value stored in the exception's Data is shown in its own message box
-                    // and cast to string.
-                    foreach (System.Collections.DictionaryEntry item in ex.Data)
-                    {
-                        MessageBox.Show((string)item.Value);
-                    }
+                OpenModule();
+            }
+        }
 
+        /// <summary>
+        /// Opens the module as OperateModule does and shows the messages of a LabMUStudioException
+        /// it raises, for the double-click and for the module menu's Open item.
+        /// </summary>
+        internal void OpenModule()
+        {
+            try
+            {
+                OperateModule();
+            }
+            catch (LabMUStudioException ex)
+            {
+                // Each value stored in the exception's Data is shown in its own message box
+                // and cast to string.
+                foreach (System.Collections.DictionaryEntry item in ex.Data)
+                {
+                    MessageBox.Show((string)item.Value);
                 }
+
             }
         }
 

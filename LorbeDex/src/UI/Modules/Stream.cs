@@ -195,24 +195,7 @@ namespace LorbeDex.UI.Modules
                     parameterList[0] = createParameter(PARAM_URL, _urlTxtBox.Text);
                     parameterList[1] = createParameter(PARAM_ACTION, DEFAULT_ACTION_START);
                     parameterList[2] = createParameter(PARAM_PRESET, ((PresetStream)_presetsCombo.SelectedItem).Value);
-                    // Both buttons stay disabled during the synchronous service call, so no second
-                    // request can be sent before it returns.
-                    _stopBtn.Enabled = false;
-                    _startBtn.Enabled = false;
-                    try
-                    {
-                        _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
-                    }
-                    catch
-                    {
-                        _parameterIdValue[PARAM_ACTION] = previousAction;
-                        throw;
-                    }
-                    finally
-                    {
-                        _stopBtn.Enabled = true;
-                        _startBtn.Enabled = true;
-                    }
+                    sendAction(parameterList, previousAction);
                 }
             }
             else
@@ -230,23 +213,33 @@ namespace LorbeDex.UI.Modules
             if (_parameterIdValue[PARAM_ACTION] != DEFAULT_ACTION_STOP)
             {
                 String previousAction = _parameterIdValue[PARAM_ACTION];
-                _stopBtn.Enabled = false;
-                _startBtn.Enabled = false;
                 parameterList[0] = createParameter(PARAM_ACTION, DEFAULT_ACTION_STOP);
-                try
-                {
-                    _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
-                }
-                catch
-                {
-                    _parameterIdValue[PARAM_ACTION] = previousAction;
-                    throw;
-                }
-                finally
-                {
-                    _stopBtn.Enabled = true;
-                    _startBtn.Enabled = true;
-                }
+                sendAction(parameterList, previousAction);
+            }
+        }
+
+        /// <summary>
+        /// Sends a START or STOP request. Both buttons stay disabled during the synchronous service
+        /// call, so no second request can be sent before it returns; if the call throws, the local
+        /// action goes back to previousAction.
+        /// </summary>
+        private void sendAction(Parameter[] parameterList, String previousAction)
+        {
+            _stopBtn.Enabled = false;
+            _startBtn.Enabled = false;
+            try
+            {
+                _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
+            }
+            catch
+            {
+                _parameterIdValue[PARAM_ACTION] = previousAction;
+                throw;
+            }
+            finally
+            {
+                _stopBtn.Enabled = true;
+                _startBtn.Enabled = true;
             }
         }
 
