@@ -853,7 +853,7 @@ namespace LorbeDex
                                 _portTypeRooms[output.type].PossibleOutputs.Add(mp);
                                 newRoomShape.AddNewModulePort(mp);
                                 // add output port to config
-                                ModulePort mpConf = new ModulePort(output.id, output.type, output.name, 0, false, _portTypeList[output.type].PossibleInputs, _portTypeList[output.type].PossibleOutputs);
+                                ModulePort mpConf = new ModulePort(output.id, output.type, output.name, 0, true, _portTypeList[output.type].PossibleInputs, _portTypeList[output.type].PossibleOutputs);
                                 _portTypeList[output.type].PossibleInputs.Add(mpConf);
                             }
                         }

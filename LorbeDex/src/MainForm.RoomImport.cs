@@ -425,7 +425,7 @@ namespace LorbeDex {
 									ModulePort mp = new ModulePort(output.id, output.type, output.name, output.pos, false, _portTypeRooms[output.type].PossibleInputs, _portTypeRooms[output.type].PossibleOutputs);
 									_portTypeRooms[output.type].PossibleOutputs.Add(mp);
 									roomShape.AddNewModulePort(mp);
-									ModulePort mpout = new ModulePort(output.id, output.type, output.name, 0, false, _portTypeList[output.type].PossibleInputs, _portTypeList[output.type].PossibleOutputs);
+									ModulePort mpout = new ModulePort(output.id, output.type, output.name, 0, true, _portTypeList[output.type].PossibleInputs, _portTypeList[output.type].PossibleOutputs);
 									_portTypeList[output.type].PossibleInputs.Add(mpout);
 								}
 							}

@@ -101,6 +101,8 @@ namespace LorbeDex.Tests.Aurora
             Point end = p[p.Length - 1];
             int reach = (int)(link.LinesWidth + link.LinesWidth / 2);
             Assert.True(link.DrawingRectangle.Contains(new Point(end.X + reach - 1, end.Y + reach - 1)));
+            using (Region region = link.GetDrawingRegion())
+                Assert.True(region.IsVisible(140, 132) && !region.IsVisible(20, 280));
         }
 
         [Fact]
@@ -154,6 +156,31 @@ namespace LorbeDex.Tests.Aurora
         }
 
         [Fact]
+        public void AStarPointRoutesStartAfreshAndEndOnTheDestination()
+        {
+            var astar = new AStar(new TestDiagram());
+            List<Point> first = astar.GetRoute(new Point(20, 20), new Point(200, 150));
+            Assert.Equal(first, astar.GetRoute(new Point(20, 20), new Point(200, 150)));
+            Assert.Equal(new Point(25, 25), astar.GetRoute(new Point(20, 20), new Point(25, 25)).Last());
+        }
+
+        [Fact]
+        public void HoverAtAZoomEntersMovesAndLeavesInDiagramUnits()
+        {
+            var d = new TestDiagram();
+            d.Zoom = 2f;
+            Shape a = d.AddShape(20, 20); // pixels 40 to 168
+            var seen = new List<string>();
+            d.ElementMouseEnter += (s, e) => seen.Add("enter");
+            d.ElementMouseMove += (s, e) => seen.Add("move");
+            d.ElementMouseLeave += (s, e) => seen.Add("leave");
+            d.MoveTo(100, 100);
+            d.MoveTo(150, 150);
+            d.MoveTo(300, 300);
+            Assert.Equal(new[] { "enter", "move", "leave" }, seen);
+        }
+
+        [Fact]
         public void DropPlacesTheElementInDiagramUnits()
         {
             var d = new TestDiagram();
@@ -172,6 +199,9 @@ namespace LorbeDex.Tests.Aurora
             PaintEventHandler p = (s, e) => { };
             d.AddLayer(p);
             Assert.Equal(4, d.GetLayerIndex(p)); // above the grid and the three built-in layers
+            d.GridStep = 0;
+            Assert.Equal(20u, d.GridStep);
+            d.Render().Dispose();
             d.ShowGrid = false;
             Assert.Equal(3, d.GetLayerIndex(p));
             Assert.False(d.RemoveLayerAt(2));

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using LabMUStudio_Common.Utils;
 using LorbeDex.Services;
+using LorbeDex.Structure;
 using LorbeDex.UI;
 using Xunit;
 
@@ -84,6 +85,13 @@ namespace LorbeDex.Tests.Dialogs
             Store("c1", "Studio", true, "AVServer");
             Store("c2", "Second", true, "Clock");
             Store("c3", "Unknown", true, "NoSuchModule");
+            var roomless = new Config
+            {
+                header = new Header { id = "c4", name = "Roomless", type = "Config", description = "", isPublic = true },
+                rooms = new[] { new Alias { id = "gone", name = "Gone" } },
+                modules = new Alias[0], sections = new Alias[0], layout = new Link[0], accessList = new Access[0],
+            };
+            Assert.Equal(ServiceResult.OK, Lms.setConfiguration(Admin.SessionID, ConfigurationFileType.CONFIGURATION, "c4", "config", Config.setXML(roomless)));
             using (ConfigManagement dialog = Open())
             {
                 Select(dialog, "c3");
@@ -97,7 +105,14 @@ namespace LorbeDex.Tests.Dialogs
                 Call(dialog, "activateStopSelectedConfig");
                 Assert.Equal(new[] { false, true }, new[] { Info("c1").active, Info("c2").active });
                 Assert.True(Info("c1").hasSavedParams);
-                Assert.Equal(new[] { "ModulesExceeded", "ConfigApplied", "ConfigApplied" }.Select(Message), Modals.Boxes);
+
+                // A check that fails for another reason, once c2 is stopped, says so and leaves no config marked active.
+                Select(dialog, "c4");
+                Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
+                Call(dialog, "activateStopSelectedConfig");
+                Assert.False(Info("c2").active || Info("c4").active);
+                Assert.Null(Get<string>(dialog, "_activeConfig"));
+                Assert.Equal(new[] { "ModulesExceeded", "ConfigApplied", "ConfigApplied", "ApplyConfigError" }.Select(Message), Modals.Boxes);
             }
         }
 
@@ -209,7 +224,7 @@ namespace LorbeDex.Tests.Dialogs
                 Modals.Then(f => Get<Button>(f, "_yesButton").PerformClick());
                 Call(dialog, "activateStopSelectedConfig");
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is StatusSplash);
-                Assert.Equal(new[] { "CopyConfigError", "ConfigStopError", "DeleteConfigConfirmationQuestion", "ConfigDeletedError" }.Select(Message), Modals.Boxes);
+                Assert.Equal(new[] { "CopyConfigError", "ConfigStopError", "DeleteConfigConfirmationQuestion", "ConfigDeletedError", "ConfigStopError" }.Select(Message), Modals.Boxes);
             }
         }
     }

@@ -35,6 +35,8 @@ namespace LorbeDex.Tests.Dialogs
         {
             using (UserManagement dialog = Open())
             {
+                // No row selected, as after a Ctrl+click on the selected one.
+                Get<DataGridView>(dialog, "_userGridView").ClearSelection();
                 Modals.Then(NewUser("ana", "Ana", "pw", 1));
                 Call(dialog, "CreateNewUser");
                 Assert.Equal(new[] { "admin:Administrator:ADMIN", "ana:Ana:ENGINEER" }, Users());
@@ -74,6 +76,21 @@ namespace LorbeDex.Tests.Dialogs
                 Assert.Equal(new[] { "EmptyFieldsNotAllowed", "UserCreateError" }.Select(Message), Modals.Boxes);
                 Assert.True(dialog.IsDisposed);
             }
+        }
+
+        [Fact]
+        public void AnUnreachableServerIsReportedWhenANewUserIsSaved()
+        {
+            using (UserManagement dialog = Open())
+            {
+                string url = Lms.Url;
+                Lms.Url = "http://127.0.0.1:1/";
+                Modals.Then(NewUser("ana", "Ana", "pw", 1));
+                try { Call(dialog, "CreateNewUser"); }
+                finally { Lms.Url = url; }
+                Assert.True(dialog.IsDisposed);
+            }
+            Assert.Equal(new[] { "UserCreateError" }.Select(Message), Modals.Boxes);
         }
 
         [Fact]

@@ -229,6 +229,11 @@ namespace LorbeDex.Tests.Panels
 
                 aspect.SelectedIndex = 1;
                 conversion.SelectedIndex = 2;
+                // An Apply whose call fails leaves the choice to be sent by the next one.
+                string url = studio.Server.LabMUStudioService.Url;
+                studio.Server.LabMUStudioService.Url = "http://127.0.0.1:1/";
+                Call(panel, "_applyButton_Click", null, EventArgs.Empty);
+                studio.Server.LabMUStudioService.Url = url;
                 Call(panel, "_applyButton_Click", null, EventArgs.Empty);
                 Assert.Equal("zoomEdgeCrop_out_4:3", studio.Value("AspectRatioConverter", "aspect_ratio_format"));
                 mode.SelectedIndex = 0;

@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
 using PELDALIA.Common.Macros;
 using PELDALIA.Common.Modules;
 using PELDALIA.Common.Utils;
@@ -39,6 +44,29 @@ namespace LorbeDex.Tests.Peldalia
             World.Play(macro);
             string id = " " + m.Id;
             Assert.Equal(new[] { "lock" + id + " READ", "perform" + id + " 5", "lock" + id + " RW", "on" + id }, World.Server.Calls);
+        }
+
+        [Fact]
+        public void AMacroWithUnreadableItemsPlaysNothingAndAnEventStepPlayedTwiceResumesThePlayerOnce()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            var unreadable = new Recorder(new SerializationInfo(typeof(Recorder), new FormatterConverter()), new StreamingContext());
+            Assert.True(unreadable.Start());
+            Assert.False(unreadable.IsPlaying);
+
+            var step = new MacroEvent(typeof(Button), "click", typeof(Control).GetEvent("Click"));
+            var macro = new Recorder("events") { Items = new List<IMacroItem> { step } };
+            int completed = 0;
+            macro.Completed += delegate { completed++; };
+            Action<int> pumpUntil = n => { for (int i = 0; i < 500 && completed < n; i++) { Application.DoEvents(); Thread.Sleep(10); } };
+            Assert.True(macro.Start());
+            pumpUntil(1);
+            Assert.True(macro.Start());
+            pumpUntil(2);
+            // The event the step waits for resumes the player once.
+            typeof(MacroEvent).GetMethod("OnEventRaised", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(step, new object[] { null, EventArgs.Empty });
+            pumpUntil(3);
+            Assert.Equal(3, completed);
         }
 
         [Fact]

@@ -71,6 +71,11 @@ namespace LorbeDex.Tests.UI
             meter.MaxValue = 0;
             meter.ChangeValue(-30, -60);
             Assert.Equal(8, Field<bool[]>(meter, "_ledsLit").Count(lit => lit));
+            // Full scale lights every LED; a level just under the minimum lights none.
+            meter.ChangeValue(0, -60);
+            Assert.Equal(17, Field<bool[]>(meter, "_ledsLit").Count(lit => lit));
+            meter.ChangeValue(-62, -60);
+            Assert.Equal(0, Field<bool[]>(meter, "_ledsLit").Count(lit => lit));
         }
     }
 }

@@ -779,7 +779,9 @@ namespace Aurora.Diagramming
             get { return _grid_step; }
             set
             {
-                if (_grid_step != value)
+                // Zero is ignored, since the grid lines would never advance and snapping divides
+                // by the step.
+                if (_grid_step != value && value != 0)
                 {
                     _grid_step = value;
                     this.invalidate();
@@ -1299,7 +1301,8 @@ namespace Aurora.Diagramming
         {
             base.OnMouseEnter(e);
 
-            _mouse = this.PointToClient(Control.MousePosition);
+            Point client = this.PointToClient(Control.MousePosition);
+            _mouse = this.apaptZoom(new MouseEventArgs(MouseButtons.None, 0, client.X, client.Y, 0)).Location;
             AElement element_at = this.GetElementAt(_mouse);
             if (element_at != null)
             {
@@ -1330,12 +1333,11 @@ namespace Aurora.Diagramming
         protected override void OnMouseMove(MouseEventArgs e)
         {
             // Read before _mouse is overwritten, so leave and enter can be told apart. _mouse
-            // holds raw client coordinates while GetElementAt elsewhere gets zoom-adapted points,
-            // so the two agree only at zoom 1.
+            // holds the zoom-adapted point, as GetElementAt gets everywhere.
             AElement last_element_at = this.GetElementAt(_mouse);
-            _mouse = e.Location;
 
             e = this.apaptZoom(e);
+            _mouse = e.Location;
 
             // The handlers below can raise many invalidations; holding the lock merges them into
             // one full repaint when it is released.
@@ -2035,8 +2037,8 @@ namespace Aurora.Diagramming
         private void paintGridLayer(object sender, PaintEventArgs e)
         {
             // Works in diagram units because the graphics are already scaled by zoom; the lines
-            // cover the control's pixel size divided by zoom. A step of 0 never advances, so the
-            // loop would not end.
+            // cover the control's pixel size divided by zoom. GridStep refuses a step of 0, which
+            // would never advance.
             for (uint x = _grid_step; x < this.Width / _zoom; x += _grid_step)
             {
                 e.Graphics.DrawLine(_grid_pen, x, 0, x, this.Height / _zoom);

@@ -607,7 +607,11 @@ namespace LorbeDex.UI
                                        MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                             else
+                            {
                                 splash.Dispose();
+                                MessageBox.Show(Messages.ConfigStopError, Labels.LabMUStudio,
+                                       MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         }
                         catch
                         {
@@ -639,6 +643,10 @@ namespace LorbeDex.UI
 
                             if (result != ServiceResult.OK)
                                 throw new LabMUStudioException(LabMUStudioException.STOP_CONFIG_ERROR);
+                            // The list shows the stopped config as such, whatever happens to the
+                            // selected one next.
+                            _activeConfig = null;
+                            this.LoadConfigurations();
                         }
 
                     // The module check runs before applying, and MODULESEXCEEDED gets its own
@@ -670,6 +678,8 @@ namespace LorbeDex.UI
                             MessageBox.Show(Messages.ModulesExceeded, Labels.LabMUStudio,
                                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
+                        else
+                            throw new LabMUStudioException(LabMUStudioException.APPLY_CONFIG_ERROR);
                 }
                 catch (LabMUStudioException e)
                 {

@@ -59,9 +59,9 @@ namespace LorbeDex.UI
         public struct Rect
         {
             public int Left { get; set; }
+            public int Top { get; set; }
             public int Right { get; set; }
             public int Bottom { get; set; }
-            public int Top { get; set; }
         }
 
         /// <summary>

@@ -218,8 +218,8 @@ namespace LorbeDex.UI
             try
             {
                 // The position is taken before the grid is rebuilt, because clearing the rows
-                // drops the selection.
-                int selectedRowIndex = this._userGridView.SelectedRows[0].Index;
+                // drops the selection. With no row selected, row 0 is selected afterwards.
+                int selectedRowIndex = this._userGridView.SelectedRows.Count > 0 ? this._userGridView.SelectedRows[0].Index : 0;
 
 
                 DataGridViewColumn oldSortedColumn = this._userGridView.SortedColumn;
@@ -281,9 +281,17 @@ namespace LorbeDex.UI
                 if (userForm.DialogResult == DialogResult.OK)
                 {
                     UserInfo[] userList;
-                    // addUser returns the updated user list, which replaces the grid contents.
-                    ServiceResult result = this._server.LabMUStudioService.addUser(this._server.SessionID, userForm.UserID, userForm.UserName,
-                        userForm.UserPassword, userForm.UserProfile, out userList);
+                    ServiceResult result;
+                    try
+                    {
+                        // addUser returns the updated user list, which replaces the grid contents.
+                        result = this._server.LabMUStudioService.addUser(this._server.SessionID, userForm.UserID, userForm.UserName,
+                            userForm.UserPassword, userForm.UserProfile, out userList);
+                    }
+                    catch (System.Net.WebException)
+                    {
+                        throw new LabMUStudioException((int)LabMUStudioExceptionTypes.UserSaveFail);
+                    }
                     if (result != ServiceResult.OK)
                     {
                         throw new LabMUStudioException((int)LabMUStudioExceptionTypes.UserSaveFail);

@@ -601,7 +601,7 @@ namespace PELDALIA.Common.Macros
 				IMacroItem[] items = (IMacroItem[])info.GetValue(_item_serialization_id, typeof(IMacroItem[]));
 				_items = new List<IMacroItem>(items);
 			}
-			catch { }
+			catch { _items = new List<IMacroItem>(); }
 		}
 
 		#endregion
@@ -800,14 +800,9 @@ namespace PELDALIA.Common.Macros
 				else if (item is MacroEvent)
 				{
 					MacroEvent my_event = (MacroEvent)item;
-					my_event.Done += delegate
-					{
-						lock (_player)
-						{
-							_waiting = false;
-							_player.RunWorkerAsync();
-						}
-					};
+					// Subscribed once however often the macro plays; each handler would start the player.
+					my_event.Done -= _event_Done;
+					my_event.Done += _event_Done;
 					_waiting = true;
 					_player.CancelAsync();
 				}
@@ -818,6 +813,15 @@ namespace PELDALIA.Common.Macros
 					_player.CancelAsync();
 			}
 
+		}
+
+		private void _event_Done()
+		{
+			lock (_player)
+			{
+				_waiting = false;
+				_player.RunWorkerAsync();
+			}
 		}
 
 		private void _player_ProgressChanged(object sender, ProgressChangedEventArgs e)

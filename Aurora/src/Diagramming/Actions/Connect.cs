@@ -96,9 +96,8 @@ namespace Aurora.Diagramming.Actions {
             Region invalidated = _link.GetDrawingRegion();
             
             _link.CreateRoute(_origin.GetConnectablePoint(_mouse), _mouse);
-            // The A* router keeps its closed list between searches, so the preview's router is
-            // cleared after every preview route; the next mouse move would otherwise skip points
-            // visited by this search.
+            // The A* router keeps its closed list between searches; the preview's router is
+            // cleared after every preview route as well as before each point route.
             if (_diagram.OptimizedRouter is AStar) ((AStar)_diagram.OptimizedRouter).ResetClosedList();
             invalidated.Union(_link.GetDrawingRegion());
 

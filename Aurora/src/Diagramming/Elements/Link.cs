@@ -380,7 +380,7 @@ namespace Aurora.Diagramming.Elements
 
         public Region GetDrawingRegion()
         {
-            Region drawing = new Region();
+            Region drawing = new Region(Rectangle.Empty);
 
             foreach (Rectangle rect in getDrawingRectangles())
             {

@@ -201,6 +201,9 @@ namespace Aurora.Diagramming.Routing {
 
                     if (route[route.Count - 1] != destination) route.Add(destination);
                 }
+                // An origin already within one step of the destination ends the search at once,
+                // leaving the origin alone; the destination closes that route too.
+                else if (route[route.Count - 1] != destination) route.Add(destination);
             }
 
             return route;
@@ -312,6 +315,9 @@ namespace Aurora.Diagramming.Routing {
         public List<Point> GetRoute(Point origin, Point destination) {
             uint cost;
 
+            // A fresh closed list, as for each pair below; points closed by the previous search
+            // would block this one.
+            this.ResetClosedList();
             // With bare points the destination itself stands in for the destination centre.
             return getRoute(origin, destination, destination, out cost);
         }

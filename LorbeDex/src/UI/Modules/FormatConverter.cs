@@ -562,11 +562,11 @@ namespace LorbeDex.UI.Modules
                 }
 
                 // A request goes out only when the choice differs from the cached value. The cache
-                // is updated before the service call.
+                // is updated after the service call, so a failed call is sent again on the next Apply.
                 if (_parameterIdValue[PARAM_ASPECT_RATIO_FORMAT] != param.value) {
                     parameterList[0] = param;
-                    _parameterIdValue[PARAM_ASPECT_RATIO_FORMAT] = param.value;
                     _server.LabMUStudioService.alterObjectParameters(_server.SessionID, ModuleShape.ClientModule.ModuleId, parameterList);
+                    _parameterIdValue[PARAM_ASPECT_RATIO_FORMAT] = param.value;
                 }
             } catch (System.Net.WebException) {
             }

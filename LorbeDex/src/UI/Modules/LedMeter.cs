@@ -165,7 +165,7 @@ namespace LorbeDex.UI.Modules
             // to 5, so indexes 0–4 are lit.
             int ledsToLit = Convert.ToInt16((_currentValue - _minValue) / _divFactor);
 
-            if (ledsToLit < _numLeds)
+            if (ledsToLit <= _numLeds)
             {
                 for (int i = 0; i < ledsToLit; i++)
                 {
@@ -180,8 +180,8 @@ namespace LorbeDex.UI.Modules
             }
 
             // Everything from the level upward is switched off, again invalidating only LEDs that
-            // change.
-            for (int i = ledsToLit; i < _numLeds; i++ )
+            // change. A level below the minimum rounds to a negative count and switches off all.
+            for (int i = Math.Max(ledsToLit, 0); i < _numLeds; i++ )
             {
                 if (_ledsLit[i])
                 {
