@@ -96,9 +96,6 @@ namespace Aurora.Diagramming.Actions {
             Region invalidated = _link.GetDrawingRegion();
             
             _link.CreateRoute(_origin.GetConnectablePoint(_mouse), _mouse);
-            // The A* router keeps its closed list between searches; the preview's router is
-            // cleared after every preview route as well as before each point route.
-            if (_diagram.OptimizedRouter is AStar) ((AStar)_diagram.OptimizedRouter).ResetClosedList();
             invalidated.Union(_link.GetDrawingRegion());
 
             onInvalidated(invalidated);
