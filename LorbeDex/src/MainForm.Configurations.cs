@@ -758,7 +758,10 @@ namespace LorbeDex
 
         private void configManagementToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new ConfigManagement(_user.UserType, _server, this).ShowDialog();
+            // A list that fails to load closes the dialog before it has a handle, which disposes it.
+            ConfigManagement configManagement = new ConfigManagement(_user.UserType, _server, this);
+            if (!configManagement.IsDisposed)
+                configManagement.ShowDialog();
         }
 
         private void _configManagementToolStripButton_Click(object sender, EventArgs e)
@@ -774,7 +777,10 @@ namespace LorbeDex
 
         private void userManagementToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new UserManagement(_server, _user).ShowDialog();
+            // As for configurations, a user list that fails to load leaves the dialog disposed.
+            UserManagement userManagement = new UserManagement(_server, _user);
+            if (!userManagement.IsDisposed)
+                userManagement.ShowDialog();
         }
 
         private void _userManagementStripButton_Click(object sender, EventArgs e)

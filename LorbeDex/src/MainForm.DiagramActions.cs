@@ -294,11 +294,24 @@ namespace LorbeDex
                         }
                         else if (roomName == ((RoomShape)linkElement.Origin).Name)
                         {
+                            // A link back into this room has both ends here. Each index set
+                            // reroutes the link, so the end on the higher point moves first, while
+                            // the other end's old point is still on the room.
+                            bool backIn = roomName == ((RoomShape)linkElement.Destination).Name && linkElement.DestinationPointIndex > deletedPorts;
+                            if (backIn && linkElement.DestinationPointIndex > linkElement.OriginPointIndex)
+                            {
+                                linkElement.DestinationPointIndex = linkElement.DestinationPointIndex - 1;
+                                backIn = false;
+                            }
                             // Example: if port 2 was removed, a link on point 3 moves to point 2,
                             // while points 0 to 2 are left as they are.
                             if (linkElement.OriginPointIndex > deletedPorts)
                             {
                                 linkElement.OriginPointIndex = linkElement.OriginPointIndex - 1;
+                            }
+                            if (backIn)
+                            {
+                                linkElement.DestinationPointIndex = linkElement.DestinationPointIndex - 1;
                             }
                         }
                         else if (roomName == ((RoomShape)linkElement.Destination).Name)
@@ -362,9 +375,21 @@ namespace LorbeDex
                         }
                         else if (roomName == ((RoomShape)linkElement.Origin).Name)
                         {
+                            // As for inputs, the end of a link back into this room on the higher
+                            // point moves first.
+                            bool backIn = roomName == ((RoomShape)linkElement.Destination).Name && linkElement.DestinationPointIndex > deletedPorts;
+                            if (backIn && linkElement.DestinationPointIndex > linkElement.OriginPointIndex)
+                            {
+                                linkElement.DestinationPointIndex = linkElement.DestinationPointIndex - 1;
+                                backIn = false;
+                            }
                             if (linkElement.OriginPointIndex > deletedPorts)
                             {
                                 linkElement.OriginPointIndex = linkElement.OriginPointIndex - 1;
+                            }
+                            if (backIn)
+                            {
+                                linkElement.DestinationPointIndex = linkElement.DestinationPointIndex - 1;
                             }
                         }
                         else if (roomName == ((RoomShape)linkElement.Destination).Name)

@@ -167,6 +167,21 @@ namespace LorbeDex.Tests.Dialogs
         }
 
         [Fact]
+        public void AnEmptyListExportsNothingAndIgnoresADoubleClickOnItsBlankArea()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "dialogs-" + Guid.NewGuid().ToString("N") + "." + Label("LabMUStudioDocFileExt"));
+            using (ConfigManagement dialog = Open())
+            {
+                Modals.Then(f => Modals.File(f, file));
+                Call(dialog, "exportConfiguration");
+                Call(dialog, "_configsGridView_DoubleClick", null, new MouseEventArgs(MouseButtons.Left, 2, 200, 150, 0));
+                Assert.False(File.Exists(file));
+                Assert.False(dialog.IsDisposed);
+            }
+            Assert.Empty(Modals.Boxes);
+        }
+
+        [Fact]
         public void DeletesAConfigurationButNotTheActiveOne()
         {
             Store("c1", "Studio", true, "AVServer");

@@ -94,6 +94,21 @@ namespace LorbeDex.Tests.Dialogs
         }
 
         [Fact]
+        public void AListThatCannotLoadIsReportedAndTheDialogsDoNotOpen()
+        {
+            MainForm main = Main;
+            string url = Lms.Url;
+            Lms.Url = "http://127.0.0.1:1/";
+            try
+            {
+                Call(main, "userManagementToolStripMenuItem_Click", null, EventArgs.Empty);
+                Call(main, "configManagementToolStripMenuItem_Click", null, EventArgs.Empty);
+            }
+            finally { Lms.Url = url; }
+            Assert.Equal(new[] { "LoadUsersError", "ConfigsLoadError" }.Select(Message), Modals.Boxes);
+        }
+
+        [Fact]
         public void UsersChangeTheirOwnPasswordGivingTheOldOne()
         {
             Modals.Then(f =>

@@ -143,6 +143,35 @@ namespace LorbeDex.Tests.MainWindow
         }
     
         [Fact]
+        public void DeletingARoomOutputKeepsLinksBackIntoTheSameRoomOnTheirPorts()
+        {
+            NewConfiguration("Studio");
+            RoomShape a = DropRoom("A", new Point(200, 150));
+            int y = 100;
+            foreach (string io in new[] { "o1", "o2", "i1", "i2", "o3" })
+                DropOnRoom(PaletteItem(io[0] == 'i' ? EngineNode.Input : EngineNode.Output), new Point(io[0] == 'i' ? 100 : 500, y += 60),
+                    f => Fill("_okButton", "_nameTextBox", io)(f));
+            ShowConfiguration();
+            // One link's destination lies on a higher point than its origin, the other's on a lower one.
+            Modals.Then(Pick("o2")).Then(Pick("i2")).Then(Pick("o3"));
+            Link(a.GetAllConnectablePoints()[1], a.GetAllConnectablePoints()[3]);
+            Link(a.GetAllConnectablePoints()[4], a.GetAllConnectablePoints()[2]);
+            a.ClientRoom.DockContent.Activate();
+            Pump(200);
+            Active.Select(Named<IOShape>("o1"));
+            Call(Form, "deleteSelectedItems");
+            Assert.Equal(new[] { "o2>i2", "o3>i1" }, Config.Diagram.Elements.OfType<global::Aurora.Diagramming.Elements.Link>()
+                .Select(l => a.ModulePorts[l.OriginPointIndex].Name + ">" + a.ModulePorts[l.DestinationPointIndex].Name).OrderBy(n => n));
+        }
+
+        static Action<Form> Pick(string port) => f =>
+        {
+            ListBox offered = ((global::LorbeDex.UI.PortConnection)f).PortsListBox;
+            offered.SelectedItem = offered.Items.Cast<ModulePort>().Single(p => p.Name == port);
+            ((IButtonControl)f.AcceptButton).PerformClick();
+        };
+
+        [Fact]
         public void LinkAsksForThePortWhenSeveralFit()
         {
             NewConfiguration("Studio");

@@ -781,7 +781,8 @@ namespace LorbeDex.UI
                 fileDialog.Filter = Labels.LabMUStudioDocFileFilter;
                 fileDialog.InitialDirectory = System.Environment.ExpandEnvironmentVariables("%UserProfile%");
 
-                if (fileDialog.ShowDialog() == DialogResult.OK)
+                // With no row selected, as in an empty list, there is nothing to export.
+                if (_currentRow != null && fileDialog.ShowDialog() == DialogResult.OK)
                 {
 
                     try
@@ -1010,10 +1011,10 @@ namespace LorbeDex.UI
             // double click on a header only sorts and must not open a config.
             DataGridView.HitTestInfo selected = this._configsGridView.HitTest(((MouseEventArgs)e).X,
                 ((MouseEventArgs)e).Y);
-            if (selected.Type != DataGridViewHitTestType.ColumnHeader)
+            if (selected.Type != DataGridViewHitTestType.ColumnHeader && _configsGridView.SelectedRows.Count > 0)
             {
                 // MultiSelect is off and selection is by full row, so SelectedRows[0] is the
-                // single selected row.
+                // single selected row. An empty list has none, and nothing is opened.
                 _configTableSelectedIndex = _configsGridView.SelectedRows[0].Index;
                 _currentRow = _configsGridView.Rows[_configTableSelectedIndex];
                 openSelectedConfig();
